@@ -1,0 +1,55 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Collects the batched frames for BattleClient.updataSend. Each frame already ends in "\r\n", so
+/// plain string concatenation keeps them separable.
+/// </summary>
+public class BattleSendMessage  {
+    private static BattleSendMessage instant = null;
+    public static BattleSendMessage Instant
+    {
+        get
+        {
+            if (instant == null)
+            {
+                instant = new BattleSendMessage();
+            }
+            return instant;
+        }
+    }
+    /// <summary>
+    /// Command types that are batched instead of sent right away.
+    /// </summary>
+    public SocketSend.BattleSend[] type = new SocketSend.BattleSend[] { SocketSend.BattleSend.Mobile, SocketSend.BattleSend.BattlePing };
+    public bool isAddList(SocketSend.BattleSend sendType)
+    {
+        for (int i = 0; i < type.Length; i++)
+        {
+            if (sendType == type[i])
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+    private string message = string.Empty;
+    public void addMessage(string message)
+    {
+        this.message += message;
+    }
+    public void sendMessage()
+    { 
+
+        // Nothing is sent, and sendPingTime is left alone, when the queue is empty.
+        if (this.message.Length==0)
+        {
+            return;
+        }
+        // Stamped at flush time, which is when any queued ping actually leaves. The 2054 latency
+        // is measured from this stamp.
+        SocketManage.battleClient.sendPingTime = (long)(DateTime.Now - SocketManage.battleClient.startTime).TotalMilliseconds;
+        SocketManage.battleClient.SendClientMessage(this.message);
+        this.message = string.Empty;
+    }
+}

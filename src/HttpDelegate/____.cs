@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace HttpDelegate
+{
+    /// <summary>
+    /// Receives a numeric code and the response text.
+    /// </summary>
+    public delegate void HttpCallBack(int code, string result);
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to MoveInterface; the one move style given to every role.
+/// </summary>
+public class Move_1 : MoveInterface{
+}

@@ -1,0 +1,209 @@
+// this code created by ExcelAsset Tool，please do not modify
+// 表格名称: 灵戒配置表
+// 表格定位: [A2,L10]_[Sheet1]
+
+using System;
+using UnityEngine;
+
+
+/// <summary>
+/// One sheet row; same columns as lingjianKuiDataData except that this one has Jinengname and that
+/// one has Id.
+/// </summary>
+[System.Serializable]
+public class lingjianXinDataData
+{
+    /// <summary>
+    /// Each column is a private field marked SerializeField so Unity stores it, and is read through
+    /// the matching property.
+    /// </summary>
+    [SerializeField]
+    private string name;
+    public string Name
+    {
+        get
+        {
+            return name;
+        }
+        set
+        {
+            name = value;
+        }
+    }
+
+    [SerializeField]
+    private int type;
+    public int Type
+    {
+        get
+        {
+            return type;
+        }
+        set
+        {
+            type = value;
+        }
+    }
+
+    [SerializeField]
+    private string info;
+    public string Info
+    {
+        get
+        {
+            return info;
+        }
+        set
+        {
+            info = value;
+        }
+    }
+
+    /// <summary>
+    /// The stat columns are single ints, with no range check on what the sheet supplies.
+    /// </summary>
+    [SerializeField]
+    private int hp;
+    public int Hp
+    {
+        get
+        {
+            return hp;
+        }
+        set
+        {
+            hp = value;
+        }
+    }
+
+    [SerializeField]
+    private int att;
+    public int Att
+    {
+        get
+        {
+            return att;
+        }
+        set
+        {
+            att = value;
+        }
+    }
+
+    [SerializeField]
+    private int def;
+    public int Def
+    {
+        get
+        {
+            return def;
+        }
+        set
+        {
+            def = value;
+        }
+    }
+
+    [SerializeField]
+    private int spd;
+    public int Spd
+    {
+        get
+        {
+            return spd;
+        }
+        set
+        {
+            spd = value;
+        }
+    }
+
+    [SerializeField]
+    private int baofa;
+    public int Baofa
+    {
+        get
+        {
+            return baofa;
+        }
+        set
+        {
+            baofa = value;
+        }
+    }
+
+    [SerializeField]
+    private int buytype;
+    public int Buytype
+    {
+        get
+        {
+            return buytype;
+        }
+        set
+        {
+            buytype = value;
+        }
+    }
+
+    [SerializeField]
+    private int price;
+    public int Price
+    {
+        get
+        {
+            return price;
+        }
+        set
+        {
+            price = value;
+        }
+    }
+
+    [SerializeField]
+    private int pinzhi;
+    public int Pinzhi
+    {
+        get
+        {
+            return pinzhi;
+        }
+        set
+        {
+            pinzhi = value;
+        }
+    }
+
+    [SerializeField]
+    private string info1;
+    public string Info1
+    {
+        get
+        {
+            return info1;
+        }
+        set
+        {
+            info1 = value;
+        }
+    }
+
+    /// <summary>
+    /// Stored as a string; nothing here checks that the name exists in any other table.
+    /// </summary>
+    [SerializeField]
+    private string jinengname;
+    public string Jinengname
+    {
+        get
+        {
+            return jinengname;
+        }
+        set
+        {
+            jinengname = value;
+        }
+    }
+
+
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// jindu holds progress and lingqu holds a claimed flag.
+/// </summary>
+public class renwuBean {
+    public int jindu;
+    public int lingqu;
+}
