@@ -1,0 +1,200 @@
+// Stand-in engine (for Unity): what a scene or prefab would hold - blank placeholders for serialized fields, table assets from JSON.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public static partial class EngineHost
+    {
+        internal static int deferring;
+        internal static bool makingPrefab;
+        internal static readonly List<GameObject> made = new List<GameObject>();
+        static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
+
+        // Runs a builder with Awake/OnEnable held back, then fills the made objects' fields and wakes them, as a scene load does.
+        internal static void Build(Action build, bool prefab)
+        {
+            var outer = made.ToList(); made.Clear();
+            if (prefab) makingPrefab = true; else deferring++;
+            try { build(); }
+            catch (Exception e) { Debug.LogException(e); }
+            finally { if (prefab) makingPrefab = false; else deferring--; }
+            var mine = made.ToList(); made.Clear(); made.AddRange(outer);
+            foreach (var g in mine) g.pending = false;
+            foreach (var g in mine) foreach (var c in g.comps.ToArray()) Serialization.Fill(c);
+            if (!prefab) foreach (var g in mine) if (g.transform.parent == null || !mine.Contains(g.transform.parent.gameObject)) g.Activate();
+        }
+
+        internal static GameObject Prefab(string path)
+        {
+            if (prefabs.TryGetValue(path, out var g) && g) return g;
+            Build(() => g = PrefabBuilder?.Invoke(path), true);
+            if (g == null) Build(() => g = new GameObject(System.IO.Path.GetFileName(path)), true);
+            return prefabs[path] = g;
+        }
+    }
+
+    static class Serialization
+    {
+        internal static bool IsSerialized(FieldInfo f) =>
+            !f.IsStatic && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField)));
+
+        static IEnumerable<FieldInfo> Fields(Type t)
+        {
+            for (; t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (IsSerialized(f)) yield return f;
+        }
+
+        static int depth;
+        // Gives a placeholder's script what its inspector would: blank objects named after the fields, table assets, arrays.
+        internal static void Fill(Component c)
+        {
+            if (!(c is MonoBehaviour) || depth > 4) return;
+            depth++;
+            try
+            {
+                foreach (var f in Fields(c.GetType()))
+                {
+                    if (f.IsDefined(typeof(HideInInspector))) continue;
+                    var t = f.FieldType;
+                    var v = f.GetValue(c);
+                    if (t.IsArray)
+                    {
+                        var e = t.GetElementType();
+                        if (v == null) f.SetValue(c, v = Array.CreateInstance(e, Length(f)));
+                        if (typeof(Object).IsAssignableFrom(e))
+                        {
+                            var a = (Array)v;
+                            for (int i = 0; i < a.Length; i++) if (!(a.GetValue(i) is Object o && o)) a.SetValue(Blank(c, e, f.Name + i), i);
+                        }
+                    }
+                    else if (typeof(Object).IsAssignableFrom(t)) { if (!(v is Object o && o)) f.SetValue(c, Blank(c, t, f.Name)); }
+                    else if (v == null && t == typeof(string)) f.SetValue(c, "");
+                    else if (v == null && t.IsClass && t.GetConstructor(Type.EmptyTypes) != null && (t.IsSerializable || t.IsGenericType)) f.SetValue(c, Activator.CreateInstance(t));
+                }
+            }
+            finally { depth--; }
+        }
+
+        static Object Blank(Component owner, Type t, string name)
+        {
+            if (typeof(ScriptableObject).IsAssignableFrom(t)) return ScriptableObject.Table(t);
+            if (t == typeof(GameObject)) return owner.transform.Blank(name).gameObject;
+            if (typeof(Component).IsAssignableFrom(t))
+            {
+                // a script the scene holds once is the one placed elsewhere in it
+                if (typeof(MonoBehaviour).IsAssignableFrom(t))
+                    foreach (var mb in EngineHost.behaviours) if (t.IsInstanceOfType(mb) && mb && mb.go.asset == owner.go.asset) return mb;
+                if (t.IsAbstract) return null;
+                return owner.transform.Blank(name).gameObject.GetComponent(t);
+            }
+            if (t.IsAbstract) return null;
+            var o = (Object)Activator.CreateInstance(t, true);
+            o.name = name;
+            return o;
+        }
+
+        // The host table's length for the array, else one past the highest constant index the code reads or writes.
+        static int Length(FieldInfo f)
+        {
+            if (EngineHost.ArrayLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out int n)) return n;
+            Scan(f.DeclaringType.Assembly);
+            return indices.TryGetValue(f, out n) ? n + 1 : 0;
+        }
+
+        static readonly Dictionary<FieldInfo, int> indices = new Dictionary<FieldInfo, int>();
+        static readonly HashSet<Assembly> scanned = new HashSet<Assembly>();
+        static Dictionary<short, OpCode> ops;
+
+        // Reads the IL for `field[constant]`: ldfld field; ldc.i4 n; then an element access.
+        static void Scan(Assembly asm)
+        {
+            if (!scanned.Add(asm)) return;
+            ops ??= typeof(OpCodes).GetFields().Select(x => (OpCode)x.GetValue(null)).ToDictionary(o => o.Value);
+            foreach (var type in asm.GetTypes())
+                foreach (var m in type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Cast<MethodBase>().Concat(type.GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)))
+                {
+                    byte[] il;
+                    try { il = m.GetMethodBody()?.GetILAsByteArray(); } catch { continue; }
+                    if (il == null) continue;
+                    var seq = new List<(OpCode op, long arg)>();
+                    for (int i = 0; i < il.Length;)
+                    {
+                        short code = il[i] == 0xFE && i + 1 < il.Length ? (short)(0xFE00 | il[++i]) : il[i];
+                        i++;
+                        if (!ops.TryGetValue(code, out var op)) break;
+                        long arg = 0;
+                        int size = op.OperandType switch
+                        {
+                            OperandType.InlineNone => 0, OperandType.ShortInlineBrTarget or OperandType.ShortInlineI or OperandType.ShortInlineVar => 1,
+                            OperandType.InlineVar => 2, OperandType.InlineI8 or OperandType.InlineR => 8,
+                            OperandType.InlineSwitch => 4 + 4 * BitConverter.ToInt32(il, i), _ => 4
+                        };
+                        if (size == 1) arg = op.OperandType == OperandType.ShortInlineI ? (sbyte)il[i] : il[i];
+                        else if (size == 4 && op.OperandType != OperandType.InlineSwitch) arg = BitConverter.ToInt32(il, i);
+                        i += size;
+                        seq.Add((op, arg));
+                    }
+                    for (int k = 0; k + 2 < seq.Count; k++)
+                    {
+                        if (seq[k].op != OpCodes.Ldfld && seq[k].op != OpCodes.Ldsfld) continue;
+                        int? n = Const(seq[k + 1]);
+                        var next = seq[k + 2].op.Name;
+                        if (n == null || !(next.StartsWith("ldelem") || next.StartsWith("stelem") || k + 3 < seq.Count && seq[k + 3].op.Name.StartsWith("stelem"))) continue;
+                        FieldInfo fi;
+                        try { fi = m.Module.ResolveField((int)seq[k].arg, type.IsGenericType ? type.GetGenericArguments() : null, null); } catch { continue; }
+                        indices[fi] = Math.Max(n.Value, indices.TryGetValue(fi, out var old) ? old : 0);
+                    }
+                }
+        }
+
+        static int? Const((OpCode op, long arg) x)
+        {
+            var name = x.op.Name;
+            if (name == "ldc.i4" || name == "ldc.i4.s") return (int)x.arg;
+            if (name.StartsWith("ldc.i4.") && char.IsDigit(name[7])) return name[7] - '0';
+            return null;
+        }
+
+        // Fills an object's serialized fields from JSON by name (rows of a table asset).
+        internal static object FromJson(object target, JsonElement e)
+        {
+            foreach (var p in e.EnumerateObject())
+            {
+                var f = Fields(target.GetType()).FirstOrDefault(x => x.Name == p.Name);
+                if (f != null) f.SetValue(target, Value(f.FieldType, p.Value));
+            }
+            return target;
+        }
+
+        static object Value(Type t, JsonElement e)
+        {
+            if (e.ValueKind == JsonValueKind.Null) return t.IsValueType ? Activator.CreateInstance(t) : null;
+            if (t == typeof(string)) return e.ValueKind == JsonValueKind.String ? e.GetString() : e.GetRawText();
+            if (t.IsEnum) return e.ValueKind == JsonValueKind.String ? Enum.Parse(t, e.GetString()) : Enum.ToObject(t, e.GetInt64());
+            if (t == typeof(bool)) return e.ValueKind == JsonValueKind.True || e.ValueKind == JsonValueKind.Number && e.GetDouble() != 0;
+            if (t.IsPrimitive || t == typeof(decimal)) return Convert.ChangeType(e.ValueKind == JsonValueKind.String ? e.GetString() : e.GetRawText(), t, System.Globalization.CultureInfo.InvariantCulture);
+            if (t.IsArray)
+            {
+                var items = e.EnumerateArray().Select(x => Value(t.GetElementType(), x)).ToArray();
+                var a = Array.CreateInstance(t.GetElementType(), items.Length);
+                for (int i = 0; i < items.Length; i++) a.SetValue(items[i], i);
+                return a;
+            }
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                var l = (IList)Activator.CreateInstance(t);
+                foreach (var x in e.EnumerateArray()) l.Add(Value(t.GetGenericArguments()[0], x));
+                return l;
+            }
+            if (typeof(Object).IsAssignableFrom(t)) { var o = (Object)Activator.CreateInstance(t, true); o.name = e.ToString(); return o; }
+            return FromJson(Activator.CreateInstance(t, true), e);
+        }
+    }
+}
