@@ -11,6 +11,7 @@ namespace UnityEngine
         internal bool self = true, lenient, asset, pending;
         internal int sceneHandle;
         public Transform transform => (Transform)comps[0];
+        public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
 

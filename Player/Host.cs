@@ -1,0 +1,115 @@
+// The host's part of the stand-in engine (for Unity): boot, the frame loop and the typed commands; the Player and the tests drive it.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Player
+{
+    public class Host
+    {
+        // Game seconds per real second in RunFor (tests run faster; the game's network waits still see answers).
+        public float Speed = 1;
+        public bool Quit => EngineHost.QuitRequested;
+
+        public Host()
+        {
+            EngineHost.SceneBuilder = Scenes.Build;
+        }
+
+        // Loads the first scene (its root holds GameStartLaunch) and runs the frame that builds it.
+        public void Boot()
+        {
+            SceneManager.LoadScene(Scenes.First);
+            EngineHost.Frame(0);
+        }
+
+        // Runs frames at Application.targetFrameRate for that many game seconds, paced in real time / Speed.
+        public void RunFor(float seconds)
+        {
+            var clock = Stopwatch.StartNew();
+            for (float t = 0; t < seconds && !Quit;)
+            {
+                float dt = 1f / Math.Max(Application.targetFrameRate, 1);
+                EngineHost.Frame(dt);
+                t += dt;
+                int ms = (int)(t / Speed * 1000 - clock.ElapsedMilliseconds);
+                if (ms > 0) Thread.Sleep(ms);
+            }
+        }
+
+        public string Execute(string line)
+        {
+            var w = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            if (w.Length == 0) return "";
+            var rest = w.Length > 1 ? w[1].Trim() : "";
+            try
+            {
+                switch (w[0])
+                {
+                    case "show": return Show();
+                    case "call": return Call(rest);
+                    case "wait": RunFor(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture)); return "";
+                    case "quit": Application.Quit(); return "";
+                    default: return "unknown command: " + w[0] + "\n";
+                }
+            }
+            catch (Exception e) { return "error: " + (e is TargetInvocationException t ? t.InnerException : e).Message + "\n"; }
+        }
+
+        // The loaded scenes, then each active object's path with what it shows.
+        string Show()
+        {
+            var sb = new StringBuilder();
+            var scenes = SceneManager.Loaded.ToList();
+            sb.Append("scenes: ").AppendLine(string.Join(", ", scenes.Select(s => s.name)));
+            foreach (var s in scenes) Tree(sb, s.name, SceneManager.Roots(h => h == SceneManager.Handle(s)));
+            Tree(sb, "DontDestroyOnLoad", SceneManager.Roots(h => h == -1));
+            return sb.ToString();
+        }
+
+        static void Tree(StringBuilder sb, string scene, GameObject[] roots)
+        {
+            sb.Append('[').Append(scene).AppendLine("]");
+            void Walk(Transform t, string path)
+            {
+                if (!t.gameObject.activeInHierarchy) return;
+                sb.Append(path).AppendLine(Describe(t.gameObject));
+                for (int i = 0; i < t.childCount; i++) Walk(t.GetChild(i), path + "/" + t.GetChild(i).name);
+            }
+            foreach (var r in roots) Walk(r.transform, r.name);
+        }
+
+        static string Describe(GameObject g) => "";
+
+        // Invokes a public method on the live component of that type, as a button's onClick would.
+        string Call(string text)
+        {
+            var w = text.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            int dot = w[0].LastIndexOf('.');
+            string type = w[0].Substring(0, dot), method = w[0].Substring(dot + 1);
+            var target = Live(type);
+            if (target == null) return "no live " + type + "\n";
+            var args = w.Skip(1).ToArray();
+            var m = target.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
+            if (m == null) return "no method " + w[0] + " with " + args.Length + " arguments\n";
+            var values = m.GetParameters().Select((p, i) => p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, args[i])
+                : Convert.ChangeType(args[i], p.ParameterType, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            var r = m.Invoke(target, values);
+            if (r is System.Collections.IEnumerator e) ((MonoBehaviour)target).StartCoroutine(e);
+            return r == null || r is System.Collections.IEnumerator ? "ok\n" : r + "\n";
+        }
+
+        static Component Live(string type) => SceneManager.Roots(h => true)
+            .SelectMany(r => All(r.transform)).Where(g => g.activeInHierarchy)
+            .SelectMany(g => g.GetComponents<Component>()).FirstOrDefault(c => c.GetType().Name == type || c.GetType().FullName == type);
+
+        static IEnumerable<GameObject> All(Transform t) =>
+            new[] { t.gameObject }.Concat(Enumerable.Range(0, t.childCount).SelectMany(i => All(t.GetChild(i))));
+    }
+}

@@ -1,0 +1,60 @@
+// Stand-in for the Unity scenes (not in the repository): each scene's root objects with their scripts and inspector values.
+// One method per scene, named as the scene; scripts are named by type so a scene builds as far as the game's files compile.
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+namespace Player
+{
+    public static partial class Scenes
+    {
+        // The first scene of the build: the one whose root holds GameStartLaunch.
+        public const string First = "Launch";
+
+        public static void Build(string name)
+        {
+            var m = typeof(Scenes).GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, System.Type.EmptyTypes);
+            if (m == null) Debug.LogError("Scene '" + name + "' is not in the host's scene table");
+            else m.Invoke(null, null);
+        }
+
+        static void Launch() => Root("GameStartLaunch", "GameStartLaunch");
+
+        // FrameworkInit's object stays for the whole run (DontDestroyOnLoad), with the services the other scenes call.
+        static void GameStart()
+        {
+            var g = Root("FrameworkInit", "FrameworkInit", "GameData", "MyHttp", "SdkControl", "MyTips", "LoadAndroidImage");
+            Set(g, "FrameworkInit", "startScene", "StartHUD");
+        }
+
+        static void StartHUD()
+        {
+            Root("StartHUD", "StartHUDControl").AddComponent<RectTransform>();
+            Root("qiehuanzhanghao", "qiehuanzhenghaoScript");
+            Root("tuichu", "TuichuScript");
+        }
+
+        static void fengmian01() => Root("fengmian", "fengmianScript");
+
+        // A root object with the named scripts (those whose files compile).
+        static GameObject Root(string name, params string[] scripts)
+        {
+            var g = new GameObject(name);
+            foreach (var s in scripts) { var t = Type(s); if (t != null) g.AddComponent(t); }
+            return g;
+        }
+
+        static System.Type Type(string name) => new[] { "Game", "Plugins", "UnityEngine" }.Select(Assembly.Load)
+            .Select(a => a.GetType(name)).FirstOrDefault(t => t != null);
+
+        // An inspector value: a field of the named script on the object (enums by name).
+        static void Set(GameObject g, string script, string field, object value)
+        {
+            var t = Type(script);
+            var c = t == null ? null : g.GetComponent(t);
+            var f = t?.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (f != null) f.SetValue(c, f.FieldType.IsEnum && value is string s ? Enum.Parse(f.FieldType, s) : value);
+        }
+    }
+}
