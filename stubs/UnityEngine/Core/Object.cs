@@ -79,7 +79,7 @@ namespace UnityEngine
             g.transform.localPosition = t.localPosition; g.transform.localRotation = t.localRotation; g.transform.localScale = t.localScale;
             map[t] = g.transform;
             foreach (var c in src.comps)
-                if (!(c is Transform)) map[c] = g.Attach(c.GetType(), false);
+                if (!(c is Transform)) { var n = g.Attach(c.GetType(), false); map[c] = n; if (c is Behaviour b) ((Behaviour)n).enabled = b.enabled; }
             for (int i = 0; i < t.childCount; i++) Copy(t.GetChild(i).gameObject, map).transform.SetParent(g.transform, false);
             return g;
         }
@@ -87,7 +87,7 @@ namespace UnityEngine
         // Copies the fields (all of an engine component, the serialized ones of a script), remapping references into the copy.
         static void CopyFields(object from, object to, Dictionary<Object, Object> map, bool all)
         {
-            for (var t = from.GetType(); t != null && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
+            for (var t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (!f.IsInitOnly && (all || Serialization.IsSerialized(f))) f.SetValue(to, Remap(f.GetValue(from), map));
         }
