@@ -8,6 +8,7 @@ using System.Text;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 namespace Player
 {
@@ -25,6 +26,7 @@ namespace Player
         // Loads the first scene (its root holds GameStartLaunch) and runs the frame that builds it.
         public void Boot()
         {
+            EngineHost.Reset();
             SceneManager.LoadScene(Scenes.First);
             EngineHost.Frame(0);
         }
@@ -54,6 +56,8 @@ namespace Player
                 {
                     case "show": return Show();
                     case "call": return Call(rest);
+                    case "set": return Set(rest);
+                    case "key": Input.PressKey(Enum.Parse<KeyCode>(rest, true)); return "";
                     case "wait": RunFor(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture)); return "";
                     case "quit": Application.Quit(); return "";
                     default: return "unknown command: " + w[0] + "\n";
@@ -85,7 +89,29 @@ namespace Player
             foreach (var r in roots) Walk(r.transform, r.name);
         }
 
-        static string Describe(GameObject g) => "";
+        static string Describe(GameObject g) => string.Concat(g.GetComponents<Component>().Select(c => c switch
+        {
+            Text t => " text=\"" + t.text + "\"",
+            InputField f => " input=\"" + f.text + "\"",
+            Image i => " sprite=" + (i.sprite != null ? i.sprite.name : "none"),
+            Toggle o => " on=" + o.isOn,
+            _ => ""
+        }));
+
+        // Types into the InputField at that path (raising its events), or into the Text a placeholder field shows.
+        string Set(string text)
+        {
+            var w = text.Split(' ', 2);
+            var g = SceneManager.Roots(h => true).SelectMany(r => All(r.transform, r.name)).FirstOrDefault(x => x.path == w[0]).g;
+            if (g == null) return "no object " + w[0] + "\n";
+            var value = w.Length > 1 ? w[1] : "";
+            var f = g.GetComponents<InputField>().FirstOrDefault();
+            if (f != null) { f.text = value; f.onEndEdit.Invoke(value); return ""; }
+            var t = g.GetComponents<Text>().FirstOrDefault();
+            if (t == null) return "no InputField at " + w[0] + "\n";
+            t.text = value;
+            return "";
+        }
 
         // Invokes a public method on the live component of that type, as a button's onClick would.
         string Call(string text)
@@ -106,10 +132,10 @@ namespace Player
         }
 
         static Component Live(string type) => SceneManager.Roots(h => true)
-            .SelectMany(r => All(r.transform)).Where(g => g.activeInHierarchy)
+            .SelectMany(r => All(r.transform, "")).Select(x => x.g).Where(g => g.activeInHierarchy)
             .SelectMany(g => g.GetComponents<Component>()).FirstOrDefault(c => c.GetType().Name == type || c.GetType().FullName == type);
 
-        static IEnumerable<GameObject> All(Transform t) =>
-            new[] { t.gameObject }.Concat(Enumerable.Range(0, t.childCount).SelectMany(i => All(t.GetChild(i))));
+        static IEnumerable<(GameObject g, string path)> All(Transform t, string path) =>
+            new[] { (t.gameObject, path) }.Concat(Enumerable.Range(0, t.childCount).SelectMany(i => All(t.GetChild(i), path + "/" + t.GetChild(i).name)));
     }
 }

@@ -37,7 +37,7 @@ namespace UnityEngine
             internal set => persistent = value;
         }
         public static int targetFrameRate { get; set; } = 30;
-        //LEAF public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
         public static void Quit()
         {
             EngineHost.SendToAll("OnApplicationQuit");

@@ -38,7 +38,7 @@ namespace UnityEngine
                 fixedTime += Time.fixedDeltaTime;
                 float d = Time.deltaTime; Time.deltaTime = Time.fixedDeltaTime;
                 Each("FixedUpdate");
-                //LEAF Physics.Step(Time.fixedDeltaTime);
+                Physics.Step(Time.fixedDeltaTime);
                 Routines(Coroutine.Fixed);
                 Time.deltaTime = d;
             }
@@ -63,7 +63,7 @@ namespace UnityEngine
             Flush();
             Routines(Coroutine.EndOfFrame);
             Flush();
-            //LEAF Input.EndFrame();
+            Input.EndFrame();
             SceneManagement.SceneManager.Process();
         }
 
@@ -75,7 +75,7 @@ namespace UnityEngine
             Time.Reset(); fixedTime = 0; QuitRequested = false;
             Resources.cache.Clear(); PlayerPrefs.Clear();
             SceneManagement.SceneManager.Reset();
-            //LEAF Input.Reset(); Physics.Reset();
+            Input.Reset(); Physics.Reset();
         }
 
         // OnApplicationPause/Focus/Quit from the host.
