@@ -24,13 +24,18 @@ namespace Player
         // FrameworkInit's object stays for the whole run (DontDestroyOnLoad), with the services the other scenes call.
         static void GameStart()
         {
-            var g = Root("FrameworkInit", "FrameworkInit", "GameData", "MyHttp", "SdkControl", "MyTips", "LoadAndroidImage");
+            var g = Root("FrameworkInit", "FrameworkInit", "GameData", "GameBean", "MyHttp", "SdkControl", "MyTips", "LoadAndroidImage");
             Set(g, "FrameworkInit", "startScene", "StartHUD");
+            // the waiting spinner and network dialogs every HTTP request opens
+            var shop = Child(g, "Shop", "Shop");
+            Hidden(shop, "Shop", "dengdaiPlane", "dengdaiPlanePipei");
         }
 
         static void StartHUD()
         {
-            Root("StartHUD", "StartHUDControl").AddComponent<RectTransform>();
+            var g = Root("StartHUD", "StartHUDControl");
+            g.AddComponent<RectTransform>();
+            Hidden(g, "StartHUDControl", "chongshiPanel", "zhengzaidengluPanel", "xieyiPanel");
             Root("qiehuanzhanghao", "qiehuanzhenghaoScript");
             Root("tuichu", "TuichuScript");
         }
@@ -43,6 +48,24 @@ namespace Player
             var g = new GameObject(name);
             foreach (var s in scripts) { var t = Type(s); if (t != null) g.AddComponent(t); }
             return g;
+        }
+
+        static GameObject Child(GameObject parent, string name, params string[] scripts)
+        {
+            var g = Root(name, scripts);
+            g.transform.SetParent(parent.transform, false);
+            return g;
+        }
+
+        // Panels the scene holds hidden: the named GameObject fields of the script get inactive blank objects.
+        static void Hidden(GameObject g, string script, params string[] fields)
+        {
+            foreach (var f in fields)
+            {
+                var c = Child(g, f);
+                c.SetActive(false);
+                Set(g, script, f, c);
+            }
         }
 
         static System.Type Type(string name) => new[] { "Game", "Plugins", "UnityEngine" }.Select(Assembly.Load)

@@ -74,6 +74,8 @@ namespace UnityEngine
 
         public static void SetString(string key, string value) { P[key] = value; Save(); }
         public static string GetString(string key, string defaultValue = "") => P.TryGetValue(key, out var v) ? v : defaultValue;
+        public static void SetInt(string key, int value) => SetString(key, value.ToString());
+        public static int GetInt(string key, int defaultValue = 0) => P.TryGetValue(key, out var v) && int.TryParse(v, out var i) ? i : defaultValue;
         public static void Save() => File.WriteAllText(File_, JsonSerializer.Serialize(P));
     }
 }

@@ -100,12 +100,15 @@ namespace UnityEngine
             return o;
         }
 
-        // The host table's length for the array, else one past the highest constant index the code reads or writes.
+        // The host table's length for the array, else one past the highest constant index the code uses (at least 32 for art).
         static int Length(FieldInfo f)
         {
             if (EngineHost.ArrayLengths.TryGetValue(f.DeclaringType.Name + "." + f.Name, out int n)) return n;
             Scan(f.DeclaringType.Assembly);
-            return indices.TryGetValue(f, out n) ? n + 1 : 0;
+            n = indices.TryGetValue(f, out n) ? n + 1 : 0;
+            // art looked up by an id (sprites, clips...) gets room for the ids the data uses
+            var e = f.FieldType.GetElementType();
+            return typeof(Object).IsAssignableFrom(e) && !typeof(Component).IsAssignableFrom(e) && e != typeof(GameObject) ? Math.Max(n, 32) : n;
         }
 
         static readonly Dictionary<FieldInfo, int> indices = new Dictionary<FieldInfo, int>();
