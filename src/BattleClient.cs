@@ -300,7 +300,6 @@ public class BattleClient : TcpClient
                 client.Close();
                 if (thread != null)
                 {
-                    thread.Abort();
                     thread = null;
                 }
                 Debug.Log("连接超时");
@@ -315,6 +314,10 @@ public class BattleClient : TcpClient
     }
 
     protected override void SendCallback(IAsyncResult asyncSend)
+    {
+    }
+
+    public override void SendClient(ClientRequest request)
     {
     }
     /// <summary>

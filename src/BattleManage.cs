@@ -1,4 +1,3 @@
-using GameName.Battle;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using DG.Tweening;
 using System;
-using Assets.Scripts.Play;
 
 /// <summary>
 /// Follows the player during combat and takes over for organ views, boss death slow motion, the end

@@ -7,6 +7,8 @@ public enum RoleType
     MPlayer
     , EPlayer
     , NPlayer
+    , Player = MPlayer
+    , Counsellor
 }
 
 /// <summary>
@@ -82,6 +84,8 @@ public enum RoleCamp
 {
     Friend,
     Enemy,
+    Camp1 = Friend,
+    Camp2 = Enemy,
 }
 /// <summary>
 /// 战斗状态枚举

@@ -1,5 +1,5 @@
 using UnityEngine;
-using ZoneMessageBoard;
+using static ZoneMessageBoard;
 
 public class HaoYouLiuYan_Obj_Script : MonoBehaviour {
 

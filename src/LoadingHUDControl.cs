@@ -1,10 +1,8 @@
 using UnityEngine;
 using System.Collections;
-using GameUI;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using Network;
-using SocketSend;
+using static SocketSend;
 using DG.Tweening;
 
 public class LoadingHUDControl : MonoBehaviour

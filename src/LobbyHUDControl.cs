@@ -2520,7 +2520,7 @@ public class LobbyHUDControl : MonoBehaviour
     /// stretches it to fill that parent. Type 1 plays the open animation and type 2 the move
     /// animation; other types play none.
     /// </summary>
-    public GameObject NewWindow(string path, int type, Transform p = null)
+    public GameObject NewWindow(string path, int type = 0, Transform p = null)
     {
         GameObject item = GameObject.Instantiate(Resources.Load(path)) as GameObject;
         if (p == null)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using LitJson;
 
@@ -85,5 +86,124 @@ public class RoleBean
         this.currentFightSkin = oj.currentFightSkin;
         this.intactTL = oj.intactTL;
         this.PartTL = oj.PartTL;
+    }
+}
+/// <summary>
+/// 登录管理: 当前玩家数据和自定义头像
+/// </summary>
+public class LoginManage
+{
+    private static LoginManage instant;
+    public static LoginManage Instant
+    {
+        get
+        {
+            if (instant == null)
+            {
+                instant = new LoginManage();
+            }
+            return instant;
+        }
+    }
+
+    public bool isLogin = false;
+    public LoginData loginData;
+    public string suid { get { return loginData == null ? null : loginData.suid; } }
+    //上传头像的审核状态
+    public List<HeadImageState> headImageStateList = new List<HeadImageState>();
+    //下载的头像
+    private List<DownHeadImage> downHeadList = new List<DownHeadImage>();
+
+    public void SetLoginData(LoginData data)
+    {
+        loginData = data;
+        isLogin = true;
+    }
+
+    public void SetLoginData(RequestStruct data)
+    {
+        loginData.grading = data.level;
+        loginData.wealth = data.wealth;
+        loginData.diamond = data.diamond;
+        loginData.experience = data.experience;
+        loginData.levelExp = data.levelExp;
+    }
+
+    public void AlterLoginData(ResourceData data)
+    {
+        loginData.grading = data.level;
+        loginData.wealth = data.wealth;
+        loginData.diamond = data.diamond;
+        loginData.experience = data.experience;
+    }
+
+    public void AlterLoginData(PlayerData data)
+    {
+        loginData.name = data.name;
+        loginData.sex = data.sex;
+        loginData.portrait = data.portrait;
+        loginData.grading = data.grading;
+        loginData.arenaintegral = data.arenaintegral;
+        loginData.countgame = data.countgame;
+        loginData.countkill = data.countkill;
+        loginData.win = data.win;
+        loginData.arenaranking = data.arenaranking;
+        loginData.winRate = data.winRate;
+        loginData.gyroName = data.gyroName;
+    }
+
+    //绑定账号
+    public void AlterLoginData(string account, string passwold)
+    {
+        loginData.account = account;
+        loginData.passwold = passwold;
+    }
+
+    /// <summary>
+    /// 资源变化 type 0金币 1钻石
+    /// </summary>
+    public void AlterLoginData(int type, int num)
+    {
+        if (type == 0)
+            loginData.wealth += num;
+        else
+            loginData.diamond += num;
+    }
+
+    public void AlterAddHeadStateList(List<HeadImageState> list)
+    {
+        foreach (HeadImageState state in list)
+        {
+            RemoveHeadState(state.iuid);
+            headImageStateList.Add(state);
+        }
+    }
+
+    public void RemoveHeadState(string iuid)
+    {
+        headImageStateList.RemoveAll(h => h.iuid == iuid);
+    }
+
+    public void AlterAddDownHeadList(List<DownHeadImage> list)
+    {
+        foreach (DownHeadImage head in list)
+        {
+            downHeadList.RemoveAll(h => h.iuid == head.iuid);
+            downHeadList.Add(head);
+        }
+    }
+
+    public void AddDownHeadImage(string iuid, Sprite sprite, string imagePath)
+    {
+        DownHeadImage head = new DownHeadImage();
+        head.iuid = iuid;
+        head.spriteImage = sprite;
+        head.imagePath = imagePath;
+        AlterAddDownHeadList(new List<DownHeadImage> { head });
+    }
+
+    public DownHeadImage GetDownHead(string iuid)
+    {
+        return downHeadList.Find(h => h.iuid == iuid);
     }
 }

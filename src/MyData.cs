@@ -50,6 +50,11 @@ public class MyData
         SmallPower
     }
 
+    public enum RoomType
+    {
+        FreeMode = 2    //自由模式(乱斗)
+    }
+
     public static int getLayerID(string layerName)
     {
         // Returns -1 when no layer has this name.

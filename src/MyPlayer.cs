@@ -2,8 +2,6 @@ using System.Collections;
 using DG.Tweening;
 using UnityEngine;
 using System.Collections.Generic;
-using Core.PhotonSocket;
-using Core.Data;
 
 /// <summary>
 /// 玩家脚本类

@@ -7,7 +7,7 @@ using System.IO;
 using System.Text;
 using System.Collections.Generic;
 using LitJson;
-using SocketSend;
+using static SocketSend;
 
 /// <summary>
 /// 状态服务器客户端
@@ -227,9 +227,6 @@ public class OnlineClient : TcpClient {
 
             if (thread != null)
             {
-                // Abort is used because a blocking Receive would not otherwise see threadBreak.
-                thread.Abort();
-
                 Debug.LogError("状态服成功CloseClient:-------------------");
             }
             else

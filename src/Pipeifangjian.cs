@@ -3,8 +3,7 @@ using System.Net.Sockets;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using SocketProtocol;
-using SocketSend;
+using static SocketSend;
 using UnityEngine.UI;
 using DG.Tweening;
 

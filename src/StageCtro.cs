@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using MyData;
+using static MyData;
 public class StageCtro : MonoBehaviour
 {
 
@@ -98,7 +98,7 @@ public class StageCtro : MonoBehaviour
         timeCount = 0;
 
 
-        attackAddTimer = MyData.DebugVariable.addAttackRate;
+        attackAddTimer = DebugVariable.addAttackRate;
         propBallTimer = DebugVariable.propBallRate;
 
 

@@ -225,16 +225,6 @@ public class nettyClient
                 clientSocket.Close();
             }
             clientSocket = null;
-            if (_ReceiveThread != null)
-            {
-                // When Closed runs on the receive thread itself, Abort ends that thread at this
-                // point.
-                _ReceiveThread.Abort();
-            }
-            if (_connectionDetectorThread != null)
-            {
-                _connectionDetectorThread.Abort();
-            }
             Debug.Log("已关闭Socket");
         }
         catch (Exception e)

@@ -14,5 +14,6 @@ public delegate void ScenarioDele_YD();
 public enum State
 {
     TL_gather,//聚集
-    TL_fight
+    TL_fight,
+    TL_wait
 }
