@@ -76,7 +76,7 @@ public class PlayerCollosionCtro : MonoBehaviour {
             }
 
             myPlayer.CollisionRebound(_dir);
-            Messenger<Vector3, EffType, float>.Broadcast(Eff_Messenger.play_eff.ToString(), collision.contacts[0].point, EffType.eff_TLPengZhuang, 1f, EffectConsole.instance.addEffCallback);
+            Messenger<Vector3, EffType, float>.Broadcast<GameObject>(Eff_Messenger.play_eff.ToString(), collision.contacts[0].point, EffType.eff_TLPengZhuang, 1f, EffectConsole.instance.addEffCallback);
         }
 
 
@@ -93,7 +93,7 @@ public class PlayerCollosionCtro : MonoBehaviour {
                 Vector3 _dir = point * (DebugVariable.rebound * myPlayer.moveSpeed + 5);
                 myPlayer.CollisionRebound(_dir);
 
-                Messenger<Vector3, EffType, float>.Broadcast(Eff_Messenger.play_eff.ToString(), collision.contacts[0].point, EffType.eff_TLPengZhuang, 1f, EffectConsole.instance.addEffCallback);
+                Messenger<Vector3, EffType, float>.Broadcast<GameObject>(Eff_Messenger.play_eff.ToString(), collision.contacts[0].point, EffType.eff_TLPengZhuang, 1f, EffectConsole.instance.addEffCallback);
 
                 myPlayer.setCollosionPlaySound("ElasticWall");
             }
@@ -106,7 +106,7 @@ public class PlayerCollosionCtro : MonoBehaviour {
             Vector3 _dir = point * (DebugVariable.rebound * myPlayer.moveSpeed + 5);
             myPlayer.CollisionRebound(_dir);
 
-            Messenger<Vector3, EffType, float>.Broadcast(Eff_Messenger.play_eff.ToString(), collision.contacts[0].point, EffType.eff_TLPengZhuang, 1f, EffectConsole.instance.addEffCallback);
+            Messenger<Vector3, EffType, float>.Broadcast<GameObject>(Eff_Messenger.play_eff.ToString(), collision.contacts[0].point, EffType.eff_TLPengZhuang, 1f, EffectConsole.instance.addEffCallback);
 
             myPlayer.setCollosionPlaySound("Wall");
         }
