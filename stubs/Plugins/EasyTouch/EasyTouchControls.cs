@@ -5,7 +5,7 @@ using UnityEngine.Events;
 
 public static class ComponentExtensions
 {
-    public static RectTransform rectTransform(this Component cp) { return cp.transform as RectTransform ?? cp.GetComponent<RectTransform>(); }
+    public static RectTransform rectTransform(this Component cp) { return cp.GetComponent<RectTransform>(); }
 }
 
 /// <summary>One axis of a control, named as the input axis it reads.</summary>
