@@ -23,7 +23,8 @@ namespace HttpDelegate
     /// </summary>
     public class MySrvicesUrl
     {
-        static string mIp_fh = "http://203.0.113.10:8088/JalleNix-Game/app/gameApp!";
+        static string Host(string fixedHost) { return System.Environment.GetEnvironmentVariable("GAME_SERVER") ?? fixedHost; }
+        static string mIp_fh = "http://" + Host("203.0.113.10:8088") + "/JalleNix-Game/app/gameApp!";
         /// <summary>
         /// The m mails U.
         /// </summary>
@@ -76,7 +77,7 @@ namespace HttpDelegate
         public static string mRegisterUrl = mIp_fh + "sdkconfig.do?sdkconfig=";
 
         public static string pingIP = "203.0.113.11";
-        public static string ip = "http://" + pingIP + ":8089/JalleNix-Gyro/";
+        public static string ip = "http://" + Host(pingIP + ":8089") + "/JalleNix-Gyro/";
         public static string mLoginUrl = ip + "Login.do?config=";
 
         public static string mInstructionUrl = ip + "Instruction.do?mina=";
@@ -86,7 +87,7 @@ namespace HttpDelegate
         public static string mInvitationReplyUrl = ip + "invitationReply.do?reply=";
 
 		//nginx
-		public static string mNginxConnectUrl = "http://192.168.1.120:8088/activity?id=";
+		public static string mNginxConnectUrl = "http://" + Host("192.168.1.120:8088") + "/activity?id=";
         #region 玩家信息
         public static string mUserLoginUrl = ip + "Landing.do?config=";//登录
         public static string mBindingAccountUrl = ip + "BindingAccount.do?config=";//绑定账户
