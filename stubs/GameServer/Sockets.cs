@@ -153,7 +153,7 @@ namespace GameServer
             for (int i = 0; i < aiNum; i++)
             {
                 var t = new[] { "0_0_0_0", "1_1_1_1", "2_0_1_2" }[rnd.Next(3)];
-                b.f.Add(new Fighter { suid = "9" + b.id + "0" + b.f.Count, name = "电脑" + (b.f.Count + 1), portrait = rnd.Next(6).ToString(), skin = t, skill = t[0] - '0' + 1, seat = b.f.Count + 1, ai = true, ready = true });
+                b.f.Add(new Fighter { suid = "9" + b.id + "0" + b.f.Count, name = "电脑" + (b.f.Count + 1), portrait = rnd.Next(3).ToString(), skin = t, skill = t[0] - '0' + 1, seat = b.f.Count + 1, ai = true, ready = true });
             }
             battles[b.id] = b;
             foreach (var r in take) { r.waiting = false; rooms.Remove(r.owner); }
