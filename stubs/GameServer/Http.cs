@@ -252,8 +252,7 @@ namespace GameServer
                     if (a.sumTask == 1) return R(2, context: "已经领取");
                     if (a.awardTask.Any(x => x == 0)) return R(1, context: "请先完成所有任务");
                     a.sumTask = 1;
-                    Grant(a, "11:0:20");
-                    return R(0, string.Join(",", a.awardTask));
+                    return R(0, "1");
                 case "qurGyroSign": return a == null ? R(1, context: "no user") : R(a.signedToday, string.Join(",", SignList), null, a.signDays);
                 case "qurSign":
                     if (a == null || a.signedToday == 1) return R(1, context: "已签到");
@@ -355,8 +354,7 @@ namespace GameServer
                     a.jmtempo = I(r, "jmtempo");
                     return R(0);
                 case "checkGradingNum":
-                    if (a == null) return R(1, null, 0, 0);
-                    return R(a.grading >= I(r, "grading") ? 0 : 1, a.surplusintegral, a.grading, a.arenaintegralMax);
+                    return a == null ? R(1, 0, 0, 0) : R(0, a.surplusintegral, a.grading, a.arenaintegralMax);
                 case "billingMsg":
                 {
                     if (a == null || !paid.Remove(a.suid + "|" + I(r, "payIndex"), out var grant)) return R(3, context: "unpaid");

@@ -82,11 +82,11 @@ namespace GameServer
                 }
                 case 90001:
                 {
-                    // houseSuid|mySuid|friendSuid|gameType|yaoqingType -> 80003 "roomType|roomPSuid|fromPSuid|fromName|portrait|fromDuanWei|InvitationType|time"
+                    // houseSuid|mySuid|friendSuid|gameType|yaoqingType -> 80003 "roomType|roomPSuid|fromPSuid|fromName|fromDuanWei|portrait|InvitationType"
                     if (q.Length < 5 || !rooms.TryGetValue(q[0], out var room) || !accounts.TryGetValue(q[1], out var from)) { c.Send(80006, "房间不存在"); return; }
                     int state = Online(q[2]);
                     c.Send(80013, state.ToString());
-                    if (state == 1) Tell(q[2], 80003, string.Join("|", room.type, room.owner, from.suid, Clean(from.name), from.portrait, from.grading, q[4], DateTime.Now.ToString("HH.mm.ss")));
+                    if (state == 1) Tell(q[2], 80003, string.Join("|", room.type, room.owner, from.suid, Clean(from.name), from.grading, from.portrait, q[4]));
                     break;
                 }
                 case 90002:
@@ -307,8 +307,10 @@ namespace GameServer
                 a.countkill += f.kills;
                 if (res == 1) a.win++;
                 a.arenaintegral = Math.Max(0, a.arenaintegral + score);
-                a.surplusintegral = Math.Max(0, a.surplusintegral + score);
-                if (a.surplusintegral >= a.arenaintegralMax) { a.surplusintegral -= a.arenaintegralMax; a.grading++; }
+                a.surplusintegral += score;
+                if (a.surplusintegral >= a.arenaintegralMax && a.grading < 24) { a.surplusintegral -= a.arenaintegralMax; a.grading++; }
+                else if (a.surplusintegral < 0 && a.grading > 0) { a.surplusintegral += a.arenaintegralMax; a.grading--; }
+                a.surplusintegral = Math.Max(0, Math.Min(a.arenaintegralMax, a.surplusintegral));
                 states[f.suid] = 1;
             }
             ToAll(b, 2027, string.Join("~", rows));
