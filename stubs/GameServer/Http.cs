@@ -227,7 +227,7 @@ namespace GameServer
                     if (i < 0 || i >= a.achReceive.Length || a.achReceive[i] == 1 || type >= a.achProgress.Length || I(r, "tyoeprogress") < Field(row, "xuqiu", 1)) return R(1, context: "未完成或已领取");
                     a.achReceive[i] = 1;
                     a.achProgress[type] = Math.Max(a.achProgress[type], I(r, "tyoeprogress"));
-                    string award = Field(row, "jianglitype", 10) + ",0," + Field(row, "jianglinum", 100);
+                    string award = Award(row);
                     Grant(a, award.Replace(',', ':'));
                     a.honors += (a.honors == "" ? "" : ",") + (i + 1) + ":" + type + ":" + i + ":" + DateTime.Now.ToString("yyyy-MM-dd");
                     return R(0, award, null, i);
@@ -243,7 +243,7 @@ namespace GameServer
                     if (I(r, "tasknum") < Field(row, "xuqiu", 1)) return R(1, context: "任务未完成");
                     a.awardTask[i] = 1;
                     a.task[i] = I(r, "tasknum");
-                    string award = Field(row, "jianglitype", 10) + ",0," + Field(row, "jianglinum", 100);
+                    string award = Award(row);
                     Grant(a, award.Replace(',', ':'));
                     return R(0, i, null, award);
                 }
@@ -370,6 +370,9 @@ namespace GameServer
             }
             return R(1, context: "unknown request " + name);
         }
+
+        // A table reward: jianglitype 0 gold, 1 diamonds (the reward types 10 and 11), jianglinum the amount.
+        static string Award(JsonData row) => (10 + Field(row, "jianglitype", 0)) + ",0," + Field(row, "jianglinum", 100);
 
         // Achievement progress by type and claims by row, sized from the game's chengjiu table.
         void Ach(Acc a)
