@@ -318,8 +318,8 @@ namespace GameServer
                 case "advanceGyro":
                 {
                     if (a == null || (t = T(a, r)) == null) return R(1, context: "陀螺不存在");
-                    int card = t.advance == 0 ? 3 : 4;
-                    if (t.gyrolevel < 5 || t.advance >= 2 || a.Chips(4, card) < 1) return R(2, context: "材料不足");
+                    int card = a.Chips(4, t.advance == 0 ? 3 : 4) > 0 ? (t.advance == 0 ? 3 : 4) : (t.advance == 0 ? 4 : 3);
+                    if (t.advance >= 2 || a.Chips(4, card) < 1) return R(2, context: "材料不足");
                     a.AddChips(4, card, -1);
                     t.advance++;
                     t.gyrolevel = 0;
