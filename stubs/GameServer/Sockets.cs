@@ -18,7 +18,7 @@ namespace GameServer
             public Conn conn;
         }
 
-        class Battle { public int id, type; public List<Fighter> f = new List<Fighter>(); public HashSet<int> propSeats = new HashSet<int>(); public bool started, over; }
+        class Battle { public int id, type, stage; public List<Fighter> f = new List<Fighter>(); public HashSet<int> propSeats = new HashSet<int>(); public bool started => stage > 0; }
 
         readonly Dictionary<string, Conn> online = new Dictionary<string, Conn>();
         readonly Dictionary<string, int> states = new Dictionary<string, int>();
@@ -212,16 +212,16 @@ namespace GameServer
                 case 1014:
                     me.ready = true;
                     ToAll(b, 2010, me.suid, me);
-                    if (b.f.All(x => x.ready) && !b.started) { b.started = true; ToAll(b, 2045, "1,0"); ToAll(b, 2011, "0"); }
+                    if (b.f.All(x => x.ready) && b.stage == 0) { b.stage = 1; ToAll(b, 2045, "1,0"); ToAll(b, 2011, "0"); }
                     break;
                 case 1020:
                     int.TryParse(p.Length > 2 ? p[2] : "0", out me.progress);
                     ToAll(b, 2016, me.suid + "|" + me.progress);
-                    if (b.f.Where(x => !x.ai).All(x => x.progress >= 100) && !b.f.Any(x => x.loaded)) { foreach (var x in b.f.Where(x => x.ai)) ToAll(b, 2016, x.suid + "|100"); ToAll(b, 2017, "0"); b.f.ForEach(x => x.loaded = x.ai); }
+                    if (b.f.Where(x => !x.ai).All(x => x.progress >= 100) && b.stage == 1) { b.stage = 2; foreach (var x in b.f.Where(x => x.ai)) ToAll(b, 2016, x.suid + "|100"); ToAll(b, 2017, "0"); }
                     break;
                 case 1006:
                     me.loaded = true;
-                    if (b.f.Where(x => !x.ai).All(x => x.loaded)) { ToAll(b, 2005, "0|180"); b.f.ForEach(x => x.loaded = false); }
+                    if (b.f.Where(x => !x.ai).All(x => x.loaded) && b.stage == 2) { b.stage = 3; ToAll(b, 2005, "0|180"); }
                     break;
                 case 1003: ToAll(b, 2001, me.suid + "|" + rest, me); break;
                 case 1004: ToAll(b, 2003, me.suid + "|" + p.ElementAtOrDefault(2) + "|12"); break;
@@ -288,8 +288,8 @@ namespace GameServer
         void End(Battle b, bool timeUp)
         {
             var alive = b.f.Where(x => !x.dead).GroupBy(x => Camp(b, x)).ToList();
-            if (b.over || (!timeUp && alive.Count > 1)) return;
-            b.over = true;
+            if (b.stage == 4 || (!timeUp && alive.Count > 1)) return;
+            b.stage = 4;
             var best = alive.OrderByDescending(g => g.Sum(x => x.hp * 100 / Math.Max(1, x.maxHp))).ToList();
             bool draw = best.Count == 0 || (best.Count > 1 && best[0].Sum(x => x.hp * 100 / Math.Max(1, x.maxHp)) == best[1].Sum(x => x.hp * 100 / Math.Max(1, x.maxHp)));
             int winCamp = draw ? -1 : best[0].Key;
