@@ -23,9 +23,10 @@ namespace UnityEngine
         public TouchPhase phase;
     }
 
-    // The host presses and releases keys (mouse buttons are Mouse0..Mouse2) between frames; the engine calls EndFrame after each frame.
+    // The host sets axes and presses and releases keys (mouse buttons are Mouse0..Mouse2) between frames; the engine calls EndFrame after each frame.
     public static class Input
     {
+        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>(), release = new HashSet<KeyCode>();
         public static Vector3 mousePosition { get; set; }
         public static Touch[] touches { get; set; } = new Touch[0];
@@ -34,6 +35,8 @@ namespace UnityEngine
         public static bool GetKey(KeyCode k) => held.Contains(k);
         public static bool GetKeyDown(KeyCode k) => down.Contains(k);
         public static bool GetKeyUp(KeyCode k) => up.Contains(k);
+        public static float GetAxis(string name) => axes.TryGetValue(name, out var v) ? v : 0;
+        public static void SetAxis(string name, float value) => axes[name] = Mathf.Clamp(value, -1, 1);
         public static bool GetMouseButton(int b) => GetKey(KeyCode.Mouse0 + b);
         public static bool GetMouseButtonDown(int b) => GetKeyDown(KeyCode.Mouse0 + b);
         public static bool GetMouseButtonUp(int b) => GetKeyUp(KeyCode.Mouse0 + b);
@@ -51,7 +54,7 @@ namespace UnityEngine
             foreach (var k in release) SetKey(k, false);
             release.Clear();
         }
-        public static void Reset() { held.Clear(); down.Clear(); up.Clear(); release.Clear(); touches = new Touch[0]; mousePosition = Vector3.zero; }
+        public static void Reset() { axes.Clear(); held.Clear(); down.Clear(); up.Clear(); release.Clear(); touches = new Touch[0]; mousePosition = Vector3.zero; }
     }
 
     public static class SleepTimeout
