@@ -58,6 +58,7 @@ namespace Player
                     case "call": return Call(rest);
                     case "set": return Set(rest);
                     case "key": Input.PressKey(Enum.Parse<KeyCode>(rest, true)); return "";
+                    case "axis": var a = rest.Split(' '); Input.SetAxis(a[0], float.Parse(a[1], System.Globalization.CultureInfo.InvariantCulture)); return "";
                     case "wait": RunFor(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture)); return "";
                     case "quit": Application.Quit(); return "";
                     default: return "unknown command: " + w[0] + "\n";
