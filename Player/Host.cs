@@ -71,10 +71,9 @@ namespace Player
         string Show()
         {
             var sb = new StringBuilder();
-            var scenes = SceneManager.Loaded.ToList();
-            sb.Append("scenes: ").AppendLine(string.Join(", ", scenes.Select(s => s.name)));
-            foreach (var s in scenes) Tree(sb, s.name, SceneManager.Roots(h => h == SceneManager.Handle(s)));
-            Tree(sb, "DontDestroyOnLoad", SceneManager.Roots(h => h == -1));
+            var scenes = EngineHost.Scenes().ToList();
+            sb.Append("scenes: ").AppendLine(string.Join(", ", scenes.SkipLast(1).Select(s => s.scene)));
+            foreach (var s in scenes) Tree(sb, s.scene, s.roots);
             return sb.ToString();
         }
 
@@ -103,7 +102,7 @@ namespace Player
         string Set(string text)
         {
             var w = text.Split(' ', 2);
-            var g = SceneManager.Roots(h => true).SelectMany(r => All(r.transform, r.name)).FirstOrDefault(x => x.path == w[0]).g;
+            var g = EngineHost.Scenes().SelectMany(s => s.roots).SelectMany(r => All(r.transform, r.name)).FirstOrDefault(x => x.path == w[0]).g;
             if (g == null) return "no object " + w[0] + "\n";
             var value = w.Length > 1 ? w[1] : "";
             var f = g.GetComponents<InputField>().FirstOrDefault();
@@ -132,7 +131,7 @@ namespace Player
             return r == null || r is System.Collections.IEnumerator ? "ok\n" : r + "\n";
         }
 
-        static Component Live(string type) => SceneManager.Roots(h => true)
+        static Component Live(string type) => EngineHost.Scenes().SelectMany(s => s.roots)
             .SelectMany(r => All(r.transform, "")).Select(x => x.g).Where(g => g.activeInHierarchy)
             .SelectMany(g => g.GetComponents<Component>()).FirstOrDefault(c => c.GetType().Name == type || c.GetType().FullName == type);
 

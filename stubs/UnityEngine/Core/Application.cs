@@ -41,6 +41,7 @@ namespace UnityEngine
         public static void Quit()
         {
             EngineHost.SendToAll("OnApplicationQuit");
+            foreach (var g in SceneManagement.SceneManager.Roots(h => true)) Object.DestroyImmediate(g);
             EngineHost.QuitRequested = true;
         }
     }

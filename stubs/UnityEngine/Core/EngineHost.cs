@@ -70,12 +70,19 @@ namespace UnityEngine
         // Drops all engine state (tests).
         public static void Reset()
         {
-            foreach (var g in objects.ToArray()) g.Kill();
+            foreach (var g in SceneManagement.SceneManager.Roots(h => true)) Object.DestroyImmediate(g);
             objects.Clear(); behaviours.Clear(); routines.Clear(); doomed.Clear(); invokes.Clear();
             Time.Reset(); fixedTime = 0; QuitRequested = false;
             Resources.cache.Clear(); PlayerPrefs.Clear();
             SceneManagement.SceneManager.Reset();
             Input.Reset(); Physics.Reset();
+        }
+
+        // The loaded scenes (the active one first) and then DontDestroyOnLoad, each with its root objects.
+        public static IEnumerable<(string scene, GameObject[] roots)> Scenes()
+        {
+            foreach (var s in SceneManagement.SceneManager.loaded.ToArray()) yield return (s.name, SceneManagement.SceneManager.Roots(h => h == s.handle));
+            yield return ("DontDestroyOnLoad", SceneManagement.SceneManager.Roots(h => h == -1));
         }
 
         // OnApplicationPause/Focus/Quit from the host.

@@ -114,16 +114,14 @@ namespace UnityEngine
             if (destroyed) return;
             Deactivate();
             transform.SetParent(null, false);
-            Kill(true);
+            Kill();
         }
 
-        internal void Kill(bool callbacks = false)
+        internal void Kill()
         {
             if (destroyed) return;
-            foreach (var t in transform.children.ToArray()) t.gameObject.Kill(callbacks);
-            foreach (var c in comps.ToArray())
-                if (c is MonoBehaviour mb && callbacks) mb.Remove();
-                else { c.destroyed = true; if (c is MonoBehaviour m) { m.StopAllCoroutines(); EngineHost.behaviours.Remove(m); } }
+            foreach (var t in transform.children.ToArray()) t.gameObject.Kill();
+            foreach (var c in comps.ToArray()) if (c is MonoBehaviour mb) mb.Remove(); else c.destroyed = true;
             destroyed = true;
             EngineHost.objects.Remove(this);
         }

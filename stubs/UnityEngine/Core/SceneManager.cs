@@ -6,25 +6,16 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode { Single, Additive }
 
-    public struct Scene
-    {
-        internal int handle;
-        public string name { get; internal set; }
-        public bool isLoaded { get { int h = handle; return SceneManager.loaded.Any(s => s.handle == h); } }
-    }
-
     public static class SceneManager
     {
         internal const int DontDestroy = -1;
-        internal static readonly List<Scene> loaded = new List<Scene>();
+        internal static readonly List<(string name, int handle)> loaded = new List<(string, int)>();
         static readonly List<(string name, bool load, LoadSceneMode mode, AsyncOperation op)> queue = new List<(string, bool, LoadSceneMode, AsyncOperation)>();
         static int next = 1, active, building;
 
         // The scene new objects go into: the one being built, else the active one.
         internal static int Current => building != 0 ? building : active;
 
-        public static Scene GetActiveScene() => loaded.FirstOrDefault(s => s.handle == active);
-        public static IEnumerable<Scene> Loaded => loaded;
 
         // Loading happens at the end of the frame, as in Unity (where it completes in the next frame).
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
@@ -62,7 +53,7 @@ namespace UnityEngine.SceneManagement
                 foreach (var g in Roots(h => h != DontDestroy)) Object.DestroyImmediate(g);
                 loaded.Clear();
             }
-            var s = new Scene { handle = next++, name = name };
+            var s = (name, handle: next++);
             loaded.Add(s);
             if (mode == LoadSceneMode.Single || active == 0) active = s.handle;
             building = s.handle;
@@ -80,9 +71,8 @@ namespace UnityEngine.SceneManagement
         }
 
         // The root objects of the scenes that pass the test, in order (DontDestroyOnLoad is the handle -1).
-        public static GameObject[] Roots(System.Func<int, bool> scene) =>
+        internal static GameObject[] Roots(System.Func<int, bool> scene) =>
             EngineHost.objects.Where(g => g.transform.parent == null && scene(g.sceneHandle)).ToArray();
-        public static int Handle(Scene s) => s.handle;
 
         internal static void Reset() { loaded.Clear(); queue.Clear(); active = building = 0; }
     }
