@@ -34,7 +34,6 @@ namespace Player
         static void StartHUD()
         {
             var g = Root("StartHUD", "StartHUDControl");
-            g.AddComponent<RectTransform>();
             Hidden(g, "StartHUDControl", "chongshiPanel", "zhengzaidengluPanel", "xieyiPanel");
             Root("qiehuanzhanghao", "qiehuanzhenghaoScript");
             Root("tuichu", "TuichuScript");

@@ -16,18 +16,20 @@ namespace UnityEngine
         public int layer { get; set; }
 
         public GameObject() : this("New Game Object") { }
-        public GameObject(string name) : this(name, true) { }
-        internal GameObject(string name, bool _)
+        public GameObject(string name) : this(name, false) { }
+        // Placeholders (what a scene or prefab would hold) are lenient and UI-ready (a RectTransform).
+        internal GameObject(string name, bool lenient)
         {
             this.name = name;
-            Own(new Transform());
             sceneHandle = SceneManagement.SceneManager.Current;
-            if (EngineHost.makingPrefab) { asset = lenient = true; EngineHost.made.Add(this); }
+            this.lenient = lenient;
+            if (EngineHost.makingPrefab) { asset = this.lenient = true; EngineHost.made.Add(this); }
             else
             {
                 EngineHost.objects.Add(this);
-                if (EngineHost.deferring > 0) { pending = lenient = true; EngineHost.made.Add(this); }
+                if (EngineHost.deferring > 0) { pending = this.lenient = true; EngineHost.made.Add(this); }
             }
+            Own(this.lenient ? new RectTransform() : new Transform());
         }
 
         void Own(Component c) { c.go = this; c.real = true; if (comps.Count == 0 || !(c is Transform)) comps.Add(c); else comps[0] = c; }

@@ -71,7 +71,7 @@ namespace UnityEngine
 
         static GameObject Copy(GameObject src, Dictionary<Object, Object> map)
         {
-            var g = new GameObject(src.name, true) { tag = src.tag, layer = src.layer, lenient = src.lenient };
+            var g = new GameObject(src.name, src.lenient) { tag = src.tag, layer = src.layer };
             g.self = src.self;
             map[src] = g;
             var t = src.transform;

@@ -27,12 +27,11 @@ namespace UnityEngine
             return children[index];
         }
 
-        // A blank lenient child (a UI object under a UI object).
+        // A blank lenient child.
         internal Transform Blank(string name)
         {
-            var g = new GameObject(name, true) { lenient = true };
+            var g = new GameObject(name, true);
             if (go.asset) { EngineHost.objects.Remove(g); g.asset = true; }
-            if (this is RectTransform) g.Rect();
             g.transform.SetParent(this, false);
             return g.transform;
         }
