@@ -60,11 +60,22 @@ namespace Player
                     case "key": Input.PressKey(Enum.Parse<KeyCode>(rest, true)); return "";
                     case "axis": var a = rest.Split(' '); Input.SetAxis(a[0], float.Parse(a[1], System.Globalization.CultureInfo.InvariantCulture)); return "";
                     case "wait": RunFor(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture)); return "";
+                    case "pause": Pause(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture)); return "";
                     case "quit": Application.Quit(); return "";
                     default: return "unknown command: " + w[0] + "\n";
                 }
             }
             catch (Exception e) { return "error: " + (e is TargetInvocationException t ? t.InnerException : e).Message + "\n"; }
+        }
+
+        // The app goes to the background for that many real seconds (no frames run), as a phone would.
+        public void Pause(float seconds)
+        {
+            EngineHost.SendToAll("OnApplicationFocus", false);
+            EngineHost.SendToAll("OnApplicationPause", true);
+            Thread.Sleep(TimeSpan.FromSeconds(seconds));
+            EngineHost.SendToAll("OnApplicationPause", false);
+            EngineHost.SendToAll("OnApplicationFocus", true);
         }
 
         // The loaded scenes, then each active object's path with what it shows.

@@ -88,7 +88,7 @@ namespace UnityEngine
         // OnApplicationPause/Focus/Quit from the host.
         public static void SendToAll(string message, params object[] args)
         {
-            foreach (var mb in behaviours.ToArray()) if (mb) Call(mb, message, args);
+            foreach (var mb in behaviours.ToArray()) if (mb.on && mb) Call(mb, message, args);
         }
 
         static void Each(string message)
