@@ -4,6 +4,9 @@ using System.IO;
 using Player;
 using Xunit;
 
+// The engine is one per process: tests that boot the game run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class BootTests
 {
     [Fact]

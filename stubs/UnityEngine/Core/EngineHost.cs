@@ -38,7 +38,7 @@ namespace UnityEngine
                 fixedTime += Time.fixedDeltaTime;
                 float d = Time.deltaTime; Time.deltaTime = Time.fixedDeltaTime;
                 Each("FixedUpdate");
-                Physics.Step(Time.fixedDeltaTime);
+                try { Physics.Step(Time.fixedDeltaTime); } catch (Exception e) { Debug.LogException(e); }
                 Routines(Coroutine.Fixed);
                 Time.deltaTime = d;
             }
