@@ -37,6 +37,10 @@ namespace UnityEngine
         public static bool GetMouseButton(int b) => GetKey(KeyCode.Mouse0 + b);
         public static bool GetMouseButtonDown(int b) => GetKeyDown(KeyCode.Mouse0 + b);
         public static bool GetMouseButtonUp(int b) => GetKeyUp(KeyCode.Mouse0 + b);
+        // axes by name, set by the host's `axis` command
+        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+        public static float GetAxis(string name) => axes.TryGetValue(name, out var v) ? v : 0f;
+        public static void SetAxis(string name, float value) { axes[name] = value; }
 
         public static void SetKey(KeyCode k, bool pressed)
         {
@@ -51,7 +55,7 @@ namespace UnityEngine
             foreach (var k in release) SetKey(k, false);
             release.Clear();
         }
-        public static void Reset() { held.Clear(); down.Clear(); up.Clear(); release.Clear(); touches = new Touch[0]; mousePosition = Vector3.zero; }
+        public static void Reset() { held.Clear(); down.Clear(); up.Clear(); release.Clear(); axes.Clear(); touches = new Touch[0]; mousePosition = Vector3.zero; }
     }
 
     public static class SleepTimeout
