@@ -16,18 +16,20 @@ namespace UnityEngine
         public int layer { get; set; }
 
         public GameObject() : this("New Game Object") { }
-        public GameObject(string name) : this(name, true) { }
-        internal GameObject(string name, bool _)
+        public GameObject(string name) : this(name, false) { }
+        // Placeholders (what a scene or prefab would hold) are lenient and UI-ready (a RectTransform).
+        internal GameObject(string name, bool lenient)
         {
             this.name = name;
-            Own(new Transform());
             sceneHandle = SceneManagement.SceneManager.Current;
-            if (EngineHost.makingPrefab) { asset = lenient = true; EngineHost.made.Add(this); }
+            this.lenient = lenient;
+            if (EngineHost.makingPrefab) { asset = this.lenient = true; EngineHost.made.Add(this); }
             else
             {
                 EngineHost.objects.Add(this);
-                if (EngineHost.deferring > 0) { pending = lenient = true; EngineHost.made.Add(this); }
+                if (EngineHost.deferring > 0) { pending = this.lenient = true; EngineHost.made.Add(this); }
             }
+            Own(this.lenient ? new RectTransform() : new Transform());
         }
 
         void Own(Component c) { c.go = this; c.real = true; if (comps.Count == 0 || !(c is Transform)) comps.Add(c); else comps[0] = c; }
@@ -114,16 +116,14 @@ namespace UnityEngine
             if (destroyed) return;
             Deactivate();
             transform.SetParent(null, false);
-            Kill(true);
+            Kill();
         }
 
-        internal void Kill(bool callbacks = false)
+        internal void Kill()
         {
             if (destroyed) return;
-            foreach (var t in transform.children.ToArray()) t.gameObject.Kill(callbacks);
-            foreach (var c in comps.ToArray())
-                if (c is MonoBehaviour mb && callbacks) mb.Remove();
-                else { c.destroyed = true; if (c is MonoBehaviour m) { m.StopAllCoroutines(); EngineHost.behaviours.Remove(m); } }
+            foreach (var t in transform.children.ToArray()) t.gameObject.Kill();
+            foreach (var c in comps.ToArray()) if (c is MonoBehaviour mb) mb.Remove(); else c.destroyed = true;
             destroyed = true;
             EngineHost.objects.Remove(this);
         }
