@@ -14,32 +14,18 @@ namespace UnityEngine
         Mouse0 = 323, Mouse1, Mouse2
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-
-    public struct Touch
-    {
-        public int fingerId;
-        public Vector2 position, deltaPosition;
-        public TouchPhase phase;
-    }
-
     // The host sets axes and presses and releases keys (mouse buttons are Mouse0..Mouse2) between frames; the engine calls EndFrame after each frame.
     public static class Input
     {
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>(), release = new HashSet<KeyCode>();
-        public static Vector3 mousePosition { get; set; }
-        public static Touch[] touches { get; set; } = new Touch[0];
-        public static int touchCount => touches.Length;
-        public static Touch GetTouch(int i) => touches[i];
+        public static int touchCount { get; set; }
         public static bool GetKey(KeyCode k) => held.Contains(k);
         public static bool GetKeyDown(KeyCode k) => down.Contains(k);
         public static bool GetKeyUp(KeyCode k) => up.Contains(k);
         public static float GetAxis(string name) => axes.TryGetValue(name, out var v) ? v : 0;
         public static void SetAxis(string name, float value) => axes[name] = Mathf.Clamp(value, -1, 1);
-        public static bool GetMouseButton(int b) => GetKey(KeyCode.Mouse0 + b);
         public static bool GetMouseButtonDown(int b) => GetKeyDown(KeyCode.Mouse0 + b);
-        public static bool GetMouseButtonUp(int b) => GetKeyUp(KeyCode.Mouse0 + b);
 
         public static void SetKey(KeyCode k, bool pressed)
         {
@@ -54,7 +40,7 @@ namespace UnityEngine
             foreach (var k in release) SetKey(k, false);
             release.Clear();
         }
-        public static void Reset() { axes.Clear(); held.Clear(); down.Clear(); up.Clear(); release.Clear(); touches = new Touch[0]; mousePosition = Vector3.zero; }
+        public static void Reset() { axes.Clear(); held.Clear(); down.Clear(); up.Clear(); release.Clear(); touchCount = 0; }
     }
 
     public static class SleepTimeout

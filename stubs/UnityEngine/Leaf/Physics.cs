@@ -18,7 +18,6 @@ namespace UnityEngine
         internal virtual bool IsSphere => false;
         internal virtual float Radius => bounds.extents.x;
         // the body this collider moves with: its own or a parent's Rigidbody or CharacterController
-        public Rigidbody attachedRigidbody => Body as Rigidbody;
         internal Component Body
         {
             get
@@ -42,15 +41,13 @@ namespace UnityEngine
                 return new Bounds(transform.position + transform.rotation * Vector3.Scale(lb.center, s), Vector3.Scale(lb.size, new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z))));
             }
         }
-        public Vector3 ClosestPoint(Vector3 p)
+        internal Vector3 ClosestPoint(Vector3 p)
         {
             var b = bounds;
             if (!IsSphere) return b.ClosestPoint(p);
             var d = p - b.center;
             return d.magnitude <= Radius ? p : b.center + d.normalized * Radius;
         }
-        public bool CompareTag(string t) => gameObject.CompareTag(t);
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
     }
 
     public class BoxCollider : Collider
@@ -71,17 +68,16 @@ namespace UnityEngine
     public class CharacterController : Collider
     {
         public Vector3 center;
-        public float radius = 0.5f, height = 2, slopeLimit = 45, stepOffset = 0.3f, skinWidth = 0.08f;
+        public float radius = 0.5f, height = 2;
         public bool isGrounded { get; private set; }
-        public Vector3 velocity { get; private set; }
         protected override Bounds LocalBounds => new Bounds(center, new Vector3(radius * 2, Math.Max(height, radius * 2), radius * 2));
 
-        public CollisionFlags Move(Vector3 motion)
+        // moves, then steps out of each solid collider it went into; OnControllerColliderHit for each
+        public void Move(Vector3 motion)
         {
-            var flags = CollisionFlags.None;
-            var start = transform.position;
-            transform.position = start + motion;
+            transform.position += motion;
             var hits = new List<ControllerColliderHit>();
+            isGrounded = false;
             foreach (var c in Physics.Live())
             {
                 if (c == this || c.isTrigger || Physics.SameBody(this, c)) continue;
@@ -89,29 +85,19 @@ namespace UnityEngine
                 if (n == null || n.Value.sqrMagnitude == 0) continue;
                 transform.position += n.Value;
                 var dir = n.Value.normalized;
-                if (dir.y > 0.7f) flags |= CollisionFlags.Below; else if (dir.y < -0.7f) flags |= CollisionFlags.Above; else flags |= CollisionFlags.Sides;
-                hits.Add(new ControllerColliderHit { controller = this, collider = c, normal = dir, point = c.ClosestPoint(transform.position), moveDirection = motion.normalized, moveLength = motion.magnitude });
+                if (dir.y > 0.7f) isGrounded = true;
+                hits.Add(new ControllerColliderHit { collider = c, normal = dir, point = c.ClosestPoint(transform.position) });
             }
-            isGrounded = (flags & CollisionFlags.Below) != 0;
-            velocity = Time.deltaTime > 0 ? (transform.position - start) / Time.deltaTime : Vector3.zero;
             foreach (var h in hits) Physics.Send(gameObject, "OnControllerColliderHit", h);
-            return flags;
         }
     }
 
-    [Flags] public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
-
     public class ControllerColliderHit
     {
-        public CharacterController controller { get; internal set; }
         public Collider collider { get; internal set; }
         public Vector3 point { get; internal set; }
         public Vector3 normal { get; internal set; }
-        public Vector3 moveDirection { get; internal set; }
-        public float moveLength { get; internal set; }
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
-        public Rigidbody rigidbody => collider.attachedRigidbody;
     }
 
     public class Rigidbody : Component
@@ -123,11 +109,7 @@ namespace UnityEngine
         public bool useGravity = true, isKinematic;
         public RigidbodyConstraints constraints;
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) => velocity += Physics.Change(force, mode, mass);
-        public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) => AddForce(transform.rotation * force, mode);
-        public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) => angularVelocity += Physics.Change(torque, mode, mass);
-        public void AddRelativeTorque(Vector3 torque, ForceMode mode = ForceMode.Force) => AddTorque(transform.rotation * torque, mode);
-        public void MovePosition(Vector3 p) { transform.position = p; }
-        public Vector3 position { get => transform.position; set => transform.position = value; }
+        public void AddRelativeTorque(Vector3 torque, ForceMode mode = ForceMode.Force) => angularVelocity += Physics.Change(transform.rotation * torque, mode, mass);
 
         internal void Integrate(float dt)
         {
@@ -157,10 +139,8 @@ namespace UnityEngine
     {
         public Collider collider { get; internal set; }
         public ContactPoint[] contacts { get; internal set; }
-        public Vector3 relativeVelocity { get; internal set; }
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
-        public Rigidbody rigidbody => collider.attachedRigidbody;
     }
 
     public struct RaycastHit
@@ -169,8 +149,6 @@ namespace UnityEngine
         public Vector3 normal { get; internal set; }
         public float distance { get; internal set; }
         public Collider collider { get; internal set; }
-        public Transform transform => collider?.transform;
-        public Rigidbody rigidbody => collider?.attachedRigidbody;
     }
 
     public struct LayerMask
@@ -296,9 +274,8 @@ namespace UnityEngine
             var sep = phase == "Exit" ? null : Separation(a, b, 0.02f);
             var n = sep == null || sep.Value.sqrMagnitude == 0 ? (a.bounds.center - b.bounds.center).normalized : sep.Value.normalized;
             var p = b.ClosestPoint(a.bounds.center);
-            Vector3 va = a.attachedRigidbody != null ? a.attachedRigidbody.velocity : Vector3.zero, vb = b.attachedRigidbody != null ? b.attachedRigidbody.velocity : Vector3.zero;
-            Send(a.gameObject, "OnCollision" + phase, new Collision { collider = b, relativeVelocity = vb - va, contacts = new[] { new ContactPoint { point = p, normal = n, thisCollider = a, otherCollider = b } } });
-            Send(b.gameObject, "OnCollision" + phase, new Collision { collider = a, relativeVelocity = va - vb, contacts = new[] { new ContactPoint { point = p, normal = -n, thisCollider = b, otherCollider = a } } });
+            Send(a.gameObject, "OnCollision" + phase, new Collision { collider = b, contacts = new[] { new ContactPoint { point = p, normal = n, thisCollider = a, otherCollider = b } } });
+            Send(b.gameObject, "OnCollision" + phase, new Collision { collider = a, contacts = new[] { new ContactPoint { point = p, normal = -n, thisCollider = b, otherCollider = a } } });
         }
 
         // calls the named method on every script of the object, as Unity's physics messages do

@@ -1,5 +1,5 @@
-// Part of the stand-in engine for Unity: cameras, renderers, art assets, animation, particles and sound.
-// They hold state only: nothing is drawn, animated or heard.
+// Part of the stand-in engine for Unity: cameras, renderers, art assets, animation and particles.
+// They hold state only: nothing is drawn or animated.
 using System;
 using System.Collections.Generic;
 
@@ -9,12 +9,11 @@ namespace UnityEngine
     {
         static readonly List<Camera> all = new List<Camera>();
         public Camera() { all.Add(this); }
-        public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000, orthographicSize = 5;
-        public bool orthographic;
+        public float fieldOfView = 60;
         // the enabled camera tagged MainCamera
         public static Camera main { get { all.RemoveAll(c => c == null); return all.Find(c => c.isActiveAndEnabled && c.CompareTag("MainCamera")); } }
 
-        float Scale(float depth) => Screen.height / 2f / (orthographic ? orthographicSize : depth * MathF.Tan(fieldOfView * Mathf.Deg2Rad / 2));
+        float Scale(float depth) => Screen.height / 2f / (depth * MathF.Tan(fieldOfView * Mathf.Deg2Rad / 2));
         public Vector3 WorldToScreenPoint(Vector3 p)
         {
             var l = Quaternion.Inverse(transform.rotation) * (p - transform.position);
@@ -28,15 +27,11 @@ namespace UnityEngine
         }
     }
 
-    public class Texture : Object
-    {
-        public virtual int width { get; set; }
-        public virtual int height { get; set; }
-    }
-
-    public class Texture2D : Texture
+    public class Texture2D : Object
     {
         byte[] data;
+        public int width { get; private set; }
+        public int height { get; private set; }
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         // keeps the image file's bytes and reads its size from a PNG or JPEG header
         public bool LoadImage(byte[] bytes)
@@ -91,20 +86,16 @@ namespace UnityEngine
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Vector2 pivot { get; private set; }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) =>
-            new Sprite { texture = texture, rect = rect, pivot = new Vector2(rect.width * pivot.x, rect.height * pivot.y), name = texture != null ? texture.name : "" };
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, rect = rect, name = texture != null ? texture.name : "" };
     }
 
     public class Material : Object
     {
         readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
-        public Material() { }
-        public Material(Material source) { if (source != null) { name = source.name; foreach (var kv in source.colors) colors[kv.Key] = kv.Value; mainTextureOffset = source.mainTextureOffset; } }
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
         public Vector2 mainTextureOffset;
         public void SetColor(string name, Color value) => colors[name] = value;
-        public Color GetColor(string name) => colors.TryGetValue(name, out var c) ? c : Color.white;
+        Color GetColor(string name) => colors.TryGetValue(name, out var c) ? c : Color.white;
     }
 
     public class Mesh : Object
@@ -128,15 +119,11 @@ namespace UnityEngine
     public class MeshRenderer : Renderer { }
     public class SkinnedMeshRenderer : Renderer { }
 
-    public class AnimationClip : Object
-    {
-        public float length = 1;
-    }
+    public class AnimationClip : Object { }
 
     public struct AnimatorClipInfo
     {
         public AnimationClip clip { get; internal set; }
-        public float weight { get; internal set; }
     }
 
     public class Animator : Behaviour
@@ -145,34 +132,26 @@ namespace UnityEngine
         AnimationClip clip; // the current state's clip: a blank one named after the object (the controller is missing art)
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         public void SetTrigger(string name) => parameters[name] = true;
-        public void ResetTrigger(string name) => parameters.Remove(name);
         public void SetBool(string name, bool value) => parameters[name] = value;
-        public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
-        public void SetFloat(string name, float value) => parameters[name] = value;
-        public float GetFloat(string name) => parameters.TryGetValue(name, out var v) && v is float f ? f : 0;
-        public void SetInteger(string name, int value) => parameters[name] = value;
-        public int GetInteger(string name) => parameters.TryGetValue(name, out var v) && v is int i ? i : 0;
         public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layer)
         {
             if (clip == null) clip = new AnimationClip { name = name };
-            return new[] { new AnimatorClipInfo { clip = clip, weight = 1 } };
+            return new[] { new AnimatorClipInfo { clip = clip } };
         }
     }
 
     public class AnimationState
     {
-        public string name;
-        public float speed = 1, time, weight;
+        public float speed = 1;
         public bool enabled;
     }
 
     public class Animation : Behaviour
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-        public AnimationState this[string name] { get { if (!states.TryGetValue(name, out var s)) states[name] = s = new AnimationState { name = name }; return s; } }
+        public AnimationState this[string name] { get { if (!states.TryGetValue(name, out var s)) states[name] = s = new AnimationState(); return s; } }
         public bool isPlaying { get { foreach (var s in states.Values) if (s.enabled) return true; return false; } }
-        public bool Play(string name) { Stop(); var s = this[name]; s.enabled = true; s.weight = 1; s.time = 0; return true; }
-        public void CrossFade(string name, float fadeLength = 0.3f) => Play(name);
+        public void CrossFade(string name, float fadeLength = 0.3f) { Stop(); this[name].enabled = true; }
         public void Stop() { foreach (var s in states.Values) s.enabled = false; }
     }
 
@@ -180,21 +159,5 @@ namespace UnityEngine
     {
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
-    }
-
-    public class AudioClip : Object
-    {
-        public float length;
-    }
-
-    public class AudioSource : Behaviour
-    {
-        public AudioClip clip;
-        public float volume = 1;
-        public bool loop;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = clip != null; }
-        public void Stop() { isPlaying = false; }
     }
 }

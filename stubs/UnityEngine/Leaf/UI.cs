@@ -14,7 +14,6 @@ namespace UnityEngine.UI
     public class Graphic : UIBehaviour
     {
         public Color color = Color.white;
-        public bool raycastTarget = true;
         public RectTransform rectTransform => transform as RectTransform;
         protected virtual void OnPopulateMesh(VertexHelper vh) { vh.Clear(); }
     }
@@ -24,7 +23,6 @@ namespace UnityEngine.UI
     public class Text : MaskableGraphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public class Image : MaskableGraphic
@@ -37,10 +35,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Selectable : UIBehaviour
-    {
-        public bool interactable = true;
-    }
+    public class Selectable : UIBehaviour { }
 
     public class Button : Selectable
     {
@@ -68,22 +63,21 @@ namespace UnityEngine.UI
 
     public class Scrollbar : Selectable
     {
-        public float value, size = 0.2f;
+        public float value;
     }
 
     public struct UIVertex
     {
         public Vector3 position, normal;
         public Color32 color;
-        public Vector2 uv0, uv1;
-        public static UIVertex simpleVert => new UIVertex { color = new Color32(255, 255, 255, 255), normal = Vector3.back };
+        public Vector2 uv0;
+        public static UIVertex simpleVert => new UIVertex { color = new Color32(255, 255, 255, 255), normal = new Vector3(0, 0, -1) };
     }
 
     public class VertexHelper
     {
         public readonly List<UIVertex> verts = new List<UIVertex>();
         public readonly List<int> indices = new List<int>();
-        public int currentVertCount => verts.Count;
         public void Clear() { verts.Clear(); indices.Clear(); }
         public void AddUIVertexQuad(UIVertex[] quad)
         {
