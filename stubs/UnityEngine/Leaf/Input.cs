@@ -71,7 +71,7 @@ namespace UnityEngine
 
     public class GUIStyleState
     {
-        public Color textColor = Color.black;
+        public Color textColor = new Color(0, 0, 0);
     }
 
     public class GUIStyle
