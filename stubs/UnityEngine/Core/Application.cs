@@ -37,10 +37,11 @@ namespace UnityEngine
             internal set => persistent = value;
         }
         public static int targetFrameRate { get; set; } = 30;
-        //LEAF public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
+        public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
         public static void Quit()
         {
             EngineHost.SendToAll("OnApplicationQuit");
+            foreach (var g in SceneManagement.SceneManager.Roots(h => true)) Object.DestroyImmediate(g);
             EngineHost.QuitRequested = true;
         }
     }

@@ -38,7 +38,7 @@ namespace UnityEngine
                 fixedTime += Time.fixedDeltaTime;
                 float d = Time.deltaTime; Time.deltaTime = Time.fixedDeltaTime;
                 Each("FixedUpdate");
-                //LEAF Physics.Step(Time.fixedDeltaTime);
+                Physics.Step(Time.fixedDeltaTime);
                 Routines(Coroutine.Fixed);
                 Time.deltaTime = d;
             }
@@ -63,19 +63,26 @@ namespace UnityEngine
             Flush();
             Routines(Coroutine.EndOfFrame);
             Flush();
-            //LEAF Input.EndFrame();
+            Input.EndFrame();
             SceneManagement.SceneManager.Process();
         }
 
         // Drops all engine state (tests).
         public static void Reset()
         {
-            foreach (var g in objects.ToArray()) g.Kill();
+            foreach (var g in SceneManagement.SceneManager.Roots(h => true)) Object.DestroyImmediate(g);
             objects.Clear(); behaviours.Clear(); routines.Clear(); doomed.Clear(); invokes.Clear();
             Time.Reset(); fixedTime = 0; QuitRequested = false;
             Resources.cache.Clear(); PlayerPrefs.Clear();
             SceneManagement.SceneManager.Reset();
-            //LEAF Input.Reset(); Physics.Reset();
+            Input.Reset(); Physics.Reset();
+        }
+
+        // The loaded scenes (the active one first) and then DontDestroyOnLoad, each with its root objects.
+        public static IEnumerable<(string scene, GameObject[] roots)> Scenes()
+        {
+            foreach (var s in SceneManagement.SceneManager.loaded.ToArray()) yield return (s.name, SceneManagement.SceneManager.Roots(h => h == s.handle));
+            yield return ("DontDestroyOnLoad", SceneManagement.SceneManager.Roots(h => h == -1));
         }
 
         // OnApplicationPause/Focus/Quit from the host.
