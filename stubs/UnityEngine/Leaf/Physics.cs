@@ -2,7 +2,6 @@
 // CharacterController.Move and Rigidbody velocity move the transform; overlaps raise the collision and trigger messages.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -282,18 +281,7 @@ namespace UnityEngine
         internal static void Send(GameObject go, string method, object arg)
         {
             if (go == null || !go.activeInHierarchy) return;
-            foreach (var mb in go.GetComponents<MonoBehaviour>())
-            {
-                if (mb == null) continue;
-                for (var t = mb.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-                {
-                    var m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                    if (m == null) continue;
-                    try { m.Invoke(mb, m.GetParameters().Length == 0 ? null : new[] { arg }); }
-                    catch (TargetInvocationException e) { Debug.LogError(e.InnerException); }
-                    break;
-                }
-            }
+            foreach (var mb in go.GetComponents<MonoBehaviour>()) if (mb) EngineHost.Call(mb, method, arg);
         }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => Raycast(origin, direction, out _, maxDistance, layerMask);

@@ -31,7 +31,7 @@ namespace UnityEngine.UI
         public float fillAmount = 1;
         public void SetNativeSize()
         {
-            if (sprite != null && rectTransform != null) rectTransform.sizeDelta = sprite.rect.size;
+            if (sprite != null && sprite.texture != null && rectTransform != null) rectTransform.sizeDelta = sprite.rect.size; // a placeholder sprite (missing art) has no size
         }
     }
 
