@@ -18,40 +18,38 @@ public static class SaveData
 
     public static void save()
     {
-        PlayerPrefs.SetInt("yinyue", GameData.yinyue);
-        PlayerPrefs.SetInt("yinxiao", GameData.yinxiao);
-        PlayerPrefs.SetInt("zhendong", GameData.zhendong);
-        PlayerPrefs.SetInt("gold", GameData.gold);
-        PlayerPrefs.SetInt("diamond", GameData.diamond);
-        PlayerPrefs.SetInt("guideProgress", GameData.guideProgress);
-        PlayerPrefs.SetInt("jinriqiandao", GameData.jinriqiandao);
-        PlayerPrefs.SetInt("shouchonglibao", GameData.shouchonglibao);
-        PlayerPrefs.SetInt("zhanshenlibao", GameData.zhanshenlibao);
+        set("yinyue", GameData.yinyue);
+        set("yinxiao", GameData.yinxiao);
+        set("zhendong", GameData.zhendong);
+        set("gold", GameData.gold);
+        set("diamond", GameData.diamond);
+        set("guideProgress", GameData.guideProgress);
+        set("jinriqiandao", GameData.jinriqiandao);
+        set("shouchonglibao", GameData.shouchonglibao);
+        set("zhanshenlibao", GameData.zhanshenlibao);
         PlayerPrefs.SetString("severTime", GameData.severTime);
         PlayerPrefs.SetString("oldMailIDs", GameData.oldMailIDs);
-        PlayerPrefs.Save();
     }
 
     public static void read()
     {
-        GameData.yinyue = PlayerPrefs.GetInt("yinyue", GameData.yinyue);
-        GameData.yinxiao = PlayerPrefs.GetInt("yinxiao", GameData.yinxiao);
-        GameData.zhendong = PlayerPrefs.GetInt("zhendong", GameData.zhendong);
-        GameData.gold = PlayerPrefs.GetInt("gold", GameData.gold);
-        GameData.diamond = PlayerPrefs.GetInt("diamond", GameData.diamond);
-        GameData.guideProgress = PlayerPrefs.GetInt("guideProgress", GameData.guideProgress);
-        GameData.jinriqiandao = PlayerPrefs.GetInt("jinriqiandao", GameData.jinriqiandao);
-        GameData.shouchonglibao = PlayerPrefs.GetInt("shouchonglibao", GameData.shouchonglibao);
-        GameData.zhanshenlibao = PlayerPrefs.GetInt("zhanshenlibao", GameData.zhanshenlibao);
+        GameData.yinyue = get("yinyue", GameData.yinyue);
+        GameData.yinxiao = get("yinxiao", GameData.yinxiao);
+        GameData.zhendong = get("zhendong", GameData.zhendong);
+        GameData.gold = get("gold", GameData.gold);
+        GameData.diamond = get("diamond", GameData.diamond);
+        GameData.guideProgress = get("guideProgress", GameData.guideProgress);
+        GameData.jinriqiandao = get("jinriqiandao", GameData.jinriqiandao);
+        GameData.shouchonglibao = get("shouchonglibao", GameData.shouchonglibao);
+        GameData.zhanshenlibao = get("zhanshenlibao", GameData.zhanshenlibao);
         GameData.severTime = PlayerPrefs.GetString("severTime", GameData.severTime);
         GameData.oldMailIDs = PlayerPrefs.GetString("oldMailIDs", GameData.oldMailIDs);
-        gameNum = PlayerPrefs.GetInt("gameNum", gameNum);
+        gameNum = get("gameNum", gameNum);
     }
 
     public static void saveGameNum()
     {
-        PlayerPrefs.SetInt("gameNum", gameNum);
-        PlayerPrefs.Save();
+        set("gameNum", gameNum);
     }
 
     //账号
@@ -60,7 +58,6 @@ public static class SaveData
         PlayerPrefs.SetString("save_Suid", GameData.save_Suid);
         PlayerPrefs.SetString("save_Account", GameData.save_Account);
         PlayerPrefs.SetString("save_Passwold", GameData.save_Passwold);
-        PlayerPrefs.Save();
     }
 
     public static void read_ServersData()
@@ -68,5 +65,15 @@ public static class SaveData
         GameData.save_Suid = PlayerPrefs.GetString("save_Suid", GameData.save_Suid);
         GameData.save_Account = PlayerPrefs.GetString("save_Account", GameData.save_Account);
         GameData.save_Passwold = PlayerPrefs.GetString("save_Passwold", GameData.save_Passwold);
+    }
+
+    private static void set(string key, int value)
+    {
+        PlayerPrefs.SetString(key, value.ToString());
+    }
+
+    private static int get(string key, int value)
+    {
+        return int.Parse(PlayerPrefs.GetString(key, value.ToString()));
     }
 }
