@@ -18,38 +18,38 @@ public static class SaveData
 
     public static void save()
     {
-        set("yinyue", GameData.yinyue);
-        set("yinxiao", GameData.yinxiao);
-        set("zhendong", GameData.zhendong);
-        set("gold", GameData.gold);
-        set("diamond", GameData.diamond);
-        set("guideProgress", GameData.guideProgress);
-        set("jinriqiandao", GameData.jinriqiandao);
-        set("shouchonglibao", GameData.shouchonglibao);
-        set("zhanshenlibao", GameData.zhanshenlibao);
+        PlayerPrefs.SetInt("yinyue", GameData.yinyue);
+        PlayerPrefs.SetInt("yinxiao", GameData.yinxiao);
+        PlayerPrefs.SetInt("zhendong", GameData.zhendong);
+        PlayerPrefs.SetInt("gold", GameData.gold);
+        PlayerPrefs.SetInt("diamond", GameData.diamond);
+        PlayerPrefs.SetInt("guideProgress", GameData.guideProgress);
+        PlayerPrefs.SetInt("jinriqiandao", GameData.jinriqiandao);
+        PlayerPrefs.SetInt("shouchonglibao", GameData.shouchonglibao);
+        PlayerPrefs.SetInt("zhanshenlibao", GameData.zhanshenlibao);
         PlayerPrefs.SetString("severTime", GameData.severTime);
         PlayerPrefs.SetString("oldMailIDs", GameData.oldMailIDs);
     }
 
     public static void read()
     {
-        GameData.yinyue = get("yinyue", GameData.yinyue);
-        GameData.yinxiao = get("yinxiao", GameData.yinxiao);
-        GameData.zhendong = get("zhendong", GameData.zhendong);
-        GameData.gold = get("gold", GameData.gold);
-        GameData.diamond = get("diamond", GameData.diamond);
-        GameData.guideProgress = get("guideProgress", GameData.guideProgress);
-        GameData.jinriqiandao = get("jinriqiandao", GameData.jinriqiandao);
-        GameData.shouchonglibao = get("shouchonglibao", GameData.shouchonglibao);
-        GameData.zhanshenlibao = get("zhanshenlibao", GameData.zhanshenlibao);
+        GameData.yinyue = PlayerPrefs.GetInt("yinyue", GameData.yinyue);
+        GameData.yinxiao = PlayerPrefs.GetInt("yinxiao", GameData.yinxiao);
+        GameData.zhendong = PlayerPrefs.GetInt("zhendong", GameData.zhendong);
+        GameData.gold = PlayerPrefs.GetInt("gold", GameData.gold);
+        GameData.diamond = PlayerPrefs.GetInt("diamond", GameData.diamond);
+        GameData.guideProgress = PlayerPrefs.GetInt("guideProgress", GameData.guideProgress);
+        GameData.jinriqiandao = PlayerPrefs.GetInt("jinriqiandao", GameData.jinriqiandao);
+        GameData.shouchonglibao = PlayerPrefs.GetInt("shouchonglibao", GameData.shouchonglibao);
+        GameData.zhanshenlibao = PlayerPrefs.GetInt("zhanshenlibao", GameData.zhanshenlibao);
         GameData.severTime = PlayerPrefs.GetString("severTime", GameData.severTime);
         GameData.oldMailIDs = PlayerPrefs.GetString("oldMailIDs", GameData.oldMailIDs);
-        gameNum = get("gameNum", gameNum);
+        gameNum = PlayerPrefs.GetInt("gameNum", gameNum);
     }
 
     public static void saveGameNum()
     {
-        set("gameNum", gameNum);
+        PlayerPrefs.SetInt("gameNum", gameNum);
     }
 
     //账号
@@ -65,15 +65,5 @@ public static class SaveData
         GameData.save_Suid = PlayerPrefs.GetString("save_Suid", GameData.save_Suid);
         GameData.save_Account = PlayerPrefs.GetString("save_Account", GameData.save_Account);
         GameData.save_Passwold = PlayerPrefs.GetString("save_Passwold", GameData.save_Passwold);
-    }
-
-    private static void set(string key, int value)
-    {
-        PlayerPrefs.SetString(key, value.ToString());
-    }
-
-    private static int get(string key, int value)
-    {
-        return int.Parse(PlayerPrefs.GetString(key, value.ToString()));
     }
 }
