@@ -175,9 +175,10 @@ namespace GameServer
             foreach (var part in raw.Split(boundary))
             {
                 int sep = part.IndexOf("\r\n\r\n");
-                int ni = part.IndexOf("name=\"");
+                int ni = part.IndexOf(" name=");
                 if (sep < 0 || ni < 0 || ni > sep) continue;
-                string key = part.Substring(ni + 6, part.IndexOf('"', ni + 6) - ni - 6);
+                string key = part.Substring(ni + 6).TrimStart('"');
+                key = key.Substring(0, key.IndexOfAny(new[] { '"', ';', '\r' }));
                 string val = part.Substring(sep + 4);
                 if (val.EndsWith("\r\n")) val = val.Substring(0, val.Length - 2);
                 jd[key] = val;
