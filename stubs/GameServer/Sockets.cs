@@ -30,6 +30,13 @@ namespace GameServer
 
         IEnumerable<Conn> AllConns() => online.Values.Concat(battleConns).ToList();
         int Online(string suid) => online.ContainsKey(suid) ? (states.TryGetValue(suid, out int s) ? s : 1) : 0;
+        // A player's state (0 offline, 1 online, 2 in battle), told to his friends who are online.
+        void SetState(string suid, int state)
+        {
+            states[suid] = state;
+            if (accounts.TryGetValue(suid, out var a)) foreach (var f in a.friends) Tell(f, 80014, suid + "~" + Online(suid));
+        }
+
         void Tell(string suid, int type, string info) { if (online.TryGetValue(suid, out var c)) c.Send(type, info); }
         static int Need(int type) => type == 0 ? 2 : 4;
         Room RoomOf(string suid) => rooms.Values.FirstOrDefault(r => r.members.Contains(suid));
@@ -56,11 +63,11 @@ namespace GameServer
                     if (!accounts.ContainsKey(p[0])) { c.Send(50000, "no user", 1); return; }
                     c.Suid = p[0];
                     online[c.Suid] = c;
-                    states[c.Suid] = 1;
+                    SetState(c.Suid, 1);
                     break;
                 case 50002:
                 case 90008:
-                    if (p.Length > 1 && int.TryParse(p[1], out int st)) states[p[0]] = st;
+                    if (p.Length > 1 && int.TryParse(p[1], out int st)) SetState(p[0], st);
                     break;
                 case 50007:
                     if (p.Length > 1 && accounts.TryGetValue(p[0], out var me) && me.friends.Contains(p[1])) Tell(p[1], 60003, Clean(me.name));
@@ -157,7 +164,7 @@ namespace GameServer
             }
             battles[b.id] = b;
             foreach (var r in take) { r.waiting = false; rooms.Remove(r.owner); }
-            foreach (var f in b.f.Where(x => !x.ai)) { states[f.suid] = 2; Tell(f.suid, 80011, string.Join("|", b.id, "127.0.0.1", BattlePort, f.seat, aiNum)); }
+            foreach (var f in b.f.Where(x => !x.ai)) { SetState(f.suid, 2); Tell(f.suid, 80011, string.Join("|", b.id, "127.0.0.1", BattlePort, f.seat, aiNum)); }
         }
 
         void OnlineGone(Conn c)
@@ -165,6 +172,7 @@ namespace GameServer
             if (c.Suid == "" || !online.TryGetValue(c.Suid, out var now) || now != c) return;
             Leave(c.Suid, false);
             online.Remove(c.Suid);
+            SetState(c.Suid, 0);
         }
 
         // "roomId|seat|suid|uid|name|id|sex|portrait|level|experience|arenaintegral|wealth|diamond|skill|skin|starlevel|levelExp|winRate|advance"
@@ -279,7 +287,7 @@ namespace GameServer
             if (b.started) return;
             battles.Remove(b.id);
             ToAll(b, 2014, "");
-            foreach (var f in b.f) states[f.suid] = 1;
+            foreach (var f in b.f.Where(x => !x.ai)) SetState(f.suid, 1);
         }
 
         static int Camp(Battle b, Fighter f) => b.type == 1 ? f.seat % 2 : f.seat;
@@ -311,7 +319,7 @@ namespace GameServer
                 if (a.surplusintegral >= a.arenaintegralMax && a.grading < 24) { a.surplusintegral -= a.arenaintegralMax; a.grading++; }
                 else if (a.surplusintegral < 0 && a.grading > 0) { a.surplusintegral += a.arenaintegralMax; a.grading--; }
                 a.surplusintegral = Math.Max(0, Math.Min(a.arenaintegralMax, a.surplusintegral));
-                states[f.suid] = 1;
+                SetState(f.suid, 1);
             }
             ToAll(b, 2027, string.Join("~", rows));
             ToAll(b, 2040, string.Join("~", b.f.Select(f => f.suid + "|" + f.make + "|" + f.bear + "|" + f.props)));
