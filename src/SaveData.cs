@@ -29,7 +29,6 @@ public static class SaveData
         PlayerPrefs.SetInt("zhanshenlibao", GameData.zhanshenlibao);
         PlayerPrefs.SetString("severTime", GameData.severTime);
         PlayerPrefs.SetString("oldMailIDs", GameData.oldMailIDs);
-        PlayerPrefs.Save();
     }
 
     public static void read()
@@ -51,7 +50,6 @@ public static class SaveData
     public static void saveGameNum()
     {
         PlayerPrefs.SetInt("gameNum", gameNum);
-        PlayerPrefs.Save();
     }
 
     //账号
@@ -60,7 +58,6 @@ public static class SaveData
         PlayerPrefs.SetString("save_Suid", GameData.save_Suid);
         PlayerPrefs.SetString("save_Account", GameData.save_Account);
         PlayerPrefs.SetString("save_Passwold", GameData.save_Passwold);
-        PlayerPrefs.Save();
     }
 
     public static void read_ServersData()
