@@ -67,13 +67,14 @@ namespace UnityEngine
             SceneManagement.SceneManager.Process();
         }
 
-        // Drops all engine state (tests).
+        // Drops all engine state (tests); $GAME_PERSISTENT_DATA_PATH is read again.
         public static void Reset()
         {
             foreach (var g in SceneManagement.SceneManager.Roots(h => true)) Object.DestroyImmediate(g);
             objects.Clear(); behaviours.Clear(); routines.Clear(); doomed.Clear(); invokes.Clear();
             Time.Reset(); fixedTime = 0; QuitRequested = false;
-            Resources.cache.Clear(); PlayerPrefs.Clear();
+            Resources.cache.Clear(); prefabs.Clear(); PlayerPrefs.Clear();
+            Application.persistentDataPath = null;
             SceneManagement.SceneManager.Reset();
             Input.Reset(); Physics.Reset();
         }
