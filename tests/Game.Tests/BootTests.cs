@@ -15,7 +15,7 @@ public class BootTests
         Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N")));
         var host = new Host { Speed = 10 };
         host.Boot();
-        host.RunFor(1);
+        Assert.True(host.RunUntil(() => StartHUDControl.Instance != null, 5));
         var show = host.Execute("show");
         // GameStartLaunch loads GameStart; its FrameworkInit (kept across loads) loads StartHUD through LoadLevel
         Assert.StartsWith("scenes: StartHUD", show);
