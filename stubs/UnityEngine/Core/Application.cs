@@ -10,7 +10,6 @@ namespace UnityEngine
     {
         // The desktop platform the code has paths for.
         public static RuntimePlatform platform => RuntimePlatform.WindowsEditor;
-        public static bool isEditor => true;
         static string data;
         // The repository's Assets folder, found upward from the working folder or the program's folder.
         public static string dataPath => data ??= Find(Directory.GetCurrentDirectory()) ?? Find(AppContext.BaseDirectory) ?? Path.GetFullPath("Assets");
@@ -50,12 +49,10 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
-        public static float realtimeSinceStartup { get; internal set; }
-        public static int frameCount { get; internal set; }
+        internal static int frameCount;
         public static float timeScale { get; set; } = 1;
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        internal static void Reset() { time = deltaTime = unscaledDeltaTime = realtimeSinceStartup = 0; frameCount = 0; timeScale = 1; fixedDeltaTime = 0.02f; }
+        internal static void Reset() { time = deltaTime = 0; frameCount = 0; timeScale = 1; fixedDeltaTime = 0.02f; }
     }
 
     public class Logger

@@ -11,7 +11,6 @@ namespace UnityEngine
     {
         public string text { get; }
         public byte[] bytes { get; }
-        public TextAsset(string text) { this.text = text; bytes = Encoding.UTF8.GetBytes(text); }
         internal TextAsset(byte[] data) { bytes = data; text = Encoding.UTF8.GetString(data).TrimStart('\uFEFF'); }
         public override string ToString() => text;
     }

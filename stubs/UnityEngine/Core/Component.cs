@@ -80,16 +80,9 @@ namespace UnityEngine
             return c;
         }
 
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
         public void StopCoroutine(IEnumerator routine) { foreach (var c in EngineHost.routines) if (c.routine == routine) c.done = true; }
         public void StopAllCoroutines() { foreach (var c in EngineHost.routines) if (c.owner == this) c.done = true; }
 
-        public void Invoke(string methodName, float time) => EngineHost.invokes.Add((this, methodName, Time.time + time, -1));
-        public void InvokeRepeating(string methodName, float time, float repeatRate) => EngineHost.invokes.Add((this, methodName, Time.time + time, repeatRate));
-        public void CancelInvoke() => EngineHost.invokes.RemoveAll(i => i.mb == this);
-        public void CancelInvoke(string methodName) => EngineHost.invokes.RemoveAll(i => i.mb == this && i.name == methodName);
-        public bool IsInvoking(string methodName) => EngineHost.invokes.Exists(i => i.mb == this && i.name == methodName);
-
-        public static void print(object message) => Debug.Log(message);
+        public void Invoke(string methodName, float time) => EngineHost.invokes.Add((this, methodName, Time.time + time));
     }
 }

@@ -22,17 +22,15 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> routines = new List<Coroutine>();
         internal static readonly List<(Object obj, float at)> doomed = new List<(Object, float)>();
-        internal static readonly List<(MonoBehaviour mb, string name, float at, float rate)> invokes = new List<(MonoBehaviour, string, float, float)>();
+        internal static readonly List<(MonoBehaviour mb, string name, float at)> invokes = new List<(MonoBehaviour, string, float)>();
         static float fixedTime;
 
-        // Runs one frame of dt seconds (real time; game time moves by dt * Time.timeScale).
+        // Runs one frame of dt seconds (game time moves by dt * Time.timeScale).
         public static void Frame(float dt)
         {
             Time.frameCount++;
-            Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;
             Time.time += Time.deltaTime;
-            Time.realtimeSinceStartup += dt;
             for (int n = 0; fixedTime + Time.fixedDeltaTime <= Time.time && n < 10; n++)
             {
                 fixedTime += Time.fixedDeltaTime;
@@ -52,13 +50,7 @@ namespace UnityEngine
             Each("Update");
             Routines(Coroutine.Update);
             foreach (var iv in invokes.ToArray())
-            {
-                if (!iv.mb) { invokes.Remove(iv); continue; }
-                if (iv.at > Time.time || !invokes.Contains(iv)) continue;
-                invokes.Remove(iv);
-                if (iv.rate >= 0) invokes.Add((iv.mb, iv.name, iv.at + Math.Max(iv.rate, 0.0001f), iv.rate));
-                Call(iv.mb, iv.name);
-            }
+                if (iv.at <= Time.time || !iv.mb) { invokes.Remove(iv); if (iv.mb) Call(iv.mb, iv.name); }
             Each("LateUpdate");
             Flush();
             Routines(Coroutine.EndOfFrame);

@@ -41,12 +41,11 @@ namespace UnityEngine
             if (g) g.transform.root.gameObject.SetScene(SceneManagement.SceneManager.DontDestroy);
         }
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null, null);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, position, rotation, null);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, null, null, parent);
+        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, position, rotation);
 
         // A deep copy of a game object with its children and components; references inside the copied hierarchy point at the copies.
-        static Object Clone(Object original, Vector3? pos, Quaternion? rot, Transform parent)
+        static Object Clone(Object original, Vector3? pos, Quaternion? rot)
         {
             if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
             if (!(original is GameObject) && !(original is Component))
@@ -63,7 +62,6 @@ namespace UnityEngine
             foreach (var kv in map)
                 if (kv.Key is Component c && !(c is Transform)) CopyFields(c, kv.Value, map, !(c is MonoBehaviour) || c.GetType().Assembly == typeof(Object).Assembly);
             var t = copy.transform;
-            if (parent) t.SetParent(parent, false);
             if (pos.HasValue) { t.position = pos.Value; t.rotation = rot.Value; }
             copy.Activate();
             return map[original];
