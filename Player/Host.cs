@@ -32,22 +32,17 @@ namespace Player
         }
 
         // Runs frames at Application.targetFrameRate for that many game seconds, paced in real time / Speed.
-        public void RunFor(float seconds) => RunUntil(() => false, seconds);
-
-        // Runs frames until done() holds (true) or that many game seconds pass (false).
-        public bool RunUntil(Func<bool> done, float seconds)
+        public void RunFor(float seconds)
         {
             var clock = Stopwatch.StartNew();
             for (float t = 0; t < seconds && !Quit;)
             {
-                if (done()) return true;
                 float dt = 1f / Math.Max(Application.targetFrameRate, 1);
                 EngineHost.Frame(dt);
                 t += dt;
                 int ms = (int)(t / Speed * 1000 - clock.ElapsedMilliseconds);
                 if (ms > 0) Thread.Sleep(ms);
             }
-            return done();
         }
 
         public string Execute(string line)
