@@ -21,12 +21,15 @@ namespace UnityEngine
         {
             var outer = made.ToList(); made.Clear();
             if (prefab) makingPrefab = true; else deferring++;
-            try { build(); }
-            catch (Exception e) { Debug.LogException(e); }
+            try
+            {
+                try { build(); } catch (Exception e) { Debug.LogException(e); }
+                // the blank objects the fill makes are filled in turn, before anything wakes
+                for (int i = 0; i < made.Count; i++) foreach (var c in made[i].comps.ToArray()) Serialization.Fill(c);
+            }
             finally { if (prefab) makingPrefab = false; else deferring--; }
             var mine = made.ToList(); made.Clear(); made.AddRange(outer);
             foreach (var g in mine) g.pending = false;
-            foreach (var g in mine) foreach (var c in g.comps.ToArray()) Serialization.Fill(c);
             if (!prefab) foreach (var g in mine) if (g.transform.parent == null || !mine.Contains(g.transform.parent.gameObject)) g.Activate();
         }
 
