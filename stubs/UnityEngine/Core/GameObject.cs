@@ -73,12 +73,13 @@ namespace UnityEngine
         internal Component Attach(Type t, bool live)
         {
             if (typeof(Transform).IsAssignableFrom(t)) { if (t == typeof(RectTransform)) Rect(); return transform; }
-            foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var need in new[] { r.t0, r.t1 })
-                    if (need != null && GetComponents<Component>().All(c => !need.IsInstanceOfType(c))) Attach(need, live);
             var comp = (Component)Activator.CreateInstance(t, true);
             Own(comp);
             if (comp is MonoBehaviour mb) EngineHost.behaviours.Add(mb);
+            // the components it requires (which may require it in turn) come with it
+            foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
+                foreach (var need in new[] { r.t0, r.t1 })
+                    if (need != null && comps.All(c => !need.IsInstanceOfType(c))) Attach(need, live);
             if (live && !pending)
             {
                 if (lenient) Serialization.Fill(comp);
