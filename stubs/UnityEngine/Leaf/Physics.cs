@@ -71,23 +71,36 @@ namespace UnityEngine
         public bool isGrounded { get; private set; }
         protected override Bounds LocalBounds => new Bounds(center, new Vector3(radius * 2, Math.Max(height, radius * 2), radius * 2));
 
-        // moves, then steps out of each solid collider it went into; OnControllerColliderHit for each
+        // Moves, then steps out of each solid collider it went into; ground within the skin below (PhysX's down pass)
+        // also counts. OnControllerColliderHit for each collider touched.
         public void Move(Vector3 motion)
         {
             transform.position += motion;
             var hits = new List<ControllerColliderHit>();
+            var solid = Physics.Live().FindAll(c => c != this && !c.isTrigger && !Physics.SameBody(this, c));
             isGrounded = false;
-            foreach (var c in Physics.Live())
+            foreach (var c in solid)
             {
-                if (c == this || c.isTrigger || Physics.SameBody(this, c)) continue;
                 var n = Physics.Separation(this, c);
                 if (n == null || n.Value.sqrMagnitude == 0) continue;
                 transform.position += n.Value;
-                var dir = n.Value.normalized;
-                if (dir.y > 0.7f) isGrounded = true;
-                hits.Add(new ControllerColliderHit { collider = c, normal = dir, point = c.ClosestPoint(transform.position) });
+                Hit(hits, c, n.Value.normalized);
             }
+            var skin = new Vector3(0, 0.08f, 0);
+            transform.position -= skin;
+            foreach (var c in solid)
+            {
+                var n = Physics.Separation(this, c);
+                if (n != null && n.Value.normalized.y > 0.7f && !hits.Exists(h => h.collider == c)) Hit(hits, c, Vector3.up);
+            }
+            transform.position += skin;
             foreach (var h in hits) Physics.Send(gameObject, "OnControllerColliderHit", h);
+        }
+
+        void Hit(List<ControllerColliderHit> hits, Collider c, Vector3 normal)
+        {
+            if (normal.y > 0.7f) isGrounded = true;
+            hits.Add(new ControllerColliderHit { collider = c, normal = normal, point = c.ClosestPoint(transform.position) });
         }
     }
 
