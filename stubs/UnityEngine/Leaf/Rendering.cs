@@ -27,59 +27,25 @@ namespace UnityEngine
         }
     }
 
+    // Holds the image file it was loaded from; it has no pixels (missing art).
     public class Texture2D : Object
     {
         byte[] data;
         public int width { get; private set; }
         public int height { get; private set; }
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        // keeps the image file's bytes and reads its size from a PNG or JPEG header
+        // takes a PNG (its size read from the header) or a JPEG (size kept)
         public bool LoadImage(byte[] bytes)
         {
             if (bytes == null || bytes.Length < 24) return false;
-            if (bytes[0] == 0x89 && bytes[1] == 'P') { width = Be(bytes, 16, 4); height = Be(bytes, 20, 4); }
-            else if (bytes[0] == 0xFF && bytes[1] == 0xD8)
-            {
-                for (int i = 2; i + 9 < bytes.Length;)
-                {
-                    if (bytes[i] != 0xFF) return false;
-                    int m = bytes[i + 1];
-                    if (m >= 0xC0 && m <= 0xCF && m != 0xC4 && m != 0xC8 && m != 0xCC) { height = Be(bytes, i + 5, 2); width = Be(bytes, i + 7, 2); break; }
-                    i += 2 + Be(bytes, i + 2, 2);
-                }
-            }
-            else return false;
+            if (bytes[0] == 0x89 && bytes[1] == 'P') { width = Be(bytes, 16); height = Be(bytes, 20); }
+            else if (bytes[0] != 0xFF || bytes[1] != 0xD8) return false;
             data = bytes;
             return true;
         }
-        static int Be(byte[] b, int at, int n) { int v = 0; for (int i = 0; i < n; i++) v = v << 8 | b[at + i]; return v; }
-        // the loaded PNG as it was, else a blank (transparent) PNG of this size
-        public byte[] EncodeToPNG()
-        {
-            if (data != null && data[0] == 0x89) return (byte[])data.Clone();
-            var ms = new System.IO.MemoryStream();
-            ms.Write(new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A });
-            var hdr = new byte[13]; Put(hdr, 0, width); Put(hdr, 4, height); hdr[8] = 8; hdr[9] = 6;
-            Chunk(ms, "IHDR", hdr);
-            var raw = new System.IO.MemoryStream();
-            using (var z = new System.IO.Compression.ZLibStream(raw, System.IO.Compression.CompressionLevel.Fastest, true))
-                for (int y = 0; y < height; y++) z.Write(new byte[1 + width * 4]);
-            Chunk(ms, "IDAT", raw.ToArray());
-            Chunk(ms, "IEND", new byte[0]);
-            return ms.ToArray();
-        }
-        static void Put(byte[] b, int at, int v) { b[at] = (byte)(v >> 24); b[at + 1] = (byte)(v >> 16); b[at + 2] = (byte)(v >> 8); b[at + 3] = (byte)v; }
-        static void Chunk(System.IO.Stream s, string type, byte[] body)
-        {
-            var b = new byte[12 + body.Length];
-            Put(b, 0, body.Length);
-            for (int i = 0; i < 4; i++) b[4 + i] = (byte)type[i];
-            body.CopyTo(b, 8);
-            uint crc = 0xFFFFFFFF;
-            for (int i = 4; i < 8 + body.Length; i++) { crc ^= b[i]; for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1; }
-            Put(b, 8 + body.Length, (int)~crc);
-            s.Write(b);
-        }
+        static int Be(byte[] b, int at) => b[at] << 24 | b[at + 1] << 16 | b[at + 2] << 8 | b[at + 3];
+        // the image as it was loaded
+        public byte[] EncodeToPNG() => data == null ? new byte[0] : (byte[])data.Clone();
     }
 
     public class Sprite : Object
