@@ -158,8 +158,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point { get; internal set; }
-        public Vector3 normal { get; internal set; }
-        public float distance { get; internal set; }
         public Collider collider { get; internal set; }
     }
 
@@ -178,8 +176,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-        public const int DefaultRaycastLayers = ~4;
+        internal static readonly Vector3 gravity = new Vector3(0, -9.81f, 0);
         static readonly Dictionary<(Collider, Collider), bool> touching = new Dictionary<(Collider, Collider), bool>();
 
         internal static Vector3 Change(Vector3 f, ForceMode mode, float mass) => mode switch
@@ -297,8 +294,8 @@ namespace UnityEngine
             foreach (var mb in go.GetComponents<MonoBehaviour>()) if (mb) EngineHost.Call(mb, method, arg);
         }
 
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => Raycast(origin, direction, out _, maxDistance, layerMask);
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        // the nearest collider along the ray (by default on every layer but Ignore Raycast); as in Unity, not one the ray starts in
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = ~4)
         {
             hitInfo = default;
             var dir = direction.normalized;
@@ -310,9 +307,7 @@ namespace UnityEngine
                 var d = Hit(c, origin, dir);
                 if (d == null || d.Value > best) continue;
                 best = d.Value; any = true;
-                var p = origin + dir * best;
-                var n = c.IsSphere ? (p - c.bounds.center).normalized : BoxNormal(c.bounds, p);
-                hitInfo = new RaycastHit { point = p, distance = best, collider = c, normal = n };
+                hitInfo = new RaycastHit { point = origin + dir * best, collider = c };
             }
             return any;
         }
@@ -320,10 +315,10 @@ namespace UnityEngine
         static float? Hit(Collider c, Vector3 o, Vector3 d)
         {
             var b = c.bounds;
+            if (c.IsSphere ? (o - b.center).magnitude <= c.Radius : b.Contains(o)) return null;
             if (c.IsSphere)
             {
                 var oc = o - b.center; float r = c.Radius, bq = Vector3.Dot(oc, d), cq = oc.sqrMagnitude - r * r;
-                if (cq <= 0) return 0;
                 float disc = bq * bq - cq;
                 if (disc < 0 || bq > 0) return null;
                 return -bq - MathF.Sqrt(disc);
@@ -338,13 +333,6 @@ namespace UnityEngine
                 if (tmin > tmax) return null;
             }
             return tmin;
-        }
-
-        static Vector3 BoxNormal(Bounds b, Vector3 p)
-        {
-            var d = p - b.center; var e = b.extents; int axis = 0; float best = -1;
-            for (int i = 0; i < 3; i++) { float f = e[i] > 0 ? Math.Abs(d[i]) / e[i] : 0; if (f > best) { best = f; axis = i; } }
-            var n = Vector3.zero; n[axis] = d[axis] >= 0 ? 1 : -1; return n;
         }
 
         // drops what the last scene's physics remembered (the host's reset)

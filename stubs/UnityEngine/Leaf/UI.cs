@@ -76,8 +76,8 @@ namespace UnityEngine.UI
 
     public class VertexHelper
     {
-        public readonly List<UIVertex> verts = new List<UIVertex>();
-        public readonly List<int> indices = new List<int>();
+        readonly List<UIVertex> verts = new List<UIVertex>();
+        readonly List<int> indices = new List<int>();
         public void Clear() { verts.Clear(); indices.Clear(); }
         public void AddUIVertexQuad(UIVertex[] quad)
         {
