@@ -71,23 +71,36 @@ namespace UnityEngine
         public bool isGrounded { get; private set; }
         protected override Bounds LocalBounds => new Bounds(center, new Vector3(radius * 2, Math.Max(height, radius * 2), radius * 2));
 
-        // moves, then steps out of each solid collider it went into; OnControllerColliderHit for each
+        // Moves, then steps out of each solid collider it went into; ground within the skin below (PhysX's down pass)
+        // also counts. OnControllerColliderHit for each collider touched.
         public void Move(Vector3 motion)
         {
             transform.position += motion;
             var hits = new List<ControllerColliderHit>();
+            var solid = Physics.Live().FindAll(c => c != this && !c.isTrigger && !Physics.SameBody(this, c));
             isGrounded = false;
-            foreach (var c in Physics.Live())
+            foreach (var c in solid)
             {
-                if (c == this || c.isTrigger || Physics.SameBody(this, c)) continue;
                 var n = Physics.Separation(this, c);
                 if (n == null || n.Value.sqrMagnitude == 0) continue;
                 transform.position += n.Value;
-                var dir = n.Value.normalized;
-                if (dir.y > 0.7f) isGrounded = true;
-                hits.Add(new ControllerColliderHit { collider = c, normal = dir, point = c.ClosestPoint(transform.position) });
+                Hit(hits, c, n.Value.normalized);
             }
+            var skin = new Vector3(0, 0.08f, 0);
+            transform.position -= skin;
+            foreach (var c in solid)
+            {
+                var n = Physics.Separation(this, c);
+                if (n != null && n.Value.normalized.y > 0.7f && !hits.Exists(h => h.collider == c)) Hit(hits, c, Vector3.up);
+            }
+            transform.position += skin;
             foreach (var h in hits) Physics.Send(gameObject, "OnControllerColliderHit", h);
+        }
+
+        void Hit(List<ControllerColliderHit> hits, Collider c, Vector3 normal)
+        {
+            if (normal.y > 0.7f) isGrounded = true;
+            hits.Add(new ControllerColliderHit { collider = c, normal = normal, point = c.ClosestPoint(transform.position) });
         }
     }
 
@@ -145,8 +158,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point { get; internal set; }
-        public Vector3 normal { get; internal set; }
-        public float distance { get; internal set; }
         public Collider collider { get; internal set; }
     }
 
@@ -165,8 +176,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-        public const int DefaultRaycastLayers = ~4;
+        internal static readonly Vector3 gravity = new Vector3(0, -9.81f, 0);
         static readonly Dictionary<(Collider, Collider), bool> touching = new Dictionary<(Collider, Collider), bool>();
 
         internal static Vector3 Change(Vector3 f, ForceMode mode, float mass) => mode switch
@@ -284,8 +294,8 @@ namespace UnityEngine
             foreach (var mb in go.GetComponents<MonoBehaviour>()) if (mb) EngineHost.Call(mb, method, arg);
         }
 
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => Raycast(origin, direction, out _, maxDistance, layerMask);
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
+        // the nearest collider along the ray (by default on every layer but Ignore Raycast); as in Unity, not one the ray starts in
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = ~4)
         {
             hitInfo = default;
             var dir = direction.normalized;
@@ -297,9 +307,7 @@ namespace UnityEngine
                 var d = Hit(c, origin, dir);
                 if (d == null || d.Value > best) continue;
                 best = d.Value; any = true;
-                var p = origin + dir * best;
-                var n = c.IsSphere ? (p - c.bounds.center).normalized : BoxNormal(c.bounds, p);
-                hitInfo = new RaycastHit { point = p, distance = best, collider = c, normal = n };
+                hitInfo = new RaycastHit { point = origin + dir * best, collider = c };
             }
             return any;
         }
@@ -307,10 +315,10 @@ namespace UnityEngine
         static float? Hit(Collider c, Vector3 o, Vector3 d)
         {
             var b = c.bounds;
+            if (c.IsSphere ? (o - b.center).magnitude <= c.Radius : b.Contains(o)) return null;
             if (c.IsSphere)
             {
                 var oc = o - b.center; float r = c.Radius, bq = Vector3.Dot(oc, d), cq = oc.sqrMagnitude - r * r;
-                if (cq <= 0) return 0;
                 float disc = bq * bq - cq;
                 if (disc < 0 || bq > 0) return null;
                 return -bq - MathF.Sqrt(disc);
@@ -325,13 +333,6 @@ namespace UnityEngine
                 if (tmin > tmax) return null;
             }
             return tmin;
-        }
-
-        static Vector3 BoxNormal(Bounds b, Vector3 p)
-        {
-            var d = p - b.center; var e = b.extents; int axis = 0; float best = -1;
-            for (int i = 0; i < 3; i++) { float f = e[i] > 0 ? Math.Abs(d[i]) / e[i] : 0; if (f > best) { best = f; axis = i; } }
-            var n = Vector3.zero; n[axis] = d[axis] >= 0 ? 1 : -1; return n;
         }
 
         // drops what the last scene's physics remembered (the host's reset)
