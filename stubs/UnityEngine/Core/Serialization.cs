@@ -91,8 +91,8 @@ namespace UnityEngine
             if (t == typeof(GameObject)) return owner.transform.Blank(name).gameObject;
             if (typeof(Component).IsAssignableFrom(t))
             {
-                // a script the scene holds once is the one placed elsewhere in it
-                if (typeof(MonoBehaviour).IsAssignableFrom(t))
+                // a game script the scene holds once is the one placed elsewhere in it
+                if (typeof(MonoBehaviour).IsAssignableFrom(t) && t.Assembly != typeof(Object).Assembly)
                     foreach (var mb in EngineHost.behaviours) if (t.IsInstanceOfType(mb) && mb && mb.go.asset == owner.go.asset) return mb;
                 if (t.IsAbstract) return null;
                 return owner.transform.Blank(name).gameObject.GetComponent(t);
