@@ -73,9 +73,7 @@ namespace UnityEngine
         internal Component Attach(Type t, bool live)
         {
             if (typeof(Transform).IsAssignableFrom(t)) { if (t == typeof(RectTransform)) Rect(); return transform; }
-            var comp = (Component)Activator.CreateInstance(t, true);
-            Own(comp);
-            if (comp is MonoBehaviour mb) EngineHost.behaviours.Add(mb);
+            var comp = Add(t);
             // the components it requires (which may require it in turn) come with it
             foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (var need in new[] { r.t0, r.t1 })
@@ -85,6 +83,14 @@ namespace UnityEngine
                 if (lenient) Serialization.Fill(comp);
                 if (comp is MonoBehaviour m) m.Wake();
             }
+            return comp;
+        }
+
+        internal Component Add(Type t)
+        {
+            var comp = (Component)Activator.CreateInstance(t, true);
+            Own(comp);
+            if (comp is MonoBehaviour mb) EngineHost.behaviours.Add(mb);
             return comp;
         }
 

@@ -77,7 +77,7 @@ namespace UnityEngine
             g.transform.localPosition = t.localPosition; g.transform.localRotation = t.localRotation; g.transform.localScale = t.localScale;
             map[t] = g.transform;
             foreach (var c in src.comps)
-                if (!(c is Transform)) { var n = g.Attach(c.GetType(), false); map[c] = n; if (c is Behaviour b) ((Behaviour)n).enabled = b.enabled; }
+                if (!(c is Transform)) { var n = g.Add(c.GetType()); map[c] = n; if (c is Behaviour b) ((Behaviour)n).enabled = b.enabled; }
             for (int i = 0; i < t.childCount; i++) Copy(t.GetChild(i).gameObject, map).transform.SetParent(g.transform, false);
             return g;
         }

@@ -74,10 +74,14 @@ namespace UnityEngine
                         if (typeof(Object).IsAssignableFrom(e))
                         {
                             var a = (Array)v;
-                            for (int i = 0; i < a.Length; i++) if (!(a.GetValue(i) is Object o && o)) a.SetValue(Blank(c, e, f.Name + i), i);
+                            Transform group = null;
+                            for (int i = 0; i < a.Length; i++) if (!(a.GetValue(i) is Object o && o)) a.SetValue(Blank(c, e, f.Name + i, () => group ??= c.transform.Blank(f.Name)), i);
                         }
                     }
-                    else if (typeof(Object).IsAssignableFrom(t)) { if (!(v is Object o && o)) f.SetValue(c, Blank(c, t, f.Name)); }
+                    else if (typeof(Object).IsAssignableFrom(t))
+                    {
+                        if (!(v is Object o && o)) f.SetValue(c, Blank(c, t, f.Name, () => t == typeof(GameObject) ? c.transform : c.transform.Blank(f.Name)));
+                    }
                     else if (v == null && t == typeof(string)) f.SetValue(c, "");
                     else if (v == null && t.IsClass && t.GetConstructor(Type.EmptyTypes) != null && (t.IsSerializable || t.IsGenericType)) f.SetValue(c, Activator.CreateInstance(t));
                 }
@@ -85,17 +89,19 @@ namespace UnityEngine
             finally { depth--; }
         }
 
-        static Object Blank(Component owner, Type t, string name)
+        // A panel is a child of the script's object; a component (a text, an image...) sits in a holder of its own and the
+        // elements of an array in one holder, so that the code's `.parent` finds a container, not the script's object.
+        static Object Blank(Component owner, Type t, string name, Func<Transform> under)
         {
             if (typeof(ScriptableObject).IsAssignableFrom(t)) return ScriptableObject.Table(t);
-            if (t == typeof(GameObject)) return owner.transform.Blank(name).gameObject;
+            if (t == typeof(GameObject)) return under().Blank(name).gameObject;
             if (typeof(Component).IsAssignableFrom(t))
             {
                 // a game script the scene holds once is the one placed elsewhere in it
                 if (typeof(MonoBehaviour).IsAssignableFrom(t) && t.Assembly != typeof(Object).Assembly)
                     foreach (var mb in EngineHost.behaviours) if (t.IsInstanceOfType(mb) && mb && mb.go.asset == owner.go.asset) return mb;
                 if (t.IsAbstract) return null;
-                return owner.transform.Blank(name).gameObject.GetComponent(t);
+                return under().Blank(name).gameObject.GetComponent(t);
             }
             if (t.IsAbstract) return null;
             var o = (Object)Activator.CreateInstance(t, true);
