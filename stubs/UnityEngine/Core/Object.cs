@@ -85,7 +85,7 @@ namespace UnityEngine
         // Copies the fields (all of an engine component, the serialized ones of a script), remapping references into the copy.
         static void CopyFields(object from, object to, Dictionary<Object, Object> map, bool all)
         {
-            for (var t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
+            for (var t = from.GetType(); t != typeof(object) && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (!f.IsInitOnly && (all || Serialization.IsSerialized(f))) f.SetValue(to, Remap(f.GetValue(from), map));
         }
@@ -105,10 +105,13 @@ namespace UnityEngine
                 foreach (var x in l) n2.Add(Remap(x, map));
                 return n2;
             }
-            // engine-side helper objects (UnityEvent listeners and such) start fresh on the copy
-            if (v != null && v.GetType().Assembly == typeof(Object).Assembly && v.GetType().IsClass && !(v is string) && v.GetType().GetConstructor(Type.EmptyTypes) != null)
-                return Activator.CreateInstance(v.GetType());
-            return v;
+            // engine-side helper objects (UnityEvent listeners and such) start fresh on the copy; the game's serializable classes are copied
+            var t = v?.GetType();
+            bool engine = t?.Assembly == typeof(Object).Assembly;
+            if (t == null || !t.IsClass || !(engine || t.IsSerializable && t.Assembly != typeof(object).Assembly) || t.GetConstructor(Type.EmptyTypes) == null) return v;
+            var copy = Activator.CreateInstance(t);
+            if (!engine) CopyFields(v, copy, map, false);
+            return copy;
         }
     }
 }
