@@ -19,6 +19,8 @@ namespace Player
                 if (lines.TryTake(out var line)) Console.Write(host.Execute(line));
                 else host.RunFor(1f / Math.Max(Application.targetFrameRate, 1));
             }
+            // the game's socket threads end with the program
+            Environment.Exit(0);
         }
     }
 }
