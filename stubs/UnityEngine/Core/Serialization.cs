@@ -21,12 +21,15 @@ namespace UnityEngine
         {
             var outer = made.ToList(); made.Clear();
             if (prefab) makingPrefab = true; else deferring++;
-            try { build(); }
-            catch (Exception e) { Debug.LogException(e); }
+            try
+            {
+                try { build(); } catch (Exception e) { Debug.LogException(e); }
+                // the blank objects the fill makes are filled in turn, before anything wakes
+                for (int i = 0; i < made.Count; i++) foreach (var c in made[i].comps.ToArray()) Serialization.Fill(c);
+            }
             finally { if (prefab) makingPrefab = false; else deferring--; }
             var mine = made.ToList(); made.Clear(); made.AddRange(outer);
             foreach (var g in mine) g.pending = false;
-            foreach (var g in mine) foreach (var c in g.comps.ToArray()) Serialization.Fill(c);
             if (!prefab) foreach (var g in mine) if (g.transform.parent == null || !mine.Contains(g.transform.parent.gameObject)) g.Activate();
         }
 
@@ -88,8 +91,8 @@ namespace UnityEngine
             if (t == typeof(GameObject)) return owner.transform.Blank(name).gameObject;
             if (typeof(Component).IsAssignableFrom(t))
             {
-                // a script the scene holds once is the one placed elsewhere in it
-                if (typeof(MonoBehaviour).IsAssignableFrom(t))
+                // a game script the scene holds once is the one placed elsewhere in it
+                if (typeof(MonoBehaviour).IsAssignableFrom(t) && t.Assembly != typeof(Object).Assembly)
                     foreach (var mb in EngineHost.behaviours) if (t.IsInstanceOfType(mb) && mb && mb.go.asset == owner.go.asset) return mb;
                 if (t.IsAbstract) return null;
                 return owner.transform.Blank(name).gameObject.GetComponent(t);
