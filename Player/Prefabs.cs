@@ -1,0 +1,74 @@
+// Stand-in for the Unity prefabs the game loads with Resources.Load<GameObject>(path) (not in the repository): for each
+// path whose instances must carry scripts, the prefab's objects and scripts; any other path gets a blank placeholder.
+// Also the lengths of the serialized arrays the code indexes by variables (the rest get the engine's default).
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+namespace Player
+{
+    public static partial class Scenes
+    {
+        // Hooks the prefab table into the engine when the host's assembly loads.
+        [ModuleInitializer]
+        internal static void Hook()
+        {
+            EngineHost.PrefabBuilder = Prefab;
+            foreach (var e in ("GameData.headSprite=12 GameData.xinSprite=8 GameData.kuiSprite=8 GameData.zuoSprite=4 GameData.jianSprite=4 " +
+                "GameData.lingjianXin=8 GameData.lingjianKui=8 GameData.lingjianZuo=4 GameData.lingjianJian=4 GameData.xingxing_Xiao=6 " +
+                "GameData.xingxing_Da=6 GameData.jiangliIcon=4 GameData.kongjianJiangliIcon=4 GameData.zhudongjineng=9 GameData.beidongjineng=9 " +
+                "GameData.itemSprite=12 GameData.chengjiuName=19 Shop.itemNum=5 " +
+                "LobbyHUDControl.hongdian=8 LobbyHUDControl.allPaimingSprite=3 LobbyHUDControl.levelLongSprite=8 LobbyHUDControl.levelRenSprite=8 " +
+                "LobbyHUDControl.levelNameSprite=8 gerenxinxiScript.xx=5 gerenxinxiScript.xx1=5 xiugaitouxiangScript.headList=12 " +
+                "tuoluolingjianScript.myXXbg=6 tuoluolingjianScript.myXX=6 tuoluolingjianScript.xingxingTexiaoLB=6 tuoluolingjianScript.yueliangTexiaoLB=6 " +
+                "tuoluolingjianScript.taiyangTexiaoLB=6 tuoluolingjianScript.lingjianIconBg=4 tuoluolingjianScript.zuzhuangBiaoqian=4 " +
+                "tuoluolingjianScript.zuzhuangBiaoqian1=4 tuoluolingjianScript.upStarXXbg=6 tuoluolingjianScript.upStarXX=6 tuoluolingjianScript.expTexiao=5 " +
+                "Pipeifangjian.pipeiText=3 Pipeifangjian.pipeichenggongPanel=3 Pipeifangjian.pipeichenggongHead1v1=2 Pipeifangjian.pipeichenggongHeadKuang1v1=2 " +
+                "Pipeifangjian.pipeichenggongName1v1=2 Pipeifangjian.pipeichenggongHead2v2=4 Pipeifangjian.pipeichenggongHeadKuang2v2=4 " +
+                "Pipeifangjian.pipeichenggongName2v2=4 Pipeifangjian.pipeichenggongHeadLuandou=4 Pipeifangjian.pipeichenggongHeadKuangLuandou=4 " +
+                "Pipeifangjian.pipeichenggongNameLuandou=4 ScenarioManager_YD.im_text=5 LoadingHUDControl.panel=3 PlayerAmiCtro.aims=8").Split(' '))
+                EngineHost.ArrayLengths[e.Split('=')[0]] = int.Parse(e.Split('=')[1]);
+        }
+
+        static GameObject Prefab(string path)
+        {
+            var name = path.Substring(path.LastIndexOf('/') + 1);
+            if (path == "Prefabs/NewPlayer") return NewPlayer();
+            if (path.StartsWith("Prefabs/map/TLSC_")) return Root(name, "SceneCtro");
+            if (path.StartsWith("Prefabs/map/TLSD")) return Arena(name);
+            if (path.StartsWith("Prop/") && !path.EndsWith("Eff"))
+            {
+                var p = Root(name, "PropCtro", "UnityEngine.SphereCollider");
+                p.GetComponent<SphereCollider>().isTrigger = true;
+                return p;
+            }
+            return null;
+        }
+
+        // A fighting top: the scripts on its root, the model (tuoluo/tl/four part slots) and the shell collider three levels down.
+        static GameObject NewPlayer()
+        {
+            var g = Root("NewPlayer", "MyPlayer", "PlayerEffect", "PlayerSkill", "PlayerRotate", "tuoluoShuxingScript", "UnityEngine.CharacterController");
+            var t = Sub(g, "tuoluo");
+            var tl = Top(t).transform.GetChild(0);
+            var kui = Sub(tl.gameObject, "kui", "PlayerCollosionCtro", "UnityEngine.SphereCollider");
+            kui.tag = "PlayerKui";
+            Set(g, "MyPlayer", "tuoLuo", t.transform);
+            Set(g, "PlayerRotate", "toupie", tl);
+            return g;
+        }
+
+        // The arena floor with its four walls.
+        static GameObject Arena(string name)
+        {
+            var g = new GameObject(name);
+            for (int i = 0; i < 5; i++)
+            {
+                var b = Sub(g, i == 0 ? "floor" : "wall" + i, "UnityEngine.BoxCollider").GetComponent<BoxCollider>();
+                b.size = i == 0 ? new Vector3(30, 1, 30) : i < 3 ? new Vector3(1, 4, 30) : new Vector3(30, 4, 1);
+                b.transform.localPosition = i == 0 ? new Vector3(0, -0.5f, 0) : new Vector3(i == 1 ? -15 : i == 2 ? 15 : 0, 2, i == 3 ? -15 : i == 4 ? 15 : 0);
+                if (i > 0) b.gameObject.tag = "PlaneWall";
+            }
+            return g;
+        }
+    }
+}

@@ -1,0 +1,144 @@
+// Stand-in for the Unity scenes the game loads after the start screen (not in the repository): the lobby, the loading
+// screen, the battle scene and its HUD, the world map. Each method builds a scene's root objects with their scripts and
+// the inspector values the code needs; the engine's placeholders give the rest.
+using System;
+using System.Linq;
+using UnityEngine;
+
+namespace Player
+{
+    public static partial class Scenes
+    {
+        static void LobbyHUD()
+        {
+            var g = Root("LobbyHUD", "LobbyHUDControl", "tuoluolingjianScript", "gerenxinxiScript", "xiugaitouxiangScript",
+                "Pipeifangjian", "Gold", "Diamond", "Gold1", "Diamond1", "Shezhi", "Duihuan");
+            g.AddComponent<RectTransform>();
+            // the workshop's top models
+            foreach (var f in new[] { "anniutuoluo3d", "tuoluoliebiao3d", "zuzhuangtuoluo3d", "qianghuatuoluo3d", "gaimingtuoluo3d", "fenjietuoluo3d" })
+                Top(Field(g, "tuoluolingjianScript", f, "TuoLuoZuZHuang", "TuoLuoSkin"));
+            Hide(g, "tuoluolingjianScript", "tuoluoPanel", "zuzhuangPanel");
+            Hide(g, "Pipeifangjian", "pipeichenggongPanel", "pipeiText", "pipeichenggongName1v1");
+            Dialogs(Root("ScenarioManager_YD", "ScenarioManager_YD"), "ScenarioManager_YD");
+        }
+
+        // The loading screen between the lobby and a battle (LoadLevel.loadLevel); its panels and portraits start hidden.
+        static void LoadingHUD()
+        {
+            var g = Root("LoadingHUD", "LoadingHUDControl", "loadingObjMoveScript");
+            Hide(g, "LoadingHUDControl", "panel", "obj1v1", "obj2v2", "objLuandou");
+        }
+
+        // The battle scene: the stage with four start points, the camera, the launcher hand, pickups and the effect pool.
+        // LevelControl adds the GameHUD scene.
+        static void LevelNet()
+        {
+            var g = Root("StageCtro", "StageCtro", "LevelControl");
+            Set(g, "StageCtro", "playerPos", Points(g, "playerPos"));
+            var b = Root("CreatBall", "CreatBall");
+            Set(b, "CreatBall", "initPos", Points(b, "initPos"));
+            var c = Root("Main Camera", "UnityEngine.Camera", "CameraControl", "CameraPath");
+            Set(c, "CameraControl", "cPath", c.GetComponent(Type("CameraPath")));
+            var h = Root("ShouHunJia", "ShouHunJia");
+            Top(Field(h, "ShouHunJia", "TL_skin", "TuoLuoSkin_Game"));
+            Root("EffectConsole", "EffectConsole");
+            Root("eff_pool", "PathologicalGames_FH.SpawnPool");
+        }
+
+        static void Level_0_00() => LevelNet();
+        static void Level0_0() => LevelNet();
+
+        // The battle HUD, added to the battle scene: controls, pause, results, revive, bonus and the dialogue managers.
+        static void GameHUD()
+        {
+            var g = Root("GameHUD", "GameHUDControl", "PauseScript", "WinScript", "LoseScript", "PingjuScript", "FuhuoScript",
+                "QiangjinbiScript", "ChoujiangScript", "shuxingScript", "Gold", "Diamond");
+            g.AddComponent<RectTransform>();
+            Hide(g, "QiangjinbiScript", "goldPanel");
+            Root("SkillJoyStick", "ETCJoystick", "SkillJoyStick");
+            Dialogs(Root("ScenarioManager", "ScenarioManager"), "ScenarioManager");
+            Dialogs(Root("ScenarioManager_YD", "ScenarioManager_YD"), "ScenarioManager_YD");
+        }
+
+        static void MapHUD() => Root("MapHUD", "MapHUDControl").AddComponent<RectTransform>();
+        static void Map3d() { }
+
+        static GameObject Sub(GameObject g, string name, params string[] scripts)
+        {
+            var c = Root(name, scripts);
+            c.transform.SetParent(g.transform, false);
+            return c;
+        }
+
+        // A child object with the named scripts, put in the script's field (a GameObject or Component field).
+        static GameObject Field(GameObject g, string script, string field, params string[] scripts)
+        {
+            var c = Sub(g, field, scripts);
+            var f = Type(script)?.GetField(field);
+            if (f != null) Set(g, script, field, f.FieldType == typeof(GameObject) ? c : c.GetComponent(f.FieldType));
+            return c;
+        }
+
+        // Objects the scene holds inactive: each named GameObject/Component field (or each element of an array field) of the script.
+        static void Hide(GameObject g, string script, params string[] fields)
+        {
+            foreach (var name in fields)
+            {
+                var f = Type(script)?.GetField(name);
+                if (f == null) continue;
+                var t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+                Func<string, object> make = n =>
+                {
+                    var c = new GameObject(n);
+                    c.transform.SetParent(g.transform, false);
+                    c.SetActive(false);
+                    return t == typeof(GameObject) ? c : c.GetComponent(t) ?? c.AddComponent(t);
+                };
+                if (!f.FieldType.IsArray) { Set(g, script, name, make(name)); continue; }
+                var a = Array.CreateInstance(t, EngineHost.ArrayLengths.TryGetValue(f.DeclaringType.Name + "." + name, out var n) ? n : 4);
+                for (int i = 0; i < a.Length; i++) a.SetValue(make(name + i), i);
+                Set(g, script, name, a);
+            }
+        }
+
+        // Four points around the centre of the arena (start points, pickup spots).
+        static Transform[] Points(GameObject g, string name) => Enumerable.Range(0, 4).Select(i =>
+        {
+            var p = new GameObject(name + i).transform;
+            p.SetParent(g.transform, false);
+            p.localPosition = new Vector3(i == 0 ? -6 : i == 1 ? 6 : 0, 0, i == 2 ? 6 : i == 3 ? -6 : 0);
+            return p;
+        }).ToArray();
+
+        // The dialogue box of a scenario manager (a serializable class of UI references): one, with blank objects.
+        static void Dialogs(GameObject g, string script)
+        {
+            var f = Type(script).GetField("dialogModule");
+            var t = f.FieldType.GetElementType();
+            var m = Activator.CreateInstance(t);
+            foreach (var x in t.GetFields())
+            {
+                var c = new GameObject(x.Name);
+                c.transform.SetParent(g.transform, false);
+                x.SetValue(m, x.FieldType == typeof(GameObject) ? c : c.AddComponent(x.FieldType));
+            }
+            var a = Array.CreateInstance(t, 1);
+            a.SetValue(m, 0);
+            Set(g, script, "dialogModule", a);
+        }
+
+        // A top model: child 0 holds the four part slots, each with a look per part id and the default look last.
+        static GameObject Top(GameObject g)
+        {
+            var tl = new GameObject("tl");
+            tl.transform.SetParent(g.transform, false);
+            for (int i = 0; i < 4; i++)
+            {
+                var part = new GameObject(i.ToString());
+                part.transform.SetParent(tl.transform, false);
+                for (int j = 0; j < 9; j++) new GameObject(j.ToString()).transform.SetParent(part.transform, false);
+            }
+            return g;
+        }
+    }
+}
