@@ -47,11 +47,11 @@ namespace Player
         // A fighting top: the scripts on its root, the model (tuoluo/tl/four part slots) and the shell collider three levels down.
         static GameObject NewPlayer()
         {
-            var g = Root("NewPlayer", "MyPlayer", "PlayerEffect", "PlayerSkill", "PlayerRotate", "tuoluoShuxingScript", "UnityEngine.CharacterController");
+            var g = new GameObject("NewPlayer");
             var t = Sub(g, "tuoluo");
             var tl = Top(t).transform.GetChild(0);
-            var kui = Sub(tl.gameObject, "kui", "PlayerCollosionCtro", "UnityEngine.SphereCollider");
-            kui.tag = "PlayerKui";
+            Sub(tl.gameObject, "kui", "PlayerCollosionCtro", "UnityEngine.SphereCollider").tag = "PlayerKui";
+            Add(g, "MyPlayer", "tuoluoShuxingScript", "UnityEngine.CharacterController");
             Set(g, "MyPlayer", "tuoLuo", t.transform);
             Set(g, "PlayerRotate", "toupie", tl);
             return g;

@@ -41,6 +41,7 @@ namespace Player
             Set(c, "CameraControl", "cPath", c.GetComponent(Type("CameraPath")));
             var h = Root("ShouHunJia", "ShouHunJia");
             Top(Field(h, "ShouHunJia", "TL_skin", "TuoLuoSkin_Game"));
+            Hide(h, "ShouHunJia", "camera_Eff", "transF_shou");
             Root("EffectConsole", "EffectConsole");
             Root("eff_pool", "PathologicalGames_FH.SpawnPool");
         }
@@ -55,6 +56,15 @@ namespace Player
                 "QiangjinbiScript", "ChoujiangScript", "shuxingScript", "Gold", "Diamond");
             g.AddComponent<RectTransform>();
             Hide(g, "QiangjinbiScript", "goldPanel");
+            Hide(g, "PauseScript", "pausePanel");
+            Hide(g, "WinScript", "shengliPanel");
+            Hide(g, "LoseScript", "shibaiPanel");
+            Hide(g, "PingjuScript", "pingjuPanel");
+            Hide(g, "FuhuoScript", "fuhuoPanel");
+            Hide(g, "ChoujiangScript", "choujiangPanel");
+            Hide(g, "GameHUDControl", "jisha", "zhandouxiangqingPanel");
+            // the signal icons sit in a bar of their own (hidden in single-player games)
+            Place(g, "GameHUDControl", true, "xinhao");
             Root("SkillJoyStick", "ETCJoystick", "SkillJoyStick");
             Dialogs(Root("ScenarioManager", "ScenarioManager"), "ScenarioManager");
             Dialogs(Root("ScenarioManager_YD", "ScenarioManager_YD"), "ScenarioManager_YD");
@@ -62,6 +72,12 @@ namespace Player
 
         static void MapHUD() => Root("MapHUD", "MapHUDControl").AddComponent<RectTransform>();
         static void Map3d() { }
+
+        // Scripts put on an object after its children (a prefab's fields are filled as its scripts are added).
+        static void Add(GameObject g, params string[] scripts)
+        {
+            foreach (var s in scripts) if (Type(s) is System.Type t) g.AddComponent(t);
+        }
 
         static GameObject Sub(GameObject g, string name, params string[] scripts)
         {
@@ -79,19 +95,22 @@ namespace Player
             return c;
         }
 
-        // Objects the scene holds inactive: each named GameObject/Component field (or each element of an array field) of the script.
-        static void Hide(GameObject g, string script, params string[] fields)
+        // Objects the scene holds inactive: each named GameObject/Component field of the script, or each element of an
+        // array field (under a group object named after the field).
+        static void Hide(GameObject g, string script, params string[] fields) => Place(g, script, false, fields);
+
+        static void Place(GameObject g, string script, bool on, params string[] fields)
         {
             foreach (var name in fields)
             {
                 var f = Type(script)?.GetField(name);
                 if (f == null) continue;
                 var t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+                var p = f.FieldType.IsArray ? Sub(g, name) : g;
                 Func<string, object> make = n =>
                 {
-                    var c = new GameObject(n);
-                    c.transform.SetParent(g.transform, false);
-                    c.SetActive(false);
+                    var c = Sub(p, n);
+                    c.SetActive(on);
                     return t == typeof(GameObject) ? c : c.GetComponent(t) ?? c.AddComponent(t);
                 };
                 if (!f.FieldType.IsArray) { Set(g, script, name, make(name)); continue; }
