@@ -1,0 +1,43 @@
+// Stand-in for the Unity prefabs of the mail, friends and personal space windows (not in the repository): each window's
+// root scripts, and the toggles the prefab holds hidden; the engine's placeholders give the rest.
+using System.Linq;
+using UnityEngine;
+
+namespace Player
+{
+    public static partial class Scenes
+    {
+        static readonly string[] SocialPrefabs =
+        {
+            "youjian/Mail_panel ContentCtr", "youjian/mailObj mailObjScript", "youjian/GetMail mailInfoScript",
+            "youjian/SendMail sendMailScript", "haoyou/friend_panel haoyouScript", "haoyou/haoyouObj suijihaoyouObjScript",
+            "haoyou/suijihaoyouObj suijihaoyouObjScript", "haoyou/shenqinghaoyouObj suijihaoyouObjScript",
+            "haoyou/tianjiahaoyou_panel tianjiahaoyouScript", "haoyou/shanchuhaoyou shanchuhaoyouScript",
+            "kongjian/kongjian_panel KongJianPannelInit", "kongjian/YouXiRongYu_OBJ YouXiRongYu_OBJ_Script",
+            "kongjian/TuoLuoLieBiao_OBJ TuoLuoLieBiao_OBJ_Script", "kongjian/HaoYouLiuYan_Obj HaoYouLiuYan_Obj_Script",
+            "kongjian/JiangLiXiaoXiKuang JiangLiXiaoXiKuangScript", "kongjian/TuoLuoZhanShiLieBiao tuoluoliebiaoScript",
+            "kongjian/TuoLuoOBJ zhanshituoluoObjScript", "kongjian/RongyuZhanShiLieBiao RongyuZhanShiLieBiaoScript",
+            "kongjian/RongYUOBJ zhanshirongyuObjScript",
+        };
+
+        // a mail shows up to three attachments (gold, diamonds, an item); four signal icons (GameData.xinhaoID)
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void SocialArrays()
+        {
+            EngineHost.ArrayLengths["mailInfoScript.fujian"] = EngineHost.ArrayLengths["mailInfoScript.fujianNum"] = 3;
+            EngineHost.ArrayLengths["ContentCtr.wangluo"] = EngineHost.ArrayLengths["haoyouScript.wangluo"] = 4;
+        }
+
+        static GameObject SocialPrefab(string path)
+        {
+            var e = SocialPrefabs.FirstOrDefault(x => "Prefabs/UI/" + x.Split(' ')[0] == path);
+            if (e == null) return null;
+            var g = Root(path.Substring(path.LastIndexOf('/') + 1), e.Split(' ')[1]);
+            // the gift toggles start off
+            if (path.EndsWith("SendMail"))
+                foreach (var f in new[] { "zengsongjinbi", "zengsongzuanshi" })
+                    Set(g, "sendMailScript", f, Enumerable.Range(0, 2).Select(i => { var c = Child(g, f + i); c.SetActive(false); return c; }).ToArray());
+            return g;
+        }
+    }
+}
