@@ -69,10 +69,7 @@ namespace UnityEngine
             if (logger.logEnabled) EngineHost.Log(kind + (message == null ? "Null" : message.ToString()));
         }
         public static void Log(object message) => Write("", message);
-        public static void Log(object message, Object context) => Write("", message);
-        public static void LogWarning(object message) => Write("[Warning] ", message);
         public static void LogError(object message) => Write("[Error] ", message);
-        public static void LogError(object message, Object context) => Write("[Error] ", message);
         public static void LogException(Exception exception) => Write("[Exception] ", exception);
         public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0) { }
     }
