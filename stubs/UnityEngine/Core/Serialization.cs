@@ -20,6 +20,7 @@ namespace UnityEngine
         internal static void Build(Action build, bool prefab)
         {
             var outer = made.ToList(); made.Clear();
+            bool was = makingPrefab;
             if (prefab) makingPrefab = true; else deferring++;
             try
             {
@@ -27,7 +28,7 @@ namespace UnityEngine
                 // the blank objects the fill makes are filled in turn, before anything wakes
                 for (int i = 0; i < made.Count; i++) foreach (var c in made[i].comps.ToArray()) Serialization.Fill(c);
             }
-            finally { if (prefab) makingPrefab = false; else deferring--; }
+            finally { if (prefab) makingPrefab = was; else deferring--; }
             var mine = made.ToList(); made.Clear(); made.AddRange(outer);
             foreach (var g in mine) g.pending = false;
             if (!prefab) foreach (var g in mine) if (g.transform.parent == null || !mine.Contains(g.transform.parent.gameObject)) g.Activate();
