@@ -28,13 +28,13 @@ namespace Player
             Set(g, "FrameworkInit", "startScene", "StartHUD");
             // the waiting spinner and network dialogs every HTTP request opens
             var shop = Child(g, "Shop", "Shop");
-            Hide(shop, "Shop", "dengdaiPlane", "dengdaiPlanePipei");
+            Hidden(shop, "Shop", "dengdaiPlane", "dengdaiPlanePipei");
         }
 
         static void StartHUD()
         {
             var g = Root("StartHUD", "StartHUDControl");
-            Hide(g, "StartHUDControl", "chongshiPanel", "zhengzaidengluPanel", "xieyiPanel");
+            Hidden(g, "StartHUDControl", "chongshiPanel", "zhengzaidengluPanel", "xieyiPanel");
             Root("qiehuanzhanghao", "qiehuanzhenghaoScript");
             Root("tuichu", "TuichuScript");
         }
@@ -54,6 +54,17 @@ namespace Player
             var g = Root(name, scripts);
             g.transform.SetParent(parent.transform, false);
             return g;
+        }
+
+        // Panels the scene holds hidden: the named GameObject fields of the script get inactive blank objects.
+        static void Hidden(GameObject g, string script, params string[] fields)
+        {
+            foreach (var f in fields)
+            {
+                var c = Child(g, f);
+                c.SetActive(false);
+                Set(g, script, f, c);
+            }
         }
 
         static System.Type Type(string name) => new[] { "Game", "Plugins", "UnityEngine" }.Select(Assembly.Load)
