@@ -76,12 +76,12 @@ namespace UnityEngine
                         {
                             var a = (Array)v;
                             Transform group = null;
-                            for (int i = 0; i < a.Length; i++) if (!(a.GetValue(i) is Object o && o)) a.SetValue(Blank(c, e, f.Name + i, () => group ??= c.transform.Blank(f.Name)), i);
+                            for (int i = 0; i < a.Length; i++) if (!(a.GetValue(i) is Object o && o)) a.SetValue(Blank(c, e, f.Name + i, () => group ??= Parented(f) ? c.transform.Blank(f.Name) : c.transform), i);
                         }
                     }
                     else if (typeof(Object).IsAssignableFrom(t))
                     {
-                        if (!(v is Object o && o)) f.SetValue(c, Blank(c, t, f.Name, () => t == typeof(GameObject) ? c.transform : c.transform.Blank(f.Name)));
+                        if (!(v is Object o && o)) f.SetValue(c, Blank(c, t, f.Name, () => Parented(f) ? c.transform.Blank(f.Name) : c.transform));
                     }
                     else if (v == null && t == typeof(string)) f.SetValue(c, "");
                     else if (v == null && t.IsClass && t.GetConstructor(Type.EmptyTypes) != null && (t.IsSerializable || t.IsGenericType)) f.SetValue(c, Activator.CreateInstance(t));
@@ -90,8 +90,8 @@ namespace UnityEngine
             finally { depth--; }
         }
 
-        // A panel is a child of the script's object; a component (a text, an image...) sits in a holder of its own and the
-        // elements of an array in one holder, so that the code's `.parent` finds a container, not the script's object.
+        // A blank object is a child of the script's object; where the code climbs to its parent, it sits in a holder named
+        // after the field (one for an array's elements), so that `.parent` finds a container, not the script's object.
         static Object Blank(Component owner, Type t, string name, Func<Transform> under)
         {
             if (typeof(ScriptableObject).IsAssignableFrom(t)) return ScriptableObject.Table(t);
@@ -122,6 +122,7 @@ namespace UnityEngine
         }
 
         static readonly Dictionary<FieldInfo, int> indices = new Dictionary<FieldInfo, int>();
+        static readonly HashSet<FieldInfo> parented = new HashSet<FieldInfo>();
         static readonly HashSet<Assembly> scanned = new HashSet<Assembly>();
         static Dictionary<short, OpCode> ops;
 
@@ -159,12 +160,37 @@ namespace UnityEngine
                         if (seq[k].op != OpCodes.Ldfld && seq[k].op != OpCodes.Ldsfld) continue;
                         int? n = Const(seq[k + 1]);
                         var next = seq[k + 2].op.Name;
-                        if (n == null || !(next.StartsWith("ldelem") || next.StartsWith("stelem") || k + 3 < seq.Count && seq[k + 3].op.Name.StartsWith("stelem"))) continue;
+                        bool indexed = n != null && (next.StartsWith("ldelem") || next.StartsWith("stelem") || k + 3 < seq.Count && seq[k + 3].op.Name.StartsWith("stelem"));
+                        bool parent = Parent(m, seq, k + 1);
+                        if (!indexed && !parent) continue;
                         FieldInfo fi;
                         try { fi = m.Module.ResolveField((int)seq[k].arg, type.IsGenericType ? type.GetGenericArguments() : null, null); } catch { continue; }
-                        indices[fi] = Math.Max(n.Value, indices.TryGetValue(fi, out var old) ? old : 0);
+                        if (indexed) indices[fi] = Math.Max(n.Value, indices.TryGetValue(fi, out var old) ? old : 0);
+                        if (parent) parented.Add(fi);
                     }
                 }
+        }
+
+        // `field[i].transform.parent` and the like: the code climbs from the field's object to its container.
+        static bool Parent(MethodBase m, List<(OpCode op, long arg)> seq, int j)
+        {
+            for (int end = Math.Min(seq.Count, j + 4); j < end; j++)
+            {
+                var (op, arg) = seq[j];
+                if (Const(seq[j]) != null || op.Name.StartsWith("ldelem")) continue;
+                if (op != OpCodes.Call && op != OpCodes.Callvirt) return false;
+                string name;
+                try { name = m.Module.ResolveMethod((int)arg).Name; } catch { return false; }
+                if (name == "get_parent") return true;
+                if (name != "get_transform" && name != "get_gameObject") return false;
+            }
+            return false;
+        }
+
+        static bool Parented(FieldInfo f)
+        {
+            Scan(f.DeclaringType.Assembly);
+            return parented.Contains(f);
         }
 
         static int? Const((OpCode op, long arg) x)
