@@ -58,15 +58,17 @@ namespace Player
                     case "call": return Call(rest);
                     case "set": return Set(rest);
                     case "key": Input.PressKey(Enum.Parse<KeyCode>(rest, true)); return "";
-                    case "axis": var a = rest.Split(' '); Input.SetAxis(a[0], float.Parse(a[1], System.Globalization.CultureInfo.InvariantCulture)); return "";
-                    case "wait": RunFor(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture)); return "";
-                    case "pause": Pause(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture)); return "";
+                    case "axis": var a = rest.Split(' '); Input.SetAxis(a[0], F(a[1])); return "";
+                    case "wait": RunFor(F(rest)); return "";
+                    case "pause": Pause(F(rest)); return "";
                     case "quit": Application.Quit(); return "";
                     default: return "unknown command: " + w[0] + "\n";
                 }
             }
             catch (Exception e) { return "error: " + (e is TargetInvocationException t ? t.InnerException : e).Message + "\n"; }
         }
+
+        static float F(string s) => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 
         // The app goes to the background for that many real seconds (no frames run), as a phone would.
         public void Pause(float seconds)
