@@ -27,6 +27,10 @@ public static class SaveData
         PlayerPrefs.SetInt("jinriqiandao", GameData.jinriqiandao);
         PlayerPrefs.SetInt("shouchonglibao", GameData.shouchonglibao);
         PlayerPrefs.SetInt("zhanshenlibao", GameData.zhanshenlibao);
+        PlayerPrefs.SetInt("baifangGM", GameData.baifangGM);
+        PlayerPrefs.SetInt("xiugainicheng", GameData.xiugainicheng);
+        PlayerPrefs.SetInt("shangchuantouxiang", GameData.shangchuantouxiang);
+        PlayerPrefs.SetInt("tuoluoNum", TalkingDataControl.tuoluoNum);
         PlayerPrefs.SetString("severTime", GameData.severTime);
         PlayerPrefs.SetString("oldMailIDs", GameData.oldMailIDs);
     }
@@ -42,6 +46,10 @@ public static class SaveData
         GameData.jinriqiandao = PlayerPrefs.GetInt("jinriqiandao", GameData.jinriqiandao);
         GameData.shouchonglibao = PlayerPrefs.GetInt("shouchonglibao", GameData.shouchonglibao);
         GameData.zhanshenlibao = PlayerPrefs.GetInt("zhanshenlibao", GameData.zhanshenlibao);
+        GameData.baifangGM = PlayerPrefs.GetInt("baifangGM", GameData.baifangGM);
+        GameData.xiugainicheng = PlayerPrefs.GetInt("xiugainicheng", GameData.xiugainicheng);
+        GameData.shangchuantouxiang = PlayerPrefs.GetInt("shangchuantouxiang", GameData.shangchuantouxiang);
+        TalkingDataControl.tuoluoNum = PlayerPrefs.GetInt("tuoluoNum", TalkingDataControl.tuoluoNum);
         GameData.severTime = PlayerPrefs.GetString("severTime", GameData.severTime);
         GameData.oldMailIDs = PlayerPrefs.GetString("oldMailIDs", GameData.oldMailIDs);
         gameNum = PlayerPrefs.GetInt("gameNum", gameNum);
