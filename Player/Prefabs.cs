@@ -25,7 +25,8 @@ namespace Player
                 "Pipeifangjian.pipeiText=3 Pipeifangjian.pipeichenggongPanel=3 Pipeifangjian.pipeichenggongHead1v1=2 Pipeifangjian.pipeichenggongHeadKuang1v1=2 " +
                 "Pipeifangjian.pipeichenggongName1v1=2 Pipeifangjian.pipeichenggongHead2v2=4 Pipeifangjian.pipeichenggongHeadKuang2v2=4 " +
                 "Pipeifangjian.pipeichenggongName2v2=4 Pipeifangjian.pipeichenggongHeadLuandou=4 Pipeifangjian.pipeichenggongHeadKuangLuandou=4 " +
-                "Pipeifangjian.pipeichenggongNameLuandou=4 ScenarioManager_YD.im_text=5 LoadingHUDControl.panel=3 PlayerAmiCtro.aims=8").Split(' '))
+                "Pipeifangjian.pipeichenggongNameLuandou=4 ScenarioManager_YD.im_text=5 LoadingHUDControl.panel=3 PlayerAmiCtro.aims=8 " +
+                "haoyouScript.wangluo=4 renwuScript.wangluo=4 chengjiuScript.wangluo=4 ContentCtr.wangluo=4").Split(' '))
                 EngineHost.ArrayLengths[e.Split('=')[0]] = int.Parse(e.Split('=')[1]);
         }
 
@@ -41,8 +42,27 @@ namespace Player
                 p.GetComponent<SphereCollider>().isTrigger = true;
                 return p;
             }
+            var ui = path.StartsWith("Prefabs/UI/") ? path.Substring(11) : path;
+            foreach (var e in UI.Split(' '))
+                if (e.Split('=')[0] == ui) return Root(name, e.Split('=')[1].Split(','));
             return null;
         }
+
+        // The UI windows and list rows the game instantiates, with the scripts on their roots.
+        const string UI = "haoyou/friend_panel=haoyouScript qiandao/DayAward_panel=qiandaoScript chengjiu/chengjiu_panel=chengjiuScript " +
+            "renwu/renwu_panel=renwuScript youjian/Mail_panel=ContentCtr kongjian/kongjian_panel=KongJianPannelInit " +
+            "haoyouduizhan/haoyouduizhan_panel=haoyouduizhanScript level/GuanKaJianJie=levelInfoScript level/YingChuang_Kuang=yingchuangScript " +
+            "duanwei/tishengduanwei=tishengduanweiScript haoyouduizhan/HaoYouYaoQingXiaoXi=tongyiduizhanScript " +
+            "haoyouduizhan/HaoYouBG_Obj=HaoYouBG_Obj_Script yindao/yindaoTishi=yindaoTishiScript youjian/SendMail=sendMailScript " +
+            "youjian/mailObj=mailObjScript youjian/GetMail=mailInfoScript haoyou/haoyouObj=suijihaoyouObjScript " +
+            "haoyou/shenqinghaoyouObj=suijihaoyouObjScript haoyou/suijihaoyouObj=suijihaoyouObjScript haoyou/shanchuhaoyou=shanchuhaoyouScript " +
+            "haoyou/tianjiahaoyou_panel=tianjiahaoyouScript renwu/renwuObj=renwuObjScript chengjiu/chengjiuObj=chengjiuObjScript " +
+            "kongjian/YouXiRongYu_OBJ=YouXiRongYu_OBJ_Script kongjian/TuoLuoLieBiao_OBJ=TuoLuoLieBiao_OBJ_Script " +
+            "kongjian/HaoYouLiuYan_Obj=HaoYouLiuYan_Obj_Script kongjian/RongYUOBJ=zhanshirongyuObjScript " +
+            "kongjian/RongyuZhanShiLieBiao=RongyuZhanShiLieBiaoScript kongjian/TuoLuoOBJ=zhanshituoluoObjScript " +
+            "kongjian/TuoLuoZhanShiLieBiao=tuoluoliebiaoScript kongjian/GuiZe_Kung=GuiZeScript kongjian/JiangLiXiaoXiKuang=JiangLiXiaoXiKuangScript " +
+            "fenjie/fenjie_panel=tuoluofenjieScript Markting/Markting=Libao Shop/GouMaiDaoJu_Kuang=GouMaiDaoJuScript " +
+            "huodejiangli/HuoDeJiangLi_Kuang=InitHuoDeJiangLi Prefabs/PowerCube=powerEffToPlayer";
 
         // A fighting top: the scripts on its root, the model (tuoluo/tl/four part slots) and the shell collider three levels down.
         static GameObject NewPlayer()

@@ -18,6 +18,13 @@ namespace Player
             foreach (var f in new[] { "anniutuoluo3d", "tuoluoliebiao3d", "zuzhuangtuoluo3d", "qianghuatuoluo3d", "gaimingtuoluo3d", "fenjietuoluo3d" })
                 Top(Field(g, "tuoluolingjianScript", f, "TuoLuoZuZHuang", "TuoLuoSkin"));
             Hide(g, "tuoluolingjianScript", "tuoluoPanel", "zuzhuangPanel");
+            Hide(g, "LobbyHUDControl", "allPaihangPanel");
+            // list rows the lobby copies (their scripts read their index from the copy's name)
+            Template(g, "LobbyHUDControl", "levelPrefabs", "openLevel");
+            Template(g, "LobbyHUDControl", "paihangPrefabs", "paihangInfo");
+            Template(g, "LobbyHUDControl", "allPaihangPrefabs", "paihangInfo1");
+            Template(g, "tuoluolingjianScript", "tuoluoPrefabs", "tuoluoObjScript");
+            Template(g, "tuoluolingjianScript", "lingjianPrefabs", "lingjianScript");
             Hide(g, "Pipeifangjian", "pipeichenggongPanel", "pipeiText", "pipeichenggongName1v1");
             Dialogs(Root("ScenarioManager_YD", "ScenarioManager_YD"), "ScenarioManager_YD");
         }
@@ -118,6 +125,14 @@ namespace Player
                 for (int i = 0; i < a.Length; i++) a.SetValue(make(name + i), i);
                 Set(g, script, name, a);
             }
+        }
+
+        // A row the script copies: kept under an inactive holder, so only the copies run.
+        static void Template(GameObject g, string script, string field, params string[] scripts)
+        {
+            var h = Sub(g, "templates");
+            h.SetActive(false);
+            Set(g, script, field, Sub(h, field, scripts));
         }
 
         // Four points around the centre of the arena (start points, pickup spots).
