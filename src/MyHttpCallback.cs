@@ -564,6 +564,7 @@ public class MyHttpCallback : MonoBehaviour
         if (FrameworkInit.Instance.isNetLog) Debug.LogError("MyHttp: UserLoginUrlCallBack code = " + code + " result = " + result);
         try
         {
+            if (code == 0) code = int.Parse(JsonMapper.ToObject(result)["code"].ToString());
             if (code == 0)
             {
                 JsonData jd = JsonMapper.ToObject(result);
