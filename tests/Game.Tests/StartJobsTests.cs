@@ -1,0 +1,103 @@
+// Jobs J1-J5: launch, log in, enter the lobby, profile, settings; through the Player's host against the server stand-in.
+using System;
+using Player;
+using UnityEngine;
+using Xunit;
+
+public class StartJobsTests : IDisposable
+{
+    // What a new process starts with: not logged in, no saved account, first start, default settings.
+    public StartJobsTests() => Dispose();
+    public void Dispose()
+    {
+        typeof(LoginManage).GetField("instant", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        typeof(LoadLevel).GetProperty("sceneName").SetValue(null, null);
+        SdkControl.isUidGet = false;
+        GameData.save_Suid = GameData.save_Account = GameData.save_Passwold = null;
+        SaveData.gameNum = 0;
+        GameData.yinyue = GameData.yinxiao = GameData.zhendong = 1;
+    }
+
+    static bool Shows(Host host, string text) => host.Execute("show").Contains(text);
+    static bool Online(string suid) => ((System.Collections.IDictionary)typeof(GameServer.Server).GetField("online", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(TestGame.Server)).Contains(suid);
+
+    static Host LoggedIn(string device = null)
+    {
+        var host = TestGame.Boot(device);
+        Assert.True(host.Until(() => LoginManage.Instant.isLogin && Online(LoginManage.Instant.suid), 60));
+        return host;
+    }
+
+    [Fact]
+    public void LaunchReachesTheTitleScreenWithTheServersSwitches()
+    {
+        GameData.kaiguan_ziyuan = 0;
+        var host = TestGame.Boot();
+        Assert.True(SdkControl.isUidGet);
+        Assert.Equal(SystemInfo.deviceUniqueIdentifier, MyData.myUid);
+        Assert.True(host.Until(() => GameData.kaiguan_ziyuan == 1, 60));   // getCs answered "1,0,1,1,0,0"
+        host.Do("call StartHUDControl.tiaoguo");
+        Assert.True(fengmianScript.Instance.cg2.activeSelf);
+        host.Do("call StartHUDControl.setTongyi");
+        host.Do("call StartHUDControl.enter");
+        host.RunFor(0.2f);
+        Assert.True(Shows(host, "请先同意用户协议"));
+    }
+
+    [Fact]
+    public void GuestLogsInOnTheFirstStartAndComesOnline()
+    {
+        var host = LoggedIn();
+        Assert.Equal(SystemInfo.deviceUniqueIdentifier, LoginManage.Instant.loginData.uid);
+        Assert.Equal("127.0.0.1", BattleManage.Instant.battleAddress.ip);
+        Assert.True(Shows(host, "nichengText text=\"无账号\""));
+        Assert.True(StartHUDControl.Instance.xieyiPanel.activeSelf);     // the agreement, on the first start
+    }
+
+    [Fact]
+    public void AccountLoginAndItsRefusals()
+    {
+        string account = "acc" + Environment.TickCount;
+        TestGame.Server.AddAccount(account, "pw1");
+        var host = LoggedIn();
+        void Login(string a, string p)
+        {
+            host.Do("set qiehuanzhanghao/zhanghaoText " + a);
+            host.Do("set qiehuanzhanghao/mimaText " + p);
+            host.Do("call qiehuanzhenghaoScript.denglu");
+        }
+        Login("nobody", "pw1");
+        Assert.True(host.Until(() => Shows(host, "账号不存在")), host.Execute("show"));
+        Login(account, "wrong");
+        Assert.True(host.Until(() => Shows(host, "密码错误")));
+        Login(account, "pw1");
+        Assert.True(host.Until(() => Shows(host, "nichengText text=\"" + account + "\"")));
+        Assert.True(host.Until(() => Online(LoginManage.Instant.suid)));
+    }
+
+    [Fact]
+    public void NoServerOpensTheRetryPanelAndRetryLogsIn()
+    {
+        var host = TestGame.Boot();
+        string url = HttpDelegate.MySrvicesUrl.mLoginUrl;
+        HttpDelegate.MySrvicesUrl.mLoginUrl = "http://127.0.0.1:9/JalleNix-Gyro/Login.do?config=";
+        host.Do("call StartHUDControl.tiaoguo");
+        Assert.True(host.Until(() => StartHUDControl.Instance.chongshiPanel.activeSelf, 60));
+        HttpDelegate.MySrvicesUrl.mLoginUrl = url;
+        host.Do("call StartHUDControl.chongshi");
+        Assert.True(host.Until(() => LoginManage.Instant.isLogin));
+    }
+
+    [Fact]
+    public void EnteringBeforeLoginIsRefused()
+    {
+        var host = TestGame.Boot();
+        string url = HttpDelegate.MySrvicesUrl.mLoginUrl;
+        HttpDelegate.MySrvicesUrl.mLoginUrl = "http://127.0.0.1:9/JalleNix-Gyro/Login.do?config=";
+        host.Do("call StartHUDControl.enter");
+        host.RunFor(0.2f);
+        HttpDelegate.MySrvicesUrl.mLoginUrl = url;
+        Assert.True(Shows(host, "请先登录"));
+        Assert.Equal("StartHUD", LoadLevel.sceneName);
+    }
+}
