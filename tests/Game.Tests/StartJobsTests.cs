@@ -100,4 +100,27 @@ public class StartJobsTests : IDisposable
         Assert.True(Shows(host, "请先登录"));
         Assert.Equal("StartHUD", LoadLevel.sceneName);
     }
+
+    static Host InLobby(string device = null)
+    {
+        var host = LoggedIn(device);
+        host.Do("call StartHUDControl.enter");
+        Assert.True(host.Until(() => LobbyHUDControl.Instance != null && LobbyHUDControl.Instance.hongdian[4].activeSelf, 60));
+        return host;
+    }
+
+    [Fact]
+    public void EnteringShowsTheServersRecordAndTheLoadsRedDots()
+    {
+        var host = InLobby();
+        var me = LoginManage.Instant.loginData;
+        var lobby = LobbyHUDControl.Instance;
+        Assert.Equal(me.name, lobby.myName.text);
+        Assert.Equal(GameData.Instance.getDuanwei(me.grading), lobby.myLv.text);
+        Assert.Equal(me.surplusintegral + "/" + me.arenaintegralMax, lobby.myExp.text);
+        Assert.True(host.Until(() => Gold.Instance.text.text == "1000" && Diamond.Instance.text.text == "100"));
+        Assert.Equal("战斗力：1300", lobby.myPower.text);
+        Assert.True(host.Until(() => Shows(host, "tuoluoName text=\"我的陀螺\"")));   // the tops loaded on entering
+        Assert.True(host.Until(() => lobby.hongdian[1].activeSelf));                   // sign-in open today; [4] the welcome mail
+    }
 }
