@@ -20,12 +20,14 @@ namespace Player
             "kongjian/RongYUOBJ zhanshirongyuObjScript",
         };
 
-        // a mail shows up to three attachments (gold, diamonds, an item); four signal icons (GameData.xinhaoID)
+        // a mail shows up to three attachments (gold, diamonds, an item); four signal icons (GameData.xinhaoID); a ranked
+        // player's card, five stars
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void SocialArrays()
         {
             EngineHost.ArrayLengths["mailInfoScript.fujian"] = EngineHost.ArrayLengths["mailInfoScript.fujianNum"] = 3;
             EngineHost.ArrayLengths["ContentCtr.wangluo"] = EngineHost.ArrayLengths["haoyouScript.wangluo"] = 4;
+            EngineHost.ArrayLengths["HeroScript.xx"] = EngineHost.ArrayLengths["HeroScript.xx1"] = 5;
         }
 
         static GameObject SocialPrefab(string path)

@@ -90,4 +90,23 @@ public class SocialJobsTests
         Assert.True(Shows(h, "资源不足,发送失败"));
         Assert.Equal(100, GameData.diamond);
     }
+
+    [Fact]
+    public void RankingsShowTheWorldAndFriendsWithTheOwnRowAndARankedPlayersCard()
+    {
+        string dev = Guid.NewGuid().ToString("N"), fsuid = NewPlayer(Guid.NewGuid().ToString("N"));
+        Befriend(NewPlayer(dev), fsuid);
+        var h = Lobby(dev);
+        Do(h, "call LobbyHUDControl.openAllPaihang 0");
+        var lobby = LobbyHUDControl.Instance;
+        Assert.True(lobby.allPaihangPanel.activeSelf);
+        Assert.Equal(GameData.rankWorld_All.Count, lobby.allPaihangPrefabsParent.childCount);
+        Assert.Equal((LoginManage.Instant.loginData.name, GameData.rankWorld_All.FindIndex(r => r.suid == Me) + 1 + ""), (lobby.allPaihangMyName.text, lobby.allPaihangMyRank.text));
+        // the friend tab: the player and the friend
+        Do(h, "call LobbyHUDControl.setAllPaihangType 1");
+        Assert.Equal(new[] { Me, fsuid }.OrderBy(x => x), GameData.rankFriend_All.Select(r => r.suid).OrderBy(x => x));
+        Assert.Equal(2, lobby.allPaihangPrefabsParent.childCount);
+        Do(h, "call paihangInfo1.open");
+        Assert.Equal(GameData.rankFriend_All[0].name, lobby.paihangInfoPanel.GetComponent<HeroScript>().nameText.text);
+    }
 }
