@@ -42,6 +42,8 @@ namespace Player
                 p.GetComponent<SphereCollider>().isTrigger = true;
                 return p;
             }
+            var social = SocialPrefab(path);
+            if (social != null) return social;
             var ui = path.StartsWith("Prefabs/UI/") ? path.Substring(11) : path;
             foreach (var e in UI.Split(' '))
                 if (e.Split('=')[0] == ui) return Root(name, e.Split('=')[1].Split(','));
