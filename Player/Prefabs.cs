@@ -41,7 +41,7 @@ namespace Player
                 p.GetComponent<SphereCollider>().isTrigger = true;
                 return p;
             }
-            return null;
+            return ProgressPrefab(path, name);
         }
 
         // A fighting top: the scripts on its root, the model (tuoluo/tl/four part slots) and the shell collider three levels down.

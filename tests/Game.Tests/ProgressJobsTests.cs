@@ -1,0 +1,119 @@
+// Jobs J10-J14: achievements, daily missions, sign-in, the top workshop and the shop; through the Player's host
+// against the server stand-in.
+using System.Collections.Generic;
+using System.Linq;
+using Player;
+using UnityEngine;
+using Xunit;
+
+public class ProgressJobsTests
+{
+    // A new guest logged in and in the lobby with its lists loaded, past the tutorial (J20).
+    static Host Lobby()
+    {
+        var host = TestGame.Boot();
+        bool In() => LoginManage.Instant.isLogin && LoginManage.Instant.loginData.uid == SystemInfo.deviceUniqueIdentifier;
+        for (int i = 0; i < 3 && !In(); i++)
+        {
+            host.Do("call StartHUDControl.chongshi");
+            host.Until(In, 3);
+        }
+        host.Do("call StartHUDControl.enter");
+        Assert.True(host.Until(() => LobbyHUDControl.Instance != null && LobbyHUDControl.Instance.jiangli && LobbyHUDControl.Instance.chengjiu, 10));
+        GameData.Instance.ui_jindu = 200;
+        return host;
+    }
+
+    // The live script T on the object of that name (a list row), as its button would reach it.
+    static T Row<T>(string name) where T : Component => EngineHost.Scenes().SelectMany(s => s.roots).Select(r => r.transform)
+        .SelectMany(All).SelectMany(t => t.GetComponents<T>()).First(c => c.name == name && c.gameObject.activeInHierarchy);
+    static IEnumerable<Transform> All(Transform t) => new[] { t }.Concat(Enumerable.Range(0, t.childCount).SelectMany(i => All(t.GetChild(i))));
+    static bool Shows(Host host, string text) => host.Execute("show").Contains(text);
+
+    static void Rename(Host host, string name)
+    {
+        host.Do("call tuoluolingjianScript.openSetName");
+        tuoluolingjianScript.Instance.tuoluoName.text = name;
+        host.Do("call tuoluolingjianScript.setName");
+        host.Until(() => tuoluolingjianScript.Instance.getTuoluo().gyroName == name, 2);
+    }
+
+    [Fact]
+    public void RenamingATopCountsTowardItsAchievementWhichIsThenClaimed()
+    {
+        var host = Lobby();
+        host.Do("call tuoluolingjianScript.openTuoluo");
+        Rename(host, "旋风");
+        Assert.Equal(1, AchievementManager.Instant.getProgress()[(int)AchievementId.ACHIEVE_MINGMING]);
+        host.Do("call LobbyHUDControl.openShop 5");
+        host.RunFor(0.5f);
+        var row = Row<chengjiuObjScript>("5");
+        Assert.True(row.transform.GetChild(4).gameObject.activeSelf);   // the claim button
+        int gold = GameData.gold;
+        row.lingqu();
+        Assert.True(host.Until(() => AchievementManager.Instant.getRecive()[5] == 1, 3));
+        Assert.Equal(gold + 500, GameData.gold);
+        Assert.True(Shows(host, "金币x500"));
+    }
+
+    [Fact]
+    public void DailyMissionsDoneAreClaimedOneByOneThenTheTotal()
+    {
+        var host = Lobby();
+        host.Do("call LobbyHUDControl.openShop 4");
+        host.RunFor(0.5f);
+        var m = MissionManager.Instant;
+        for (int i = 0; i < 3; i++)
+        {
+            var row = GameData.Instance.renwuObj.dataArray[m.missionID[i]];
+            GameData.Instance.setRenwu(row.Type, row.Xuqiu);
+        }
+        Assert.True(m.missionProgress.Select((p, i) => p >= GameData.Instance.renwuObj.dataArray[m.missionID[i]].Xuqiu).All(x => x));
+        for (int i = 0; i < 3; i++)
+        {
+            Row<renwuObjScript>(i.ToString()).lingqu();
+            Assert.True(host.Until(() => m.missionReceive[i] == 1, 3));
+        }
+        Assert.True(Shows(host, "text=\"3/3\""));
+        host.Do("call renwuScript.lingquAll");
+        Assert.True(host.Until(() => m.allMissionReceive == 1, 3));
+    }
+
+    [Fact]
+    public void SigningInGrantsTodaysReward()
+    {
+        var host = Lobby();
+        int gold = GameData.gold;
+        host.Do("call LobbyHUDControl.openShop 3");
+        host.RunFor(0.5f);
+        host.Do("call qiandaoScript.qiandao");
+        Assert.True(host.Until(() => SignManage.Instant.isSignIn == 1, 3));
+        Assert.Equal(gold + 100, GameData.gold);
+        Assert.Equal(1, SignManage.Instant.SignInNumMax);
+        Assert.True(Shows(host, "qiandaoNum text=\"1\""));
+    }
+
+    [Fact]
+    public void RefusedClaimsAnUnreachedAchievementAndASecondSignInTheSameDay()
+    {
+        var host = Lobby();
+        host.Do("call LobbyHUDControl.openShop 5");
+        host.RunFor(0.5f);
+        int gold = GameData.gold;
+        Row<chengjiuObjScript>("0").lingqu();   // 15 kills needed
+        Assert.True(host.Until(() => Shows(host, "数据异常"), 3));
+        Assert.Equal(0, AchievementManager.Instant.getRecive()[0]);
+        Assert.Equal(gold, GameData.gold);
+        Assert.False(LobbyHUDControl.Instance.chengjiu);   // the list is fetched again on the next open
+
+        host.Do("call LobbyHUDControl.openShop 3");
+        host.RunFor(0.5f);
+        host.Do("call qiandaoScript.qiandao");
+        host.RunFor(1);
+        gold = GameData.gold;
+        host.Do("call qiandaoScript.qiandao");
+        host.RunFor(1);
+        Assert.Equal(gold, GameData.gold);
+        Assert.Equal(1, SignManage.Instant.SignInNumMax);
+    }
+}
