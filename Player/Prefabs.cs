@@ -42,7 +42,7 @@ namespace Player
                 p.GetComponent<SphereCollider>().isTrigger = true;
                 return p;
             }
-            var social = SocialPrefab(path);
+            var social = SocialPrefab(path) ?? ProgressPrefab(path, name);
             if (social != null) return social;
             var ui = path.StartsWith("Prefabs/UI/") ? path.Substring(11) : path;
             foreach (var e in UI.Split(' '))
