@@ -8,7 +8,7 @@ namespace GameServer
 {
     public partial class Server
     {
-        // {"code","data","context","rest"}, the keys left out when null.
+        // {"code","data","context","rest"}, the keys left out when null (MyHttp's own readers of QurPartUser and BindingAccount need all four).
         static string R(int code, object data = null, object context = null, object rest = null)
         {
             var d = new Dictionary<string, object> { { "code", code } };
@@ -41,11 +41,11 @@ namespace GameServer
                     if (a.passwold != S(r, "passwold")) return R(2, context: "密码错误");
                     return R(0, Host(BattlePort), Host(OnlinePort), LoginData(Day(a)));
                 case "BindingAccount":
-                    if (a == null || a.account != "" || S(r, "account") == "" || accounts.Values.Any(x => x.account == S(r, "account"))) return R(1, context: "用户名存在或已绑定");
+                    if (a == null || a.account != "" || S(r, "account") == "" || accounts.Values.Any(x => x.account == S(r, "account"))) return R(1, "", "用户名存在或已绑定", "");
                     a.account = S(r, "account");
                     a.passwold = S(r, "passwold");
                     return R(0, a.account, null, a.passwold);
-                case "QurPartUser": return a == null ? R(1, context: "no user") : R(0, LoginData(a));
+                case "QurPartUser": return a == null ? R(1, "", "no user", "") : R(0, LoginData(a), "", "");
                 case "qurAllPortrait":
                     if (a == null || a.heads.Count == 0) return R(1, context: "none");
                     return R(0, string.Join("~", a.heads.Select(h => h + ",1")));
