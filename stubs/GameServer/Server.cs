@@ -186,10 +186,12 @@ namespace GameServer
             return jd;
         }
 
-        static void Main()
+        // Ports: the defaults, or "HTTP ONLINE BATTLE" as arguments (0 = a free port).
+        static void Main(string[] args)
         {
             var server = new Server();
-            server.Start();
+            if (args.Length == 3) server.Start(int.Parse(args[0]), int.Parse(args[1]), int.Parse(args[2]));
+            else server.Start();
             Console.WriteLine("Game server stand-in: http 127.0.0.1:" + server.HttpPort + ", online " + server.OnlinePort + ", battle " + server.BattlePort);
             Thread.Sleep(Timeout.Infinite);
         }
