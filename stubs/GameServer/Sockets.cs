@@ -13,7 +13,7 @@ namespace GameServer
         class Fighter
         {
             public string suid, name = "", portrait = "0", skin = "0_0_0_0";
-            public int seat, skill = 1, level, advance, hp = 1, maxHp = 1, kills, state, progress, make, bear, props;
+            public int seat, skill = 1, level, advance, hp, maxHp, kills, state, progress, make, bear, props;
             public bool ai, ready, loaded, dead;
             public Conn conn;
         }
@@ -243,7 +243,8 @@ namespace GameServer
                 case 1007:
                 {
                     // roomId|target|hurt|attacker|type
-                    if (me.dead || p.Length < 4 || !int.TryParse(p[2], out int hurt)) return;
+                    // HP is known from the top's 1040 (sent at launch); death is the server's call.
+                    if (me.dead || me.maxHp == 0 || p.Length < 4 || !int.TryParse(p[2], out int hurt)) return;
                     var by = b.f.FirstOrDefault(x => x.suid == p[3]);
                     me.hp = Math.Max(0, me.hp - hurt);
                     me.bear += hurt;
