@@ -26,7 +26,10 @@ namespace Player
                 "Pipeifangjian.pipeichenggongName1v1=2 Pipeifangjian.pipeichenggongHead2v2=4 Pipeifangjian.pipeichenggongHeadKuang2v2=4 " +
                 "Pipeifangjian.pipeichenggongName2v2=4 Pipeifangjian.pipeichenggongHeadLuandou=4 Pipeifangjian.pipeichenggongHeadKuangLuandou=4 " +
                 "Pipeifangjian.pipeichenggongNameLuandou=4 ScenarioManager_YD.im_text=5 LoadingHUDControl.panel=3 PlayerAmiCtro.aims=8 " +
-                "haoyouScript.wangluo=4 renwuScript.wangluo=4 chengjiuScript.wangluo=4 ContentCtr.wangluo=4").Split(' '))
+                "haoyouScript.wangluo=4 renwuScript.wangluo=4 chengjiuScript.wangluo=4 ContentCtr.wangluo=4 Pipeifangjian.pipeiTimeText=3 " +
+                "haoyouduizhanScript.topSprite=3 tongyiduizhanScript.gameTypeSprite=3 mailInfoScript.topTypeSprite=4 renwuScript.renwuNameSprite=12 " +
+                "KongJianPannelInit.rongyuIcon=8 tishengduanweiScript.duanweiIcon=8 tishengduanweiScript.numImage=5 tishengduanweiScript.texiao=8 " +
+                "WinScript.topType=3 tuoluolingjianScript.itemNum=5 jiesuanxiangqingScripe.lingjiankuangSprite=4").Split(' '))
                 EngineHost.ArrayLengths[e.Split('=')[0]] = int.Parse(e.Split('=')[1]);
         }
 

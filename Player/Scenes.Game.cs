@@ -25,7 +25,7 @@ namespace Player
             Template(g, "LobbyHUDControl", "allPaihangPrefabs", "paihangInfo1");
             Template(g, "tuoluolingjianScript", "tuoluoPrefabs", "tuoluoObjScript");
             Template(g, "tuoluolingjianScript", "lingjianPrefabs", "lingjianScript");
-            Hide(g, "Pipeifangjian", "pipeichenggongPanel", "pipeiText", "pipeichenggongName1v1");
+            Hide(g, "Pipeifangjian", "pipeichenggongPanel", "pipeiText", "pipeiTimeText", "pipeichenggongName1v1");
             Dialogs(Root("ScenarioManager_YD", "ScenarioManager_YD"), "ScenarioManager_YD");
         }
 
