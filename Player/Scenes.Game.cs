@@ -46,6 +46,10 @@ namespace Player
             Set(b, "CreatBall", "initPos", Points(b, "initPos"));
             var c = Root("Main Camera", "UnityEngine.Camera", "CameraControl", "CameraPath");
             Set(c, "CameraControl", "cPath", c.GetComponent(Type("CameraPath")));
+            // the intro path clip ends with its pathFinish event
+            var e = c.AddComponent<ClipEvent>();
+            e.target = (MonoBehaviour)c.GetComponent(Type("CameraPath"));
+            (e.method, e.length) = ("pathFinish", 3);
             var h = Root("ShouHunJia", "ShouHunJia");
             Top(Field(h, "ShouHunJia", "TL_skin", "TuoLuoSkin_Game"));
             Hide(h, "ShouHunJia", "camera_Eff", "transF_shou");
@@ -173,6 +177,23 @@ namespace Player
                 for (int j = 0; j < 9; j++) new GameObject(j.ToString()).transform.SetParent(part.transform, false);
             }
             return g;
+        }
+    }
+
+    // Stands in for an animation clip's event (the clips are missing art): once the object's Animator has played for the
+    // clip's length, calls the event's method on the target script.
+    public class ClipEvent : MonoBehaviour
+    {
+        public MonoBehaviour target;
+        public string method;
+        public float length;
+        float played;
+
+        void Update()
+        {
+            if (length < 0 || GetComponent<Animator>().speed <= 0 || (played += Time.deltaTime) < length) return;
+            length = -1;
+            target.GetType().GetMethod(method).Invoke(target, null);
         }
     }
 }
