@@ -1,6 +1,7 @@
 // Stand-in for the Unity prefabs the game loads with Resources.Load<GameObject>(path) (not in the repository): for each
 // path whose instances must carry scripts, the prefab's objects and scripts; any other path gets a blank placeholder.
 // Also the lengths of the serialized arrays the code indexes by variables (the rest get the engine's default).
+using System.Linq;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 
@@ -80,16 +81,22 @@ namespace Player
             return g;
         }
 
-        // The arena floor with its four walls.
+        // The arena: floor, walls (one elastic), a speed-up and a slow-down belt and a jump pad (raised plates, tagged).
         static GameObject Arena(string name)
         {
             var g = new GameObject(name);
-            for (int i = 0; i < 5; i++)
+            foreach (var e in ("floor,,0,-0.5,0,30,1,30 PlaneWall,,15,2,0,1,4,30 PlaneWall,,0,2,15,30,4,1 PlaneWall,,0,2,-15,30,4,1 " +
+                "ElasticWall,WallProp,-15,2,0,1,4,30 SpeedUpBelt,Trap_JiaSuDai,0,-0.4,-8,8,1,2 SpeedCutBelt,Trap_JianSuDai,0,-0.4,8,8,1,2 " +
+                "ElasticTrap,Trap_TiaoChuang,8,-0.4,0,2,1,2").Split(' '))
             {
-                var b = Sub(g, i == 0 ? "floor" : "wall" + i, "UnityEngine.BoxCollider").GetComponent<BoxCollider>();
-                b.size = i == 0 ? new Vector3(30, 1, 30) : i < 3 ? new Vector3(1, 4, 30) : new Vector3(30, 4, 1);
-                b.transform.localPosition = i == 0 ? new Vector3(0, -0.5f, 0) : new Vector3(i == 1 ? -15 : i == 2 ? 15 : 0, 2, i == 3 ? -15 : i == 4 ? 15 : 0);
-                if (i > 0) b.gameObject.tag = "PlaneWall";
+                var v = e.Split(',');
+                var f = v.Skip(2).Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                var o = Sub(g, v[0], "UnityEngine.BoxCollider");
+                if (v[0] != "floor") o.tag = v[0];
+                Add(o, v[1]);
+                o.transform.localPosition = new Vector3(f[0], f[1], f[2]);
+                o.GetComponent<BoxCollider>().size = new Vector3(f[3], f[4], f[5]);
+                if (v[1] == "Trap_TiaoChuang") Set(o, v[1], "speedPower", new Vector3(0, 15, 0));
             }
             return g;
         }

@@ -87,7 +87,7 @@ namespace Player
         // Scripts put on an object after its children (a prefab's fields are filled as its scripts are added).
         static void Add(GameObject g, params string[] scripts)
         {
-            foreach (var s in scripts) if (Type(s) is System.Type t) g.AddComponent(t);
+            foreach (var s in scripts) if (s != "" && Type(s) is System.Type t) g.AddComponent(t);
         }
 
         static GameObject Sub(GameObject g, string name, params string[] scripts)
