@@ -24,13 +24,17 @@ namespace Player
         // FrameworkInit's object stays for the whole run (DontDestroyOnLoad), with the services the other scenes call.
         static void GameStart()
         {
-            var g = Root("FrameworkInit", "FrameworkInit", "GameData", "MyHttp", "SdkControl", "MyTips", "LoadAndroidImage");
+            var g = Root("FrameworkInit", "FrameworkInit", "GameData", "GameBean", "MyHttp", "SdkControl", "MyTips", "LoadAndroidImage");
             Set(g, "FrameworkInit", "startScene", "StartHUD");
+            // the waiting spinner and network dialogs every HTTP request opens
+            var shop = Child(g, "Shop", "Shop");
+            Hide(shop, "Shop", "dengdaiPlane", "dengdaiPlanePipei");
         }
 
         static void StartHUD()
         {
-            Root("StartHUD", "StartHUDControl").AddComponent<RectTransform>();
+            var g = Root("StartHUD", "StartHUDControl");
+            Hide(g, "StartHUDControl", "chongshiPanel", "zhengzaidengluPanel", "xieyiPanel");
             Root("qiehuanzhanghao", "qiehuanzhenghaoScript");
             Root("tuichu", "TuichuScript");
         }
@@ -42,6 +46,13 @@ namespace Player
         {
             var g = new GameObject(name);
             foreach (var s in scripts) { var t = Type(s); if (t != null) g.AddComponent(t); }
+            return g;
+        }
+
+        static GameObject Child(GameObject parent, string name, params string[] scripts)
+        {
+            var g = Root(name, scripts);
+            g.transform.SetParent(parent.transform, false);
             return g;
         }
 

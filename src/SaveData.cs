@@ -27,9 +27,12 @@ public static class SaveData
         PlayerPrefs.SetInt("jinriqiandao", GameData.jinriqiandao);
         PlayerPrefs.SetInt("shouchonglibao", GameData.shouchonglibao);
         PlayerPrefs.SetInt("zhanshenlibao", GameData.zhanshenlibao);
+        PlayerPrefs.SetInt("baifangGM", GameData.baifangGM);
+        PlayerPrefs.SetInt("xiugainicheng", GameData.xiugainicheng);
+        PlayerPrefs.SetInt("shangchuantouxiang", GameData.shangchuantouxiang);
+        PlayerPrefs.SetInt("tuoluoNum", TalkingDataControl.tuoluoNum);
         PlayerPrefs.SetString("severTime", GameData.severTime);
         PlayerPrefs.SetString("oldMailIDs", GameData.oldMailIDs);
-        PlayerPrefs.Save();
     }
 
     public static void read()
@@ -43,6 +46,10 @@ public static class SaveData
         GameData.jinriqiandao = PlayerPrefs.GetInt("jinriqiandao", GameData.jinriqiandao);
         GameData.shouchonglibao = PlayerPrefs.GetInt("shouchonglibao", GameData.shouchonglibao);
         GameData.zhanshenlibao = PlayerPrefs.GetInt("zhanshenlibao", GameData.zhanshenlibao);
+        GameData.baifangGM = PlayerPrefs.GetInt("baifangGM", GameData.baifangGM);
+        GameData.xiugainicheng = PlayerPrefs.GetInt("xiugainicheng", GameData.xiugainicheng);
+        GameData.shangchuantouxiang = PlayerPrefs.GetInt("shangchuantouxiang", GameData.shangchuantouxiang);
+        TalkingDataControl.tuoluoNum = PlayerPrefs.GetInt("tuoluoNum", TalkingDataControl.tuoluoNum);
         GameData.severTime = PlayerPrefs.GetString("severTime", GameData.severTime);
         GameData.oldMailIDs = PlayerPrefs.GetString("oldMailIDs", GameData.oldMailIDs);
         gameNum = PlayerPrefs.GetInt("gameNum", gameNum);
@@ -51,7 +58,6 @@ public static class SaveData
     public static void saveGameNum()
     {
         PlayerPrefs.SetInt("gameNum", gameNum);
-        PlayerPrefs.Save();
     }
 
     //账号
@@ -60,7 +66,6 @@ public static class SaveData
         PlayerPrefs.SetString("save_Suid", GameData.save_Suid);
         PlayerPrefs.SetString("save_Account", GameData.save_Account);
         PlayerPrefs.SetString("save_Passwold", GameData.save_Passwold);
-        PlayerPrefs.Save();
     }
 
     public static void read_ServersData()

@@ -16,18 +16,20 @@ namespace UnityEngine
         public int layer { get; set; }
 
         public GameObject() : this("New Game Object") { }
-        public GameObject(string name) : this(name, true) { }
-        internal GameObject(string name, bool _)
+        public GameObject(string name) : this(name, false) { }
+        // Placeholders (what a scene or prefab would hold) are lenient and UI-ready (a RectTransform).
+        internal GameObject(string name, bool lenient)
         {
             this.name = name;
-            Own(new Transform());
             sceneHandle = SceneManagement.SceneManager.Current;
-            if (EngineHost.makingPrefab) { asset = lenient = true; EngineHost.made.Add(this); }
+            this.lenient = lenient;
+            if (EngineHost.makingPrefab) { asset = this.lenient = true; EngineHost.made.Add(this); }
             else
             {
                 EngineHost.objects.Add(this);
-                if (EngineHost.deferring > 0) { pending = lenient = true; EngineHost.made.Add(this); }
+                if (EngineHost.deferring > 0) { pending = this.lenient = true; EngineHost.made.Add(this); }
             }
+            Own(this.lenient ? new RectTransform() : new Transform());
         }
 
         void Own(Component c) { c.go = this; c.real = true; if (comps.Count == 0 || !(c is Transform)) comps.Add(c); else comps[0] = c; }
@@ -71,17 +73,24 @@ namespace UnityEngine
         internal Component Attach(Type t, bool live)
         {
             if (typeof(Transform).IsAssignableFrom(t)) { if (t == typeof(RectTransform)) Rect(); return transform; }
+            var comp = Add(t);
+            // the components it requires (which may require it in turn) come with it
             foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (var need in new[] { r.t0, r.t1 })
-                    if (need != null && GetComponents<Component>().All(c => !need.IsInstanceOfType(c))) Attach(need, live);
-            var comp = (Component)Activator.CreateInstance(t, true);
-            Own(comp);
-            if (comp is MonoBehaviour mb) EngineHost.behaviours.Add(mb);
+                    if (need != null && comps.All(c => !need.IsInstanceOfType(c))) Attach(need, live);
             if (live && !pending)
             {
                 if (lenient) Serialization.Fill(comp);
                 if (comp is MonoBehaviour m) m.Wake();
             }
+            return comp;
+        }
+
+        internal Component Add(Type t)
+        {
+            var comp = (Component)Activator.CreateInstance(t, true);
+            Own(comp);
+            if (comp is MonoBehaviour mb) EngineHost.behaviours.Add(mb);
             return comp;
         }
 
@@ -114,16 +123,14 @@ namespace UnityEngine
             if (destroyed) return;
             Deactivate();
             transform.SetParent(null, false);
-            Kill(true);
+            Kill();
         }
 
-        internal void Kill(bool callbacks = false)
+        internal void Kill()
         {
             if (destroyed) return;
-            foreach (var t in transform.children.ToArray()) t.gameObject.Kill(callbacks);
-            foreach (var c in comps.ToArray())
-                if (c is MonoBehaviour mb && callbacks) mb.Remove();
-                else { c.destroyed = true; if (c is MonoBehaviour m) { m.StopAllCoroutines(); EngineHost.behaviours.Remove(m); } }
+            foreach (var t in transform.children.ToArray()) t.gameObject.Kill();
+            foreach (var c in comps.ToArray()) if (c is MonoBehaviour mb) mb.Remove(); else c.destroyed = true;
             destroyed = true;
             EngineHost.objects.Remove(this);
         }
