@@ -14,23 +14,19 @@ namespace Player
         internal static void Hook()
         {
             EngineHost.PrefabBuilder = Prefab;
-            foreach (var e in ("GameData.headSprite=12 GameData.xinSprite=8 GameData.kuiSprite=8 GameData.zuoSprite=4 GameData.jianSprite=4 " +
-                "GameData.lingjianXin=8 GameData.lingjianKui=8 GameData.lingjianZuo=4 GameData.lingjianJian=4 GameData.xingxing_Xiao=6 " +
-                "GameData.xingxing_Da=6 GameData.jiangliIcon=4 GameData.kongjianJiangliIcon=4 GameData.zhudongjineng=9 GameData.beidongjineng=9 " +
-                "GameData.itemSprite=12 GameData.chengjiuName=19 Shop.itemNum=5 " +
-                "LobbyHUDControl.hongdian=8 LobbyHUDControl.allPaimingSprite=3 LobbyHUDControl.levelLongSprite=8 LobbyHUDControl.levelRenSprite=8 " +
-                "LobbyHUDControl.levelNameSprite=8 gerenxinxiScript.xx=5 gerenxinxiScript.xx1=5 xiugaitouxiangScript.headList=12 " +
-                "tuoluolingjianScript.myXXbg=6 tuoluolingjianScript.myXX=6 tuoluolingjianScript.xingxingTexiaoLB=6 tuoluolingjianScript.yueliangTexiaoLB=6 " +
-                "tuoluolingjianScript.taiyangTexiaoLB=6 tuoluolingjianScript.lingjianIconBg=4 tuoluolingjianScript.zuzhuangBiaoqian=4 " +
-                "tuoluolingjianScript.zuzhuangBiaoqian1=4 tuoluolingjianScript.upStarXXbg=6 tuoluolingjianScript.upStarXX=6 tuoluolingjianScript.expTexiao=5 " +
-                "Pipeifangjian.pipeiText=3 Pipeifangjian.pipeichenggongPanel=3 Pipeifangjian.pipeichenggongHead1v1=2 Pipeifangjian.pipeichenggongHeadKuang1v1=2 " +
-                "Pipeifangjian.pipeichenggongName1v1=2 Pipeifangjian.pipeichenggongHead2v2=4 Pipeifangjian.pipeichenggongHeadKuang2v2=4 " +
-                "Pipeifangjian.pipeichenggongName2v2=4 Pipeifangjian.pipeichenggongHeadLuandou=4 Pipeifangjian.pipeichenggongHeadKuangLuandou=4 " +
-                "Pipeifangjian.pipeichenggongNameLuandou=4 ScenarioManager_YD.im_text=5 LoadingHUDControl.panel=3 PlayerAmiCtro.aims=8 " +
-                "haoyouScript.wangluo=4 renwuScript.wangluo=4 chengjiuScript.wangluo=4 ContentCtr.wangluo=4 Pipeifangjian.pipeiTimeText=3 " +
-                "haoyouduizhanScript.topSprite=3 tongyiduizhanScript.gameTypeSprite=3 mailInfoScript.topTypeSprite=4 renwuScript.renwuNameSprite=12 " +
-                "KongJianPannelInit.rongyuIcon=8 tishengduanweiScript.duanweiIcon=8 tishengduanweiScript.numImage=5 tishengduanweiScript.texiao=8 " +
-                "WinScript.topType=3 tuoluolingjianScript.itemNum=5 jiesuanxiangqingScripe.lingjiankuangSprite=4").Split(' '))
+            foreach (var e in ("Shop.itemNum=5 LobbyHUDControl.hongdian=8 gerenxinxiScript.xx=5 gerenxinxiScript.xx1=5 " +
+                "xiugaitouxiangScript.headList=12 tuoluolingjianScript.myXXbg=6 tuoluolingjianScript.myXX=6 " +
+                "tuoluolingjianScript.xingxingTexiaoLB=6 tuoluolingjianScript.yueliangTexiaoLB=6 " +
+                "tuoluolingjianScript.taiyangTexiaoLB=6 tuoluolingjianScript.zuzhuangBiaoqian=4 " +
+                "tuoluolingjianScript.zuzhuangBiaoqian1=4 tuoluolingjianScript.upStarXXbg=6 " +
+                "tuoluolingjianScript.upStarXX=6 tuoluolingjianScript.expTexiao=5 Pipeifangjian.pipeiText=3 " +
+                "Pipeifangjian.pipeichenggongPanel=3 Pipeifangjian.pipeichenggongHead1v1=2 " +
+                "Pipeifangjian.pipeichenggongHeadKuang1v1=2 Pipeifangjian.pipeichenggongName1v1=2 " +
+                "Pipeifangjian.pipeichenggongHead2v2=4 Pipeifangjian.pipeichenggongHeadKuang2v2=4 " +
+                "Pipeifangjian.pipeichenggongName2v2=4 Pipeifangjian.pipeichenggongHeadLuandou=4 " +
+                "Pipeifangjian.pipeichenggongHeadKuangLuandou=4 Pipeifangjian.pipeichenggongNameLuandou=4 " +
+                "ScenarioManager_YD.im_text=5 LoadingHUDControl.panel=3 PlayerAmiCtro.aims=8 " +
+                "Pipeifangjian.pipeiTimeText=3 tishengduanweiScript.texiao=8 tuoluolingjianScript.itemNum=5").Split(' '))
                 EngineHost.ArrayLengths[e.Split('=')[0]] = int.Parse(e.Split('=')[1]);
         }
 
@@ -55,18 +51,10 @@ namespace Player
         }
 
         // The UI windows and list rows the game instantiates, with the scripts on their roots.
-        const string UI = "haoyou/friend_panel=haoyouScript qiandao/DayAward_panel=qiandaoScript chengjiu/chengjiu_panel=chengjiuScript " +
-            "renwu/renwu_panel=renwuScript youjian/Mail_panel=ContentCtr kongjian/kongjian_panel=KongJianPannelInit " +
-            "haoyouduizhan/haoyouduizhan_panel=haoyouduizhanScript level/GuanKaJianJie=levelInfoScript level/YingChuang_Kuang=yingchuangScript " +
-            "duanwei/tishengduanwei=tishengduanweiScript haoyouduizhan/HaoYouYaoQingXiaoXi=tongyiduizhanScript " +
-            "haoyouduizhan/HaoYouBG_Obj=HaoYouBG_Obj_Script yindao/yindaoTishi=yindaoTishiScript youjian/SendMail=sendMailScript " +
-            "youjian/mailObj=mailObjScript youjian/GetMail=mailInfoScript haoyou/haoyouObj=suijihaoyouObjScript " +
-            "haoyou/shenqinghaoyouObj=suijihaoyouObjScript haoyou/suijihaoyouObj=suijihaoyouObjScript haoyou/shanchuhaoyou=shanchuhaoyouScript " +
-            "haoyou/tianjiahaoyou_panel=tianjiahaoyouScript renwu/renwuObj=renwuObjScript chengjiu/chengjiuObj=chengjiuObjScript " +
-            "kongjian/YouXiRongYu_OBJ=YouXiRongYu_OBJ_Script kongjian/TuoLuoLieBiao_OBJ=TuoLuoLieBiao_OBJ_Script " +
-            "kongjian/HaoYouLiuYan_Obj=HaoYouLiuYan_Obj_Script kongjian/RongYUOBJ=zhanshirongyuObjScript " +
-            "kongjian/RongyuZhanShiLieBiao=RongyuZhanShiLieBiaoScript kongjian/TuoLuoOBJ=zhanshituoluoObjScript " +
-            "kongjian/TuoLuoZhanShiLieBiao=tuoluoliebiaoScript kongjian/GuiZe_Kung=GuiZeScript kongjian/JiangLiXiaoXiKuang=JiangLiXiaoXiKuangScript " +
+        const string UI = "haoyouduizhan/haoyouduizhan_panel=haoyouduizhanScript level/GuanKaJianJie=levelInfoScript " +
+            "level/YingChuang_Kuang=yingchuangScript duanwei/tishengduanwei=tishengduanweiScript " +
+            "haoyouduizhan/HaoYouYaoQingXiaoXi=tongyiduizhanScript haoyouduizhan/HaoYouBG_Obj=HaoYouBG_Obj_Script " +
+            "yindao/yindaoTishi=yindaoTishiScript kongjian/GuiZe_Kung=GuiZeScript " +
             "fenjie/fenjie_panel=tuoluofenjieScript Markting/Markting=Libao Shop/GouMaiDaoJu_Kuang=GouMaiDaoJuScript " +
             "huodejiangli/HuoDeJiangLi_Kuang=InitHuoDeJiangLi Prefabs/PowerCube=powerEffToPlayer";
 
@@ -74,9 +62,9 @@ namespace Player
         static GameObject NewPlayer()
         {
             var g = new GameObject("NewPlayer");
-            var t = Sub(g, "tuoluo");
+            var t = Child(g, "tuoluo");
             var tl = Top(t).transform.GetChild(0);
-            Sub(tl.gameObject, "kui", "PlayerCollosionCtro", "UnityEngine.SphereCollider").tag = "PlayerKui";
+            Child(tl.gameObject, "kui", "PlayerCollosionCtro", "UnityEngine.SphereCollider").tag = "PlayerKui";
             Add(g, "MyPlayer", "tuoluoShuxingScript", "UnityEngine.CharacterController");
             Set(g, "MyPlayer", "tuoLuo", t.transform);
             Set(g, "PlayerRotate", "toupie", tl);
@@ -93,7 +81,7 @@ namespace Player
             {
                 var v = e.Split(',');
                 var f = v.Skip(2).Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-                var o = Sub(g, v[0], "UnityEngine.BoxCollider");
+                var o = Child(g, v[0], "UnityEngine.BoxCollider");
                 if (v[0] != "floor") o.tag = v[0];
                 Add(o, v[1]);
                 o.transform.localPosition = new Vector3(f[0], f[1], f[2]);

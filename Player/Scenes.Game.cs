@@ -74,8 +74,6 @@ namespace Player
             Hide(g, "FuhuoScript", "fuhuoPanel");
             Hide(g, "ChoujiangScript", "choujiangPanel");
             Hide(g, "GameHUDControl", "jisha", "zhandouxiangqingPanel");
-            // the signal icons sit in a bar of their own (hidden in single-player games)
-            Place(g, "GameHUDControl", true, "xinhao");
             Root("SkillJoyStick", "ETCJoystick", "SkillJoyStick");
             Dialogs(Root("ScenarioManager", "ScenarioManager"), "ScenarioManager");
             Dialogs(Root("ScenarioManager_YD", "ScenarioManager_YD"), "ScenarioManager_YD");
@@ -90,17 +88,10 @@ namespace Player
             foreach (var s in scripts) if (s != "" && Type(s) is System.Type t) g.AddComponent(t);
         }
 
-        static GameObject Sub(GameObject g, string name, params string[] scripts)
-        {
-            var c = Root(name, scripts);
-            c.transform.SetParent(g.transform, false);
-            return c;
-        }
-
         // A child object with the named scripts, put in the script's field (a GameObject or Component field).
         static GameObject Field(GameObject g, string script, string field, params string[] scripts)
         {
-            var c = Sub(g, field, scripts);
+            var c = Child(g, field, scripts);
             var f = Type(script)?.GetField(field);
             if (f != null) Set(g, script, field, f.FieldType == typeof(GameObject) ? c : c.GetComponent(f.FieldType));
             return c;
@@ -108,20 +99,18 @@ namespace Player
 
         // Objects the scene holds inactive: each named GameObject/Component field of the script, or each element of an
         // array field (under a group object named after the field).
-        static void Hide(GameObject g, string script, params string[] fields) => Place(g, script, false, fields);
-
-        static void Place(GameObject g, string script, bool on, params string[] fields)
+        static void Hide(GameObject g, string script, params string[] fields)
         {
             foreach (var name in fields)
             {
                 var f = Type(script)?.GetField(name);
                 if (f == null) continue;
                 var t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
-                var p = f.FieldType.IsArray ? Sub(g, name) : g;
+                var p = f.FieldType.IsArray ? Child(g, name) : g;
                 Func<string, object> make = n =>
                 {
-                    var c = Sub(p, n);
-                    c.SetActive(on);
+                    var c = Child(p, n);
+                    c.SetActive(false);
                     return t == typeof(GameObject) ? c : c.GetComponent(t) ?? c.AddComponent(t);
                 };
                 if (!f.FieldType.IsArray) { Set(g, script, name, make(name)); continue; }
@@ -134,9 +123,9 @@ namespace Player
         // A row the script copies: kept under an inactive holder, so only the copies run.
         static void Template(GameObject g, string script, string field, params string[] scripts)
         {
-            var h = Sub(g, "templates");
+            var h = Child(g, "templates");
             h.SetActive(false);
-            Set(g, script, field, Sub(h, field, scripts));
+            Set(g, script, field, Child(h, field, scripts));
         }
 
         // Four points around the centre of the arena (start points, pickup spots).
