@@ -26,7 +26,8 @@ namespace Player
                 "Pipeifangjian.pipeichenggongName2v2=4 Pipeifangjian.pipeichenggongHeadLuandou=4 " +
                 "Pipeifangjian.pipeichenggongHeadKuangLuandou=4 Pipeifangjian.pipeichenggongNameLuandou=4 " +
                 "ScenarioManager_YD.im_text=5 LoadingHUDControl.panel=3 PlayerAmiCtro.aims=8 " +
-                "Pipeifangjian.pipeiTimeText=3 tishengduanweiScript.texiao=8 tuoluolingjianScript.itemNum=5").Split(' '))
+                "Pipeifangjian.pipeiTimeText=3 tishengduanweiScript.texiao=8 tuoluolingjianScript.itemNum=5 " +
+                "tuoluolingjianScript.xingxingTexiao=6 tuoluolingjianScript.yueliangTexiao=6 tuoluolingjianScript.taiyangTexiao=6").Split(' '))
                 EngineHost.ArrayLengths[e.Split('=')[0]] = int.Parse(e.Split('=')[1]);
         }
 
@@ -54,6 +55,7 @@ namespace Player
         const string UI = "haoyouduizhan/haoyouduizhan_panel=haoyouduizhanScript level/GuanKaJianJie=levelInfoScript " +
             "level/YingChuang_Kuang=yingchuangScript duanwei/tishengduanwei=tishengduanweiScript " +
             "haoyouduizhan/HaoYouYaoQingXiaoXi=tongyiduizhanScript haoyouduizhan/HaoYouBG_Obj=HaoYouBG_Obj_Script " +
+            "haoyouduizhan/PlayerTouXiang_OBJ=tichuRoomScript " +
             "yindao/yindaoTishi=yindaoTishiScript kongjian/GuiZe_Kung=GuiZeScript " +
             "fenjie/fenjie_panel=tuoluofenjieScript Markting/Markting=Libao Shop/GouMaiDaoJu_Kuang=GouMaiDaoJuScript " +
             "huodejiangli/HuoDeJiangLi_Kuang=InitHuoDeJiangLi Prefabs/PowerCube=powerEffToPlayer";
