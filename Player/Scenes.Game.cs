@@ -25,7 +25,7 @@ namespace Player
             Template(g, "LobbyHUDControl", "allPaihangPrefabs", "paihangInfo1");
             Template(g, "tuoluolingjianScript", "tuoluoPrefabs", "tuoluoObjScript");
             Template(g, "tuoluolingjianScript", "lingjianPrefabs", "lingjianScript");
-            Hide(g, "Pipeifangjian", "pipeichenggongPanel", "pipeiText", "pipeichenggongName1v1");
+            Hide(g, "Pipeifangjian", "pipeichenggongPanel", "pipeiText", "pipeiTimeText", "pipeichenggongName1v1");
             Dialogs(Root("ScenarioManager_YD", "ScenarioManager_YD"), "ScenarioManager_YD");
         }
 
@@ -46,6 +46,10 @@ namespace Player
             Set(b, "CreatBall", "initPos", Points(b, "initPos"));
             var c = Root("Main Camera", "UnityEngine.Camera", "CameraControl", "CameraPath");
             Set(c, "CameraControl", "cPath", c.GetComponent(Type("CameraPath")));
+            // the intro path clip ends with its pathFinish event
+            var e = c.AddComponent<ClipEvent>();
+            e.target = (MonoBehaviour)c.GetComponent(Type("CameraPath"));
+            (e.method, e.length) = ("pathFinish", 3);
             var h = Root("ShouHunJia", "ShouHunJia");
             Top(Field(h, "ShouHunJia", "TL_skin", "TuoLuoSkin_Game"));
             Hide(h, "ShouHunJia", "camera_Eff", "transF_shou");
@@ -70,8 +74,6 @@ namespace Player
             Hide(g, "FuhuoScript", "fuhuoPanel");
             Hide(g, "ChoujiangScript", "choujiangPanel");
             Hide(g, "GameHUDControl", "jisha", "zhandouxiangqingPanel");
-            // the signal icons sit in a bar of their own (hidden in single-player games)
-            Place(g, "GameHUDControl", true, "xinhao");
             Root("SkillJoyStick", "ETCJoystick", "SkillJoyStick");
             Dialogs(Root("ScenarioManager", "ScenarioManager"), "ScenarioManager");
             Dialogs(Root("ScenarioManager_YD", "ScenarioManager_YD"), "ScenarioManager_YD");
@@ -83,20 +85,13 @@ namespace Player
         // Scripts put on an object after its children (a prefab's fields are filled as its scripts are added).
         static void Add(GameObject g, params string[] scripts)
         {
-            foreach (var s in scripts) if (Type(s) is System.Type t) g.AddComponent(t);
-        }
-
-        static GameObject Sub(GameObject g, string name, params string[] scripts)
-        {
-            var c = Root(name, scripts);
-            c.transform.SetParent(g.transform, false);
-            return c;
+            foreach (var s in scripts) if (s != "" && Type(s) is System.Type t) g.AddComponent(t);
         }
 
         // A child object with the named scripts, put in the script's field (a GameObject or Component field).
         static GameObject Field(GameObject g, string script, string field, params string[] scripts)
         {
-            var c = Sub(g, field, scripts);
+            var c = Child(g, field, scripts);
             var f = Type(script)?.GetField(field);
             if (f != null) Set(g, script, field, f.FieldType == typeof(GameObject) ? c : c.GetComponent(f.FieldType));
             return c;
@@ -104,20 +99,18 @@ namespace Player
 
         // Objects the scene holds inactive: each named GameObject/Component field of the script, or each element of an
         // array field (under a group object named after the field).
-        static void Hide(GameObject g, string script, params string[] fields) => Place(g, script, false, fields);
-
-        static void Place(GameObject g, string script, bool on, params string[] fields)
+        static void Hide(GameObject g, string script, params string[] fields)
         {
             foreach (var name in fields)
             {
                 var f = Type(script)?.GetField(name);
                 if (f == null) continue;
                 var t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
-                var p = f.FieldType.IsArray ? Sub(g, name) : g;
+                var p = f.FieldType.IsArray ? Child(g, name) : g;
                 Func<string, object> make = n =>
                 {
-                    var c = Sub(p, n);
-                    c.SetActive(on);
+                    var c = Child(p, n);
+                    c.SetActive(false);
                     return t == typeof(GameObject) ? c : c.GetComponent(t) ?? c.AddComponent(t);
                 };
                 if (!f.FieldType.IsArray) { Set(g, script, name, make(name)); continue; }
@@ -130,9 +123,9 @@ namespace Player
         // A row the script copies: kept under an inactive holder, so only the copies run.
         static void Template(GameObject g, string script, string field, params string[] scripts)
         {
-            var h = Sub(g, "templates");
+            var h = Child(g, "templates");
             h.SetActive(false);
-            Set(g, script, field, Sub(h, field, scripts));
+            Set(g, script, field, Child(h, field, scripts));
         }
 
         // Four points around the centre of the arena (start points, pickup spots).
@@ -173,6 +166,23 @@ namespace Player
                 for (int j = 0; j < 9; j++) new GameObject(j.ToString()).transform.SetParent(part.transform, false);
             }
             return g;
+        }
+    }
+
+    // Stands in for an animation clip's event (the clips are missing art): once the object's Animator has played for the
+    // clip's length, calls the event's method on the target script.
+    public class ClipEvent : MonoBehaviour
+    {
+        public MonoBehaviour target;
+        public string method;
+        public float length;
+        float played;
+
+        void Update()
+        {
+            if (length < 0 || GetComponent<Animator>().speed <= 0 || (played += Time.deltaTime) < length) return;
+            length = -1;
+            target.GetType().GetMethod(method).Invoke(target, null);
         }
     }
 }
