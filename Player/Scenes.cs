@@ -26,9 +26,10 @@ namespace Player
         {
             var g = Root("FrameworkInit", "FrameworkInit", "GameData", "GameBean", "MyHttp", "SdkControl", "MyTips", "LoadAndroidImage");
             Set(g, "FrameworkInit", "startScene", "StartHUD");
-            // the waiting spinner and network dialogs every HTTP request opens
+            // the waiting spinner and network dialogs every HTTP request opens; the shop, settings and disconnect panels
             var shop = Child(g, "Shop", "Shop");
-            Hidden(shop, "Shop", "dengdaiPlane", "dengdaiPlanePipei");
+            Hidden(shop, "Shop", "dengdaiPlane", "dengdaiPlanePipei", "shopPlane", "libaoPlane", "goldPlane", "diamondPlane",
+                "shezhiPlane", "xitongPlane", "helpPlane", "aboutPlane", "duanxianPlane", "chonglianPlane");
         }
 
         static void StartHUD()
