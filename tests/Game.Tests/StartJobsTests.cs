@@ -123,4 +123,31 @@ public class StartJobsTests : IDisposable
         Assert.True(host.Until(() => Shows(host, "tuoluoName text=\"我的陀螺\"")));   // the tops loaded on entering
         Assert.True(host.Until(() => lobby.hongdian[1].activeSelf));                   // sign-in open today; [4] the welcome mail
     }
+
+    [Fact]
+    public void SettingsAreSavedAndReadBackOnTheNextStart()
+    {
+        string device = Guid.NewGuid().ToString("N");
+        var host = InLobby(device);
+        var shop = Shop.Instance;
+        host.Do("call LobbyHUDControl.openHelp 0");
+        Assert.True(shop.yinyueOnOff[1].activeSelf && shop.zhendongOnOff[1].activeSelf);
+        host.Do("call Shop.setYinyue");
+        host.Do("call Shop.setZhendong");
+        Assert.True(shop.yinyueOnOff[0].activeSelf && shop.zhendongOnOff[0].activeSelf);
+        Dispose();                                  // a new process: the defaults, then what the device saved
+        host = TestGame.Boot(device);
+        host.Do("call Shop.openShezhi 0");
+        Assert.True(Shop.Instance.yinyueOnOff[0].activeSelf && Shop.Instance.zhendongOnOff[0].activeSelf && Shop.Instance.yinxiaoOnOff[1].activeSelf);
+        Assert.Equal(0, GameData.yinyue);
+    }
+
+    [Fact]
+    public void TwoIdleMinutesInTheLobbyShowTheDisconnectDialog()
+    {
+        var host = InLobby();
+        SocketManage.onlineClient.heartTime = 118;    // two minutes without a touch or a message sent, less two seconds
+        Assert.True(host.Until(() => Shop.Instance.duanxianPlane.activeSelf));
+        Assert.Equal("长时间无操作，已从服务器断开。", Shop.Instance.duanxianText.text);
+    }
 }
