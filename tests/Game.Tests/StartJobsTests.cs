@@ -62,8 +62,8 @@ public class StartJobsTests : IDisposable
         var host = LoggedIn();
         void Login(string a, string p)
         {
-            host.Do("set qiehuanzhanghao/zhanghaoText " + a);
-            host.Do("set qiehuanzhanghao/mimaText " + p);
+            host.Do("set qiehuanzhanghao/zhanghaoText/zhanghaoText " + a);
+            host.Do("set qiehuanzhanghao/mimaText/mimaText " + p);
             host.Do("call qiehuanzhenghaoScript.denglu");
         }
         Login("nobody", "pw1");
