@@ -130,15 +130,17 @@ public class OnlineClient : TcpClient {
     protected override void ReceiveClient()
     {
         int receiveLength = 0;
+        // the socket this thread reads; closeC and CloseClient may null the field meanwhile
+        Socket socket = client;
 
         while (!threadBreak)
         {
 
-            if (!client.Connected)
+            if (!socket.Connected)
             {
                 Debug.Log("Failed to clientSocket server.");
 
-                client.Close();
+                socket.Close();
 
                 break;
             }
@@ -149,7 +151,7 @@ public class OnlineClient : TcpClient {
                 // reads is garbled.
                 byte[] readBuffer = new byte[4096];
 
-                receiveLength = client.Receive(readBuffer);
+                receiveLength = socket.Receive(readBuffer);
 
                 if (receiveLength > 0)
                 {
@@ -179,9 +181,9 @@ public class OnlineClient : TcpClient {
 
                 Debug.LogError("开始重连:");
 
-                // Any receive or parse error ends this thread and hands the reconnect to the main
-                // thread.
-                isRestClient = true;
+                // A receive or parse error on the live socket ends this thread and hands the reconnect
+                // to the main thread; a socket closed on purpose (closeC, CloseClient) asks for none.
+                if (socket == client) isRestClient = true;
 
                 break;
             }
