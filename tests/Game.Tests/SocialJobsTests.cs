@@ -3,7 +3,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Net.Sockets;
 using Player;
 using Xunit;
 
@@ -16,8 +15,10 @@ public class SocialJobsTests
         var h = TestGame.Boot(device);
         h.Until(() => LoginManage.Instant.isLogin && LoginManage.Instant.loginData.uid == device, 10);
         h.Do("call StartHUDControl.enter");
-        h.Until(() => LoadLevel.sceneName == "LobbyHUD" && BagManage.Instant.toupieBag != null, 10);
-        h.RunFor(1);
+        // the lobby loads the lists it shows (LobbyHUDControl.httpSend) over its first 2.5 s
+        h.Until(() => LoadLevel.sceneName == "LobbyHUD", 10);
+        h.RunFor(3);
+        h.Until(() => !Shop.Instance.dengdaiPlane.activeSelf, 11);
         return h;
     }
 
@@ -38,10 +39,33 @@ public class SocialJobsTests
         Ask(HttpDelegate.MySrvicesUrl.mGetFriendRequestReplyUrl, "{\"suid\":\"" + b + "\",\"fsuid\":\"" + a + "\"}");
     }
 
+    // A player online from another device: a plain client of the online server ("type~info\r\n" in, JSON out).
+    static System.Net.Sockets.TcpClient Online(string suid)
+    {
+        var c = new System.Net.Sockets.TcpClient("127.0.0.1", TestGame.Server.OnlinePort) { ReceiveTimeout = 3000 };
+        c.GetStream().Write(System.Text.Encoding.UTF8.GetBytes("50000~" + suid + ",127.0.0.1,0,x,0,0\r\n"));
+        return c;
+    }
+
+    static string Received(System.Net.Sockets.TcpClient c, string what)
+    {
+        var got = "";
+        var buf = new byte[4096];
+        try { while (!got.Contains(what)) got += System.Text.Encoding.UTF8.GetString(buf, 0, c.GetStream().Read(buf)); } catch (IOException) { }
+        return System.Text.RegularExpressions.Regex.Unescape(got);
+    }
+
+    const string Search = "set LobbyHUD/parent/friend_panel(Clone)/chazhaoText ";
+
     static string Do(Host h, params string[] lines)
     {
         var o = "";
-        foreach (var l in lines) { o = h.Do(l); h.RunFor(2); }
+        // each step waits for the requests it made (the waiting overlay), then for what they start
+        foreach (var l in lines)
+        {
+            o = h.Do(l);
+            for (int i = 0; i < 2; i++) { h.RunFor(0.5f); h.Until(() => !Shop.Instance.dengdaiPlane.activeSelf, 11); }
+        }
         return o;
     }
 
@@ -108,5 +132,48 @@ public class SocialJobsTests
         Assert.Equal(2, lobby.allPaihangPrefabsParent.childCount);
         Do(h, "call paihangInfo1.open");
         Assert.Equal(GameData.rankFriend_All[0].name, lobby.paihangInfoPanel.GetComponent<HeroScript>().nameText.text);
+    }
+
+    [Fact]
+    public void AFriendIsFoundRequestedAcceptedWithTheSenderToldAndDeleted()
+    {
+        string aDev = Guid.NewGuid().ToString("N"), bDev = Guid.NewGuid().ToString("N"), a = NewPlayer(aDev), b = NewPlayer(bDev);
+        var h = Lobby(aDev);
+        Do(h, "call LobbyHUDControl.openShop 2", "call haoyouScript.setType 1");
+        Assert.NotEmpty(FriendManager.Instant.getFriendFindList());
+        Do(h, Search + "玩家" + b, "call haoyouScript.chazhao");
+        Assert.Equal(b, FriendManager.Instant.getFriendFindList().Single().suid);
+        Do(h, "call suijihaoyouObjScript.tianjiahaoyou", "call tianjiahaoyouScript.queding");
+        Assert.True(Shows(h, "信息发送成功"));
+
+        // the sender stays online on another device while the other player accepts
+        using var online = Online(a);
+        h = Lobby(bDev);
+        Do(h, "call LobbyHUDControl.openShop 2", "call haoyouScript.setType 2", "call suijihaoyouObjScript.tongyi");
+        Assert.Equal(a, FriendManager.Instant.getFriendList().Single().suid);
+        Assert.Empty(FriendManager.Instant.getFriendProposerList());
+        Assert.Contains("\"type\":60003,\"info\":\"玩家" + b, Received(online, "60003"));
+        Assert.Contains(b, Ask(HttpDelegate.MySrvicesUrl.mGetFriendListUrl, "{\"suid\":\"" + a + "\"}"));
+
+        Do(h, "call haoyouScript.setType 0", "call suijihaoyouObjScript.shanchuhaoyou", "call shanchuhaoyouScript.queding");
+        Assert.Empty(FriendManager.Instant.getFriendList());
+        Assert.True(Shows(h, "删除成功"));
+    }
+
+    [Fact]
+    public void ARequestIsRejectedASearchMissesAndAFriendIsNotAskedAgain()
+    {
+        string dev = Guid.NewGuid().ToString("N"), me = NewPlayer(dev), x = NewPlayer(Guid.NewGuid().ToString("N")), y = NewPlayer(Guid.NewGuid().ToString("N"));
+        Ask(HttpDelegate.MySrvicesUrl.mAddFriendUrl, "{\"suid\":\"" + x + "\",\"fsuid\":\"" + me + "\",\"text\":\"hi\"}");
+        Befriend(y, me);
+        var h = Lobby(dev);
+        Do(h, "call LobbyHUDControl.openShop 2", "call haoyouScript.setType 2", "call suijihaoyouObjScript.jujue");
+        Assert.Empty(FriendManager.Instant.getFriendProposerList());
+        Assert.Contains("\"code\":1", Ask(HttpDelegate.MySrvicesUrl.mGetFriendRequestListUrl, "{\"suid\":\"" + me + "\"}"));
+
+        Do(h, "call haoyouScript.setType 1", Search + "nobody", "call haoyouScript.chazhao");
+        Assert.True(Shows(h, "没有找到对应玩家"));
+        Do(h, Search + "玩家" + y, "call haoyouScript.chazhao", "call suijihaoyouObjScript.tianjiahaoyou", "call tianjiahaoyouScript.queding");
+        Assert.True(Shows(h, "该玩家已在你的好友列表"));
     }
 }
