@@ -212,6 +212,8 @@ public class OnlineClient : TcpClient {
         try
         {
             isConnect = false;
+            // the receive thread ends (it stops at threadBreak, or at the closed socket's error)
+            threadBreak = true;
 
             if (client != null)
             {
