@@ -34,7 +34,20 @@ namespace Player
         {
             var e = SocialPrefabs.FirstOrDefault(x => "Prefabs/UI/" + x.Split(' ')[0] == path);
             if (e == null) return null;
-            var g = Root(path.Substring(path.LastIndexOf('/') + 1), e.Split(' ')[1]);
+            var g = Root(path.Substring(path.LastIndexOf('/') + 1));
+            // the space: a background and the header (child 1: own-space buttons, child 5 the visited player's name) before
+            // the lists; the claim-all button and the all-claimed mark in a bar of their own
+            GameObject bar = null;
+            if (path.EndsWith("kongjian_panel"))
+            {
+                Child(g, "bg");
+                var head = Child(g, "header");
+                for (int i = 0; i < 6; i++) Child(head, i.ToString());
+                bar = Child(g, "lingquBar");
+            }
+            g.AddComponent(Type(e.Split(' ')[1]));
+            if (bar != null)
+                foreach (var f in new[] { "yijianlingqu", "yilingqu" }) Set(g, "KongJianPannelInit", f, Child(bar, f));
             // the gift toggles start off
             if (path.EndsWith("SendMail"))
                 foreach (var f in new[] { "zengsongjinbi", "zengsongzuanshi" })

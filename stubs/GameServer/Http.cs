@@ -186,7 +186,7 @@ namespace GameServer
                     if (a == null) return R(1, context: "no user");
                     bool tops = I(r, "type") == 0;
                     int n = (tops ? a.gyroWall : a.honorWall).Split(',').Length;
-                    int need = 50 * (n - 2);
+                    int need = 10 * n;
                     if (n >= 6 || !Pay(a, 11, need)) return R(1, context: "资源不足");
                     string wall = (tops ? a.gyroWall : a.honorWall) + ",-1";
                     if (tops) a.gyroWall = wall; else a.honorWall = wall;

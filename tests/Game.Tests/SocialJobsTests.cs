@@ -15,6 +15,8 @@ public class SocialJobsTests
         var h = TestGame.Boot(device);
         h.Until(() => LoginManage.Instant.isLogin && LoginManage.Instant.loginData.uid == device, 10);
         h.Do("call StartHUDControl.enter");
+        // slower from here: a step's requests have real time to come back before the game's next step
+        h.Speed = 8;
         // the lobby loads the lists it shows (LobbyHUDControl.httpSend) over its first 2.5 s
         h.Until(() => LoadLevel.sceneName == "LobbyHUD", 10);
         h.RunFor(3);
@@ -175,5 +177,57 @@ public class SocialJobsTests
         Assert.True(Shows(h, "没有找到对应玩家"));
         Do(h, Search + "玩家" + y, "call haoyouScript.chazhao", "call suijihaoyouObjScript.tianjiahaoyou", "call tianjiahaoyouScript.queding");
         Assert.True(Shows(h, "该玩家已在你的好友列表"));
+    }
+
+    [Fact]
+    public void OwnSpacePutsATopAndAnHonourOnTheWallsAndUnlocksSlotsForDiamonds()
+    {
+        string dev = Guid.NewGuid().ToString("N"), me = NewPlayer(dev);
+        // an honour: the achievement "设置头像" claimed
+        Ask(HttpDelegate.MySrvicesUrl.mDrawAwardUrl, "{\"suid\":\"" + me + "\",\"typeid\":2,\"tyoeprogress\":1,\"receive\":2}");
+        var h = Lobby(dev);
+        var zone = ZoneManager.Instant;
+        Do(h, "call LobbyHUDControl.openYuanzheng");
+        Assert.Equal((0, 3, 3), (zone.isMyZone, zone.zoneGyroWall.getHasGyro().Length, zone.zonehonorWall.wallMax));
+        Do(h, "call TuoLuoLieBiao_OBJ_Script.zhanshi", "call zhanshituoluoObjScript.xuanzhong");
+        Assert.Equal(BagManage.Instant.toupieList[0].iuid, zone.zoneGyroWall.getHasGyro()[0]);
+        Do(h, "call TuoLuoLieBiao_OBJ_Script.xiajia");
+        Assert.Equal(-1, zone.zoneGyroWall.getHasGyro()[0]);
+        Do(h, "call YouXiRongYu_OBJ_Script.zhanshi", "call zhanshirongyuObjScript.xuanzhong");
+        Assert.Equal(2, zone.zonehonorWall.honorWall[0].type);
+        Do(h, "call YouXiRongYu_OBJ_Script.delete");
+        Assert.Null(zone.zonehonorWall.honorWall[0]);
+
+        // a slot costs 10 diamonds a slot held: 30, then 40; 100 diamonds don't reach the third (50), which opens the shop
+        Do(h, "call TuoLuoLieBiao_OBJ_Script.jiesuozhanwei", "call TuoLuoLieBiao_OBJ_Script.jiesuozhanwei");
+        Assert.Equal((5, 30), (zone.zoneGyroWall.getHasGyro().Length, GameData.diamond));
+        Do(h, "call TuoLuoLieBiao_OBJ_Script.jiesuozhanwei");
+        Assert.Equal((5, 30), (zone.zoneGyroWall.getHasGyro().Length, GameData.diamond));
+        Assert.True(Shop.Instance.shopPlane.activeSelf && Shop.Instance.diamondPlane.activeSelf);
+    }
+
+    [Fact]
+    public void AFriendsSpaceGivesAVisitGiftOnceAndAGiftMessageTheOwnerClaims()
+    {
+        string aDev = Guid.NewGuid().ToString("N"), bDev = Guid.NewGuid().ToString("N"), a = NewPlayer(aDev), b = NewPlayer(bDev);
+        Befriend(a, b);
+        var h = Lobby(aDev);
+        int gold = GameData.gold;
+        Do(h, "call LobbyHUDControl.openShop 2", "call suijihaoyouObjScript.baifangkongjian");
+        Assert.Equal((1, b), (ZoneManager.Instant.isMyZone, ZoneManager.Instant.getZoneSuid()));
+        Assert.True(Shows(h, "玩家" + b + "的空间"));
+        Do(h, "call KongJianPannelInit.haoyoulingqu", "call KongJianPannelInit.haoyoulingqu");
+        Assert.Equal(gold + 50, GameData.gold);
+        // a message with 100 gold (the first gift the window offers)
+        Do(h, "call JiangLiXiaoXiKuangScript.queding");
+        Assert.Equal(gold - 50, GameData.gold);
+
+        h = Lobby(bDev);
+        gold = GameData.gold;
+        Do(h, "call LobbyHUDControl.openYuanzheng");
+        var m = ZoneManager.Instant.zoneMessageBoard.list_ZoneMessage.Single();
+        Assert.Equal((a, 10, 100, 0), (m.suid, m.awardType, m.awardNum, m.isReceive));
+        Do(h, "call HaoYouLiuYan_Obj_Script.lingqu", "call KongJianPannelInit.myYijianlingqu");
+        Assert.Equal((gold + 100, 1), (GameData.gold, m.isReceive));
     }
 }
