@@ -12,6 +12,7 @@ public class ProgressJobsTests
     static Host Lobby()
     {
         var host = TestGame.Boot();
+        host.Until(() => StartHUDControl.Instance != null, 5);   // LoadLevel.sceneName may be a former run's
         bool In() => LoginManage.Instant.isLogin && LoginManage.Instant.loginData.uid == SystemInfo.deviceUniqueIdentifier;
         for (int i = 0; i < 3 && !In(); i++)
         {
