@@ -92,6 +92,7 @@ public class ProgressJobsTests
         Assert.Equal(gold + 100, GameData.gold);
         Assert.Equal(1, SignManage.Instant.SignInNumMax);
         Assert.True(Shows(host, "qiandaoNum text=\"1\""));
+        Assert.True(Shows(host, "day1/1 text=\"钻石x10\""));   // tomorrow's reward
     }
 
     [Fact]
