@@ -118,4 +118,40 @@ public class ProgressJobsTests
         Assert.Equal(gold, GameData.gold);
         Assert.Equal(1, SignManage.Instant.SignInNumMax);
     }
+
+    [Fact]
+    public void WorkshopBuysPartsAssemblesANewTopRenamesAndDeploysIt()
+    {
+        var host = Lobby();
+        var w = tuoluolingjianScript.Instance;
+        host.Do("call tuoluolingjianScript.openTuoluo");
+        Assert.Single(w.list);
+        host.Do("call tuoluolingjianScript.openZuzhuang");
+        host.Do("call tuoluolingjianScript.buyLingjian 1");   // a core for 800 gold
+        Assert.Equal(200, GameData.gold);
+        host.Do("call tuoluolingjianScript.setZuzhuangShuxing 1");
+        for (int t = 1; t < 4; t++)
+        {
+            host.Do("call tuoluolingjianScript.setZuzhuangBiaoqian " + t);   // the queued buy goes to the server
+            host.Do("call tuoluolingjianScript.setZuzhuangShuxing 0");
+            host.RunFor(1.1f);
+        }
+        Assert.Empty(BagManage.Instant.buyQovdInfoDict);
+        Assert.Equal(200, LoginManage.Instant.loginData.wealth);   // the server's account
+        host.Do("call tuoluolingjianScript.zuhe");
+        host.Do("call tuoluolingjianScript.zuhe1");
+        Assert.True(host.Until(() => w.list.Count == 2, 5));
+        Assert.True(Shows(host, "新的陀螺已组合成功"));
+        var top = BagManage.Instant.toupieList.First(t => t.gyroName == "我的新陀螺");
+        Assert.Equal(new[] { 1, 0, 0, 0 }, top.skinData);
+        Row<tuoluoObjScript>(BagManage.Instant.toupieList.IndexOf(top).ToString()).xuanzhong();
+        Rename(host, "旋风");
+        Assert.Equal("旋风", top.gyroName);
+        Assert.Equal(0, GameData.diamond);
+        host.Do("call tuoluolingjianScript.setChuzhan");
+        Assert.True(host.Until(() => LoginManage.Instant.loginData.id == top.iuid, 3));
+        Assert.Equal("1_0_0_0", LoginManage.Instant.loginData.skin);
+        host.Do("call tuoluolingjianScript.back true");
+        Assert.False(w.tuoluoPanel.activeSelf);
+    }
 }
