@@ -111,7 +111,7 @@ public class ProgressJobsTests
         host.Do("call LobbyHUDControl.openShop 3");
         host.RunFor(0.5f);
         host.Do("call qiandaoScript.qiandao");
-        host.RunFor(1);
+        Assert.True(host.Until(() => SignManage.Instant.isSignIn == 1, 3));
         gold = GameData.gold;
         host.Do("call qiandaoScript.qiandao");
         host.RunFor(1);
@@ -141,6 +141,7 @@ public class ProgressJobsTests
         host.Do("call tuoluolingjianScript.zuhe");
         host.Do("call tuoluolingjianScript.zuhe1");
         Assert.True(host.Until(() => w.list.Count == 2, 5));
+        host.RunFor(0.2f);
         Assert.True(Shows(host, "新的陀螺已组合成功"));
         var top = BagManage.Instant.toupieList.First(t => t.gyroName == "我的新陀螺");
         Assert.Equal(new[] { 1, 0, 0, 0 }, top.skinData);
