@@ -308,7 +308,7 @@ namespace GameServer
                     if (a.Chips(4, id) < num) return R(1, context: "材料不足");
                     a.AddChips(4, id, -num);
                     t.gyroexp += I(r, "gyroexp");
-                    for (int need; t.gyrolevel < 5 && t.gyroexp >= (need = Field(Row("expData", t.advance * 6 + t.gyrolevel), "exptuoluo", 100 * (t.advance * 6 + t.gyrolevel + 1)));)
+                    for (int need; t.gyrolevel < 5 && t.gyroexp >= (need = Field(Row("xingjiData", t.advance * 5 + t.gyrolevel), "xiaohaoexp", 100 * (t.advance * 5 + t.gyrolevel + 1)));)
                     {
                         t.gyroexp -= need;
                         t.gyrolevel++;
