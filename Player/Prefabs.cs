@@ -26,7 +26,8 @@ namespace Player
                 "Pipeifangjian.pipeichenggongName1v1=2 Pipeifangjian.pipeichenggongHead2v2=4 Pipeifangjian.pipeichenggongHeadKuang2v2=4 " +
                 "Pipeifangjian.pipeichenggongName2v2=4 Pipeifangjian.pipeichenggongHeadLuandou=4 Pipeifangjian.pipeichenggongHeadKuangLuandou=4 " +
                 "Pipeifangjian.pipeichenggongNameLuandou=4 ScenarioManager_YD.im_text=5 LoadingHUDControl.panel=3 PlayerAmiCtro.aims=8 " +
-                "haoyouScript.wangluo=4 renwuScript.wangluo=4 chengjiuScript.wangluo=4 ContentCtr.wangluo=4 qiandaoScript.day=7").Split(' '))
+                "haoyouScript.wangluo=4 renwuScript.wangluo=4 chengjiuScript.wangluo=4 ContentCtr.wangluo=4 qiandaoScript.day=7 " +
+                "tuoluolingjianScript.xingxingTexiao=6 tuoluolingjianScript.yueliangTexiao=6 tuoluolingjianScript.taiyangTexiao=6").Split(' '))
                 EngineHost.ArrayLengths[e.Split('=')[0]] = int.Parse(e.Split('=')[1]);
         }
 

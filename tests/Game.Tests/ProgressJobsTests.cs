@@ -155,4 +155,44 @@ public class ProgressJobsTests
         host.Do("call tuoluolingjianScript.back true");
         Assert.False(w.tuoluoPanel.activeSelf);
     }
+
+    [Fact]
+    public void WorkshopLevelsTheDeployedTopToFiveAdvancesItAndDismantlesAnother()
+    {
+        TestGame.Server.AddCode("CARDS5", "4:2:5,4:3:1");   // five big exp cards, an advance card
+        var host = Lobby();
+        gerenxinxiScript.Instance.cdkText.text = "CARDS5";
+        host.Do("call gerenxinxiScript.cdkDuihuan");
+        Assert.True(host.Until(() => BagManage.Instant.toupieBag.tl_expCard[3].num == 1, 3));
+        var w = tuoluolingjianScript.Instance;
+        host.Do("call tuoluolingjianScript.openTuoluo");
+        var top = w.getTuoluo();
+        host.Do("call tuoluolingjianScript.openUpStar");
+        for (int i = 0; i < 5; i++) { host.Do("call tuoluolingjianScript.useItem 2"); host.RunFor(0.3f); }
+        Assert.Equal(5, top.gyrolevel);
+        host.Do("call tuoluolingjianScript.closeUpStar");   // the card uses go to the server, whose answer is kept
+        Assert.True(host.Until(() => BagManage.Instant.toupieCradInfoDict.Count == 0, 3));
+        top = w.getTuoluo();
+        Assert.Equal(5, top.gyrolevel);
+        host.Do("call tuoluolingjianScript.openUpStar");
+        host.Do("call tuoluolingjianScript.useItem 3");
+        Assert.True(host.Until(() => w.getTuoluo().advance == 1, 3));
+        Assert.Equal(0, w.getTuoluo().gyrolevel);
+
+        // a second top from the parts held, dismantled for gold
+        host.Do("call tuoluolingjianScript.closeUpStar");
+        host.Do("call tuoluolingjianScript.openZuzhuang");
+        for (int t = 0; t < 4; t++) { host.Do("call tuoluolingjianScript.setZuzhuangBiaoqian " + t); host.Do("call tuoluolingjianScript.setZuzhuangShuxing 0"); host.RunFor(1.1f); }
+        host.Do("call tuoluolingjianScript.zuhe1");
+        Assert.True(host.Until(() => w.list.Count == 2, 5));
+        host.RunFor(0.2f);
+        int gold = GameData.gold;
+        var other = BagManage.Instant.toupieList.First(t => t.isplay == 0);
+        Row<tuoluoObjScript>(BagManage.Instant.toupieList.IndexOf(other).ToString()).xuanzhong();
+        host.Do("call tuoluolingjianScript.openFenjie");
+        host.Do("call tuoluofenjieScript.queding");
+        Assert.True(host.Until(() => w.list.Count == 1, 3));
+        Assert.True(GameData.gold > gold);
+        Assert.True(Shows(host, "分解成功"));
+    }
 }
