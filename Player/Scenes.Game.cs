@@ -46,6 +46,7 @@ namespace Player
             Set(b, "CreatBall", "initPos", Points(b, "initPos"));
             var c = Root("Main Camera", "UnityEngine.Camera", "CameraControl", "CameraPath");
             Set(c, "CameraControl", "cPath", c.GetComponent(Type("CameraPath")));
+            ClipEvent(c, "pathFinish", 3);
             var h = Root("ShouHunJia", "ShouHunJia");
             Top(Field(h, "ShouHunJia", "TL_skin", "TuoLuoSkin_Game"));
             Hide(h, "ShouHunJia", "camera_Eff", "transF_shou");
