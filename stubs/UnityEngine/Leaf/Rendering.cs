@@ -116,7 +116,8 @@ namespace UnityEngine
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public AnimationState this[string name] { get { if (!states.TryGetValue(name, out var s)) states[name] = s = new AnimationState(); return s; } }
-        public bool isPlaying { get { foreach (var s in states.Values) if (s.enabled) return true; return false; } }
+        // the clips are missing art (no length): a state ends as it starts
+        public bool isPlaying => false;
         public void CrossFade(string name, float fadeLength = 0.3f) { Stop(); this[name].enabled = true; }
         public void Stop() { foreach (var s in states.Values) s.enabled = false; }
     }
