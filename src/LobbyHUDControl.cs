@@ -1406,6 +1406,7 @@ public class LobbyHUDControl : MonoBehaviour
         {
             Destroy(levelPrefabsParent.GetChild(i).gameObject);
         }
+        levelPrefabsParent.DetachChildren();
         GameData.levelType = type;
         if (type == 0)
         {
@@ -1439,7 +1440,7 @@ public class LobbyHUDControl : MonoBehaviour
                 }
             }
             // Child 10 of a level row is the marker that addLevelPrefabs hides on every row; only
-            // the selected row shows it. This relies on the rows having been added in index order.
+            // the selected row shows it. The old rows were detached, so the new ones are in index order.
             levelPrefabsParent.GetChild(GameData.guanID).GetChild(10).gameObject.SetActive(true);
         }
         else

@@ -37,6 +37,7 @@ namespace UnityEngine
         }
 
         public void SetParent(Transform p) => SetParent(p, true);
+        public void DetachChildren() { foreach (var c in children.ToArray()) c.SetParent(null); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (p == _parent) return;
