@@ -246,9 +246,10 @@ namespace GameServer
                     // HP is known from the top's 1040 (sent at launch); death is the server's call.
                     if (me.dead || me.maxHp == 0 || p.Length < 4 || !int.TryParse(p[2], out int hurt)) return;
                     var by = b.f.FirstOrDefault(x => x.suid == p[3]);
-                    me.hp = Math.Max(0, me.hp - hurt);
-                    me.bear += hurt;
-                    if (by != null) by.make += hurt;
+                    // hurt is the HP change the game computed (negative for damage), added as the game adds it
+                    me.hp = Math.Max(0, Math.Min(me.maxHp, me.hp + hurt));
+                    me.bear += Math.Max(0, -hurt);
+                    if (by != null && by != me) by.make += Math.Max(0, -hurt);
                     ToAll(b, 2006, me.suid + "|" + me.hp);
                     if (me.hp > 0) return;
                     me.dead = true;
