@@ -37,10 +37,12 @@ namespace Player
             if (path == "Prefabs/NewPlayer") return NewPlayer();
             if (path.StartsWith("Prefabs/map/TLSC_")) return Root(name, "SceneCtro");
             if (path.StartsWith("Prefabs/map/TLSD")) return Arena(name);
-            if (path.StartsWith("Prop/") && !path.EndsWith("Eff"))
+            // pickups and skill hitboxes: a trigger with the script
+            if (path.StartsWith("Prop/") && !path.EndsWith("Eff") || path.StartsWith("Skill/Skill0") || path == "Skill/SkillReady02")
             {
-                var p = Root(name, "PropCtro", "UnityEngine.SphereCollider");
-                p.GetComponent<SphereCollider>().isTrigger = true;
+                var p = Root(name, path[0] == 'P' ? "PropCtro" : "Skill" + path.Substring(path.Length - 2), "UnityEngine.SphereCollider");
+                var c = p.GetComponent<SphereCollider>();
+                (c.isTrigger, c.radius) = (true, path[0] == 'P' ? 0.5f : 1.5f);
                 return p;
             }
             var social = SocialPrefab(path) ?? ProgressPrefab(path, name);
