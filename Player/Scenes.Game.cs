@@ -157,13 +157,11 @@ namespace Player
         // A top model: child 0 holds the four part slots, each with a look per part id and the default look last.
         static GameObject Top(GameObject g)
         {
-            var tl = new GameObject("tl");
-            tl.transform.SetParent(g.transform, false);
+            var tl = Child(g, "tl");
             for (int i = 0; i < 4; i++)
             {
-                var part = new GameObject(i.ToString());
-                part.transform.SetParent(tl.transform, false);
-                for (int j = 0; j < 9; j++) new GameObject(j.ToString()).transform.SetParent(part.transform, false);
+                var part = Child(tl, i.ToString());
+                for (int j = 0; j < 9; j++) Child(part, j.ToString()).SetActive(false);
             }
             return g;
         }
