@@ -13,7 +13,6 @@ namespace Player
         {
             var g = Root("LobbyHUD", "LobbyHUDControl", "tuoluolingjianScript", "gerenxinxiScript", "xiugaitouxiangScript",
                 "Pipeifangjian", "Gold", "Diamond", "Gold1", "Diamond1", "Shezhi", "Duihuan");
-            g.AddComponent<RectTransform>();
             // the workshop's top models
             foreach (var f in new[] { "anniutuoluo3d", "tuoluoliebiao3d", "zuzhuangtuoluo3d", "qianghuatuoluo3d", "gaimingtuoluo3d", "fenjietuoluo3d" })
                 Top(Field(g, "tuoluolingjianScript", f, "TuoLuoZuZHuang", "TuoLuoSkin"));
@@ -65,7 +64,6 @@ namespace Player
         {
             var g = Root("GameHUD", "GameHUDControl", "PauseScript", "WinScript", "LoseScript", "PingjuScript", "FuhuoScript",
                 "QiangjinbiScript", "ChoujiangScript", "shuxingScript", "Gold", "Diamond");
-            g.AddComponent<RectTransform>();
             Hide(g, "QiangjinbiScript", "goldPanel");
             Hide(g, "PauseScript", "pausePanel");
             Hide(g, "WinScript", "shengliPanel");
@@ -79,7 +77,7 @@ namespace Player
             Dialogs(Root("ScenarioManager_YD", "ScenarioManager_YD"), "ScenarioManager_YD");
         }
 
-        static void MapHUD() => Root("MapHUD", "MapHUDControl").AddComponent<RectTransform>();
+        static void MapHUD() => Root("MapHUD", "MapHUDControl");
         static void Map3d() { }
 
         // Scripts put on an object after its children (a prefab's fields are filled as its scripts are added).
@@ -131,8 +129,7 @@ namespace Player
         // Four points around the centre of the arena (start points, pickup spots).
         static Transform[] Points(GameObject g, string name) => Enumerable.Range(0, 4).Select(i =>
         {
-            var p = new GameObject(name + i).transform;
-            p.SetParent(g.transform, false);
+            var p = Child(g, name + i).transform;
             p.localPosition = new Vector3(i == 0 ? -6 : i == 1 ? 6 : 0, 0, i == 2 ? 6 : i == 3 ? -6 : 0);
             return p;
         }).ToArray();
@@ -145,8 +142,7 @@ namespace Player
             var m = Activator.CreateInstance(t);
             foreach (var x in t.GetFields())
             {
-                var c = new GameObject(x.Name);
-                c.transform.SetParent(g.transform, false);
+                var c = Child(g, x.Name);
                 x.SetValue(m, x.FieldType == typeof(GameObject) ? c : c.AddComponent(x.FieldType));
             }
             var a = Array.CreateInstance(t, 1);
