@@ -26,15 +26,16 @@ namespace Player
         {
             var g = Root("FrameworkInit", "FrameworkInit", "GameData", "GameBean", "MyHttp", "SdkControl", "MyTips", "LoadAndroidImage");
             Set(g, "FrameworkInit", "startScene", "StartHUD");
-            // the waiting spinner and network dialogs every HTTP request opens
+            // the waiting spinner and network dialogs every HTTP request opens; the shop, settings and disconnect panels
             var shop = Child(g, "Shop", "Shop");
-            Hide(shop, "Shop", "dengdaiPlane", "dengdaiPlanePipei");
+            Hide(shop, "Shop", "dengdaiPlane", "dengdaiPlanePipei", "shopPlane", "libaoPlane", "goldPlane", "diamondPlane",
+                "shezhiPlane", "xitongPlane", "helpPlane", "aboutPlane", "duanxianPlane", "chonglianPlane");
         }
 
         static void StartHUD()
         {
             var g = Root("StartHUD", "StartHUDControl");
-            Hide(g, "StartHUDControl", "chongshiPanel", "zhengzaidengluPanel", "xieyiPanel");
+            Hidden(g, "StartHUDControl", "chongshiPanel", "zhengzaidengluPanel", "xieyiPanel");
             Root("qiehuanzhanghao", "qiehuanzhenghaoScript");
             Root("tuichu", "TuichuScript");
         }
@@ -54,6 +55,17 @@ namespace Player
             var g = Root(name, scripts);
             g.transform.SetParent(parent.transform, false);
             return g;
+        }
+
+        // Panels the scene holds hidden: the named GameObject fields of the script get inactive blank objects.
+        static void Hidden(GameObject g, string script, params string[] fields)
+        {
+            foreach (var f in fields)
+            {
+                var c = Child(g, f);
+                c.SetActive(false);
+                Set(g, script, f, c);
+            }
         }
 
         static System.Type Type(string name) => new[] { "Game", "Plugins", "UnityEngine" }.Select(Assembly.Load)
