@@ -905,8 +905,8 @@ public class MyHttpCallback : MonoBehaviour
                     {
                         Debug.Log("修改成功");
                         LoginManage.Instant.loginData.name = jd["data"].ToString();                   
+                        if (GameData.xiugainicheng >= 2) Diamond.Instance.setDiamond(-GameData.setNamePrice);
                         gerenxinxiScript.Instance.xiugaiziliaoOK();
-                        Diamond.Instance.setDiamond(-GameData.setNamePrice);
                         TalkingDataControl.OnEvent(19, 0,1);
                     }
                     else if(resultCode == 2)
