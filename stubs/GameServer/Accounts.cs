@@ -47,6 +47,7 @@ namespace GameServer
         public HashSet<string> visited = new HashSet<string>();
         public int[] taskId = new int[3], task = new int[3], awardTask = new int[3];
         public int sumTask, signDays, signedToday;
+        public bool renamed;
         public int[] achProgress, achReceive;
         public List<string> heads = new List<string>();
 

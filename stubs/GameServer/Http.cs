@@ -71,7 +71,9 @@ namespace GameServer
                 case "upName":
                     if (a == null) return R(1, context: "no user");
                     if (accounts.Values.Any(x => x != a && x.name == S(r, "name"))) return R(2, context: "名字重复");
-                    if (!Pay(a, 11, 100)) return R(1, context: "钻石不足");
+                    // the first rename is free
+                    if (a.renamed && !Pay(a, 11, 100)) return R(1, context: "钻石不足");
+                    a.renamed = true;
                     a.name = S(r, "name");
                     a.sex = I(r, "sex");
                     return R(0, a.name);
