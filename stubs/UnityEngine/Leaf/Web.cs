@@ -49,7 +49,8 @@ namespace UnityEngine
             {
                 try
                 {
-                    if (url.StartsWith("file://")) data = await System.IO.File.ReadAllBytesAsync(Uri.UnescapeDataString(url.Substring(7)), cancel.Token);
+                    // a file URL as the Windows editor reads it: '\' separates folders too
+                    if (url.StartsWith("file://")) data = await System.IO.File.ReadAllBytesAsync(Uri.UnescapeDataString(url.Substring(7)).Replace('\\', '/'), cancel.Token);
                     else
                     {
                         using var res = form == null ? await client.GetAsync(url, cancel.Token) : await client.PostAsync(url, form.Content(), cancel.Token);
