@@ -15,12 +15,10 @@ public class SocialJobsTests
         var h = TestGame.Boot(device);
         h.Until(() => LoginManage.Instant.isLogin && LoginManage.Instant.loginData.uid == device, 10);
         h.Do("call StartHUDControl.enter");
-        // slower from here: a step's requests have real time to come back before the game's next step
-        h.Speed = 8;
         // the lobby loads the lists it shows (LobbyHUDControl.httpSend) over its first 2.5 s
         h.Until(() => LoadLevel.sceneName == "LobbyHUD", 10);
         h.RunFor(3);
-        h.Until(() => !Shop.Instance.dengdaiPlane.activeSelf, 11);
+        h.Until(() => !Waiting(), 11);
         return h;
     }
 
@@ -57,16 +55,30 @@ public class SocialJobsTests
         return System.Text.RegularExpressions.Regex.Unescape(got);
     }
 
-    const string Search = "set LobbyHUD/parent/friend_panel(Clone)/chazhaoText ";
+    // The Player's set command for a text the game reads (the path of its object in the scene).
+    static string Set(UnityEngine.Component c, string text)
+    {
+        var path = c.name;
+        for (var t = c.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
+        return "set " + path + " " + text;
+    }
 
+    static string Search(string name) => Set(haoyouScript.Instance.chazhaoText, name);
+
+    // The game's requests still under way (HttpUtility.OnGetData coroutines in the engine's list).
+    static readonly System.Reflection.FieldInfo Routines = typeof(UnityEngine.EngineHost).GetField("routines", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+    static bool Waiting() => ((System.Collections.IEnumerable)Routines.GetValue(null)).Cast<object>().Any(c =>
+        !(bool)c.GetType().GetField("done", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c)
+        && c.GetType().GetField("routine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c).GetType().Name.Contains("OnGetData"));
+
+    // Runs the commands, each followed by the requests it made and those their answers make.
     static string Do(Host h, params string[] lines)
     {
         var o = "";
-        // each step waits for the requests it made (the waiting overlay), then for what they start
         foreach (var l in lines)
         {
             o = h.Do(l);
-            for (int i = 0; i < 2; i++) { h.RunFor(0.5f); h.Until(() => !Shop.Instance.dengdaiPlane.activeSelf, 11); }
+            for (int i = 0; i < 2; i++) { h.RunFor(0.5f); h.Until(() => !Waiting(), 11); }
         }
         return o;
     }
@@ -92,8 +104,8 @@ public class SocialJobsTests
         Assert.Empty(EmailManage.Instant.emailList);
 
         // a mail with 100 gold and 10 diamonds to a friend, from the friend list
-        Do(h, "call LobbyHUDControl.openShop 2", "call suijihaoyouObjScript.fasongyoujian", "call sendMailScript.setJinbi 1", "call sendMailScript.setZuanshi 0",
-            "set LobbyHUD/parent/SendMail(Clone)/mailInfo 你好", "call sendMailScript.fasong");
+        Do(h, "call LobbyHUDControl.openShop 2", "call suijihaoyouObjScript.fasongyoujian", "call sendMailScript.setJinbi 1", "call sendMailScript.setZuanshi 0");
+        Do(h, Set(sendMailScript.Instance.mailInfo, "你好"), "call sendMailScript.fasong");
         Assert.Equal((gold, diamond), (GameData.gold, GameData.diamond));
         Assert.True(Shows(h, "邮件发送成功"));
 
@@ -111,8 +123,8 @@ public class SocialJobsTests
         // the account spent its diamonds elsewhere: the server holds fewer than this device shows
         Ask(HttpDelegate.MySrvicesUrl.mBuyOnexpend, "{\"suid\":\"" + Me + "\",\"type\":4,\"id\":0,\"num\":1,\"expendType\":1,\"expendNumber\":100}");
         Befriend(Me, fsuid);
-        Do(h, "call LobbyHUDControl.openShop 2", "call suijihaoyouObjScript.fasongyoujian", "call sendMailScript.setZuanshi 1",
-            "set LobbyHUD/parent/SendMail(Clone)/mailInfo 你好", "call sendMailScript.fasong");
+        Do(h, "call LobbyHUDControl.openShop 2", "call suijihaoyouObjScript.fasongyoujian", "call sendMailScript.setZuanshi 1");
+        Do(h, Set(sendMailScript.Instance.mailInfo, "你好"), "call sendMailScript.fasong");
         Assert.True(Shows(h, "资源不足,发送失败"));
         Assert.Equal(100, GameData.diamond);
     }
@@ -143,7 +155,7 @@ public class SocialJobsTests
         var h = Lobby(aDev);
         Do(h, "call LobbyHUDControl.openShop 2", "call haoyouScript.setType 1");
         Assert.NotEmpty(FriendManager.Instant.getFriendFindList());
-        Do(h, Search + "玩家" + b, "call haoyouScript.chazhao");
+        Do(h, Search("玩家" + b), "call haoyouScript.chazhao");
         Assert.Equal(b, FriendManager.Instant.getFriendFindList().Single().suid);
         Do(h, "call suijihaoyouObjScript.tianjiahaoyou", "call tianjiahaoyouScript.queding");
         Assert.True(Shows(h, "信息发送成功"));
@@ -173,9 +185,9 @@ public class SocialJobsTests
         Assert.Empty(FriendManager.Instant.getFriendProposerList());
         Assert.Contains("\"code\":1", Ask(HttpDelegate.MySrvicesUrl.mGetFriendRequestListUrl, "{\"suid\":\"" + me + "\"}"));
 
-        Do(h, "call haoyouScript.setType 1", Search + "nobody", "call haoyouScript.chazhao");
+        Do(h, "call haoyouScript.setType 1", Search("nobody"), "call haoyouScript.chazhao");
         Assert.True(Shows(h, "没有找到对应玩家"));
-        Do(h, Search + "玩家" + y, "call haoyouScript.chazhao", "call suijihaoyouObjScript.tianjiahaoyou", "call tianjiahaoyouScript.queding");
+        Do(h, Search("玩家" + y), "call haoyouScript.chazhao", "call suijihaoyouObjScript.tianjiahaoyou", "call tianjiahaoyouScript.queding");
         Assert.True(Shows(h, "该玩家已在你的好友列表"));
     }
 
