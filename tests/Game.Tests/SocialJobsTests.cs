@@ -93,6 +93,7 @@ public class SocialJobsTests
         Befriend(Me, fsuid);
         int gold = GameData.gold, diamond = GameData.diamond, card = BagManage.Instant.toupieBag.tl_expCard[0].num;
         Do(h, "call LobbyHUDControl.openShop 6");
+        Assert.True(Shows(h, "text=\"今天\""));
         Do(h, "call mailObjScript.open");
         Assert.True(EmailManage.Instant.emailList[0].isOpenMail());
         Assert.Contains("text=\"欢迎\"", h.Do("show"));
@@ -113,6 +114,10 @@ public class SocialJobsTests
         Do(h, "call LobbyHUDControl.openShop 6");
         var mail = EmailManage.Instant.emailList.Single(m => m.sendersuid != "0");
         Assert.Equal(("好友赠送", "10:0:100,11:0:10"), (mail.account, mail.adjunct));
+        // the friend replies (the newest mail is the list's first row)
+        Do(h, "call mailObjScript.open", "call mailInfoScript.huifu");
+        Do(h, Set(sendMailScript.Instance.mailInfo, "谢谢"), "call sendMailScript.fasong");
+        Assert.Contains("好友邮件", System.Text.RegularExpressions.Regex.Unescape(Ask(HttpDelegate.MySrvicesUrl.mGetEmailListUrl, "{\"suid\":\"" + mail.sendersuid + "\"}")));
     }
 
     [Fact]
@@ -233,13 +238,20 @@ public class SocialJobsTests
         // a message with 100 gold (the first gift the window offers)
         Do(h, "call JiangLiXiaoXiKuangScript.queding");
         Assert.Equal(gold - 50, GameData.gold);
+        // and one with 50 diamonds, left from the sender's other device
+        Ask(HttpDelegate.MySrvicesUrl.mGetZoneAddMsgUrl, "{\"suid\":\"" + b + "\",\"lsuid\":\"" + a + "\",\"text\":\"hi\",\"awardtype\":11,\"awardid\":0,\"awardnum\":50}");
 
         h = Lobby(bDev);
         gold = GameData.gold;
+        int diamond = GameData.diamond;
         Do(h, "call LobbyHUDControl.openYuanzheng");
-        var m = ZoneManager.Instant.zoneMessageBoard.list_ZoneMessage.Single();
-        Assert.Equal((a, 10, 100, 0), (m.suid, m.awardType, m.awardNum, m.isReceive));
-        Do(h, "call HaoYouLiuYan_Obj_Script.lingqu", "call KongJianPannelInit.myYijianlingqu");
-        Assert.Equal((gold + 100, 1), (GameData.gold, m.isReceive));
+        var board = ZoneManager.Instant.zoneMessageBoard.list_ZoneMessage;
+        Assert.Equal(new[] { (a, 11, 50, 0), (a, 10, 100, 0) }, board.Select(m => (m.suid, m.awardType, m.awardNum, m.isReceive)));
+        // one (the newest, first row), then all (the other), then all with nothing left
+        Do(h, "call HaoYouLiuYan_Obj_Script.lingqu");
+        Assert.Equal((gold, diamond + 50), (GameData.gold, GameData.diamond));
+        Do(h, "call KongJianPannelInit.myYijianlingqu", "call KongJianPannelInit.myYijianlingqu");
+        Assert.Equal((gold + 100, diamond + 50), (GameData.gold, GameData.diamond));
+        Assert.All(board, m => Assert.Equal(1, m.isReceive));
     }
 }
