@@ -12,6 +12,7 @@ public class ProgressJobsTests
     static Host Lobby()
     {
         var host = TestGame.Boot();
+        host.Until(() => StartHUDControl.Instance != null, 5);   // LoadLevel.sceneName may be a former run's
         bool In() => LoginManage.Instant.isLogin && LoginManage.Instant.loginData.uid == SystemInfo.deviceUniqueIdentifier;
         for (int i = 0; i < 3 && !In(); i++)
         {
@@ -91,6 +92,7 @@ public class ProgressJobsTests
         Assert.Equal(gold + 100, GameData.gold);
         Assert.Equal(1, SignManage.Instant.SignInNumMax);
         Assert.True(Shows(host, "qiandaoNum text=\"1\""));
+        Assert.True(Shows(host, "day1/1 text=\"钻石x10\""));   // tomorrow's reward
     }
 
     [Fact]
@@ -109,11 +111,88 @@ public class ProgressJobsTests
         host.Do("call LobbyHUDControl.openShop 3");
         host.RunFor(0.5f);
         host.Do("call qiandaoScript.qiandao");
-        host.RunFor(1);
+        Assert.True(host.Until(() => SignManage.Instant.isSignIn == 1, 3));
         gold = GameData.gold;
         host.Do("call qiandaoScript.qiandao");
         host.RunFor(1);
         Assert.Equal(gold, GameData.gold);
         Assert.Equal(1, SignManage.Instant.SignInNumMax);
+    }
+
+    [Fact]
+    public void WorkshopBuysPartsAssemblesANewTopRenamesAndDeploysIt()
+    {
+        var host = Lobby();
+        var w = tuoluolingjianScript.Instance;
+        host.Do("call tuoluolingjianScript.openTuoluo");
+        Assert.Single(w.list);
+        host.Do("call tuoluolingjianScript.openZuzhuang");
+        host.Do("call tuoluolingjianScript.buyLingjian 1");   // a core for 800 gold
+        Assert.Equal(200, GameData.gold);
+        host.Do("call tuoluolingjianScript.setZuzhuangShuxing 1");
+        for (int t = 1; t < 4; t++)
+        {
+            host.Do("call tuoluolingjianScript.setZuzhuangBiaoqian " + t);   // the queued buy goes to the server
+            host.Do("call tuoluolingjianScript.setZuzhuangShuxing 0");
+            host.RunFor(1.1f);
+        }
+        Assert.Empty(BagManage.Instant.buyQovdInfoDict);
+        Assert.Equal(200, LoginManage.Instant.loginData.wealth);   // the server's account
+        host.Do("call tuoluolingjianScript.zuhe");
+        host.Do("call tuoluolingjianScript.zuhe1");
+        Assert.True(host.Until(() => w.list.Count == 2, 5));
+        host.RunFor(0.2f);
+        Assert.True(Shows(host, "新的陀螺已组合成功"));
+        var top = BagManage.Instant.toupieList.First(t => t.gyroName == "我的新陀螺");
+        Assert.Equal(new[] { 1, 0, 0, 0 }, top.skinData);
+        Row<tuoluoObjScript>(BagManage.Instant.toupieList.IndexOf(top).ToString()).xuanzhong();
+        Rename(host, "旋风");
+        Assert.Equal("旋风", top.gyroName);
+        Assert.Equal(0, GameData.diamond);
+        host.Do("call tuoluolingjianScript.setChuzhan");
+        Assert.True(host.Until(() => LoginManage.Instant.loginData.id == top.iuid, 3));
+        Assert.Equal("1_0_0_0", LoginManage.Instant.loginData.skin);
+        host.Do("call tuoluolingjianScript.back true");
+        Assert.False(w.tuoluoPanel.activeSelf);
+    }
+
+    [Fact]
+    public void WorkshopLevelsTheDeployedTopToFiveAdvancesItAndDismantlesAnother()
+    {
+        TestGame.Server.AddCode("CARDS5", "4:2:5,4:3:1");   // five big exp cards, an advance card
+        var host = Lobby();
+        gerenxinxiScript.Instance.cdkText.text = "CARDS5";
+        host.Do("call gerenxinxiScript.cdkDuihuan");
+        Assert.True(host.Until(() => BagManage.Instant.toupieBag.tl_expCard[3].num == 1, 3));
+        var w = tuoluolingjianScript.Instance;
+        host.Do("call tuoluolingjianScript.openTuoluo");
+        var top = w.getTuoluo();
+        host.Do("call tuoluolingjianScript.openUpStar");
+        for (int i = 0; i < 5; i++) { host.Do("call tuoluolingjianScript.useItem 2"); host.RunFor(0.3f); }
+        Assert.Equal(5, top.gyrolevel);
+        host.Do("call tuoluolingjianScript.closeUpStar");   // the card uses go to the server, whose answer is kept
+        Assert.True(host.Until(() => BagManage.Instant.toupieCradInfoDict.Count == 0, 3));
+        top = w.getTuoluo();
+        Assert.Equal(5, top.gyrolevel);
+        host.Do("call tuoluolingjianScript.openUpStar");
+        host.Do("call tuoluolingjianScript.useItem 3");
+        Assert.True(host.Until(() => w.getTuoluo().advance == 1, 3));
+        Assert.Equal(0, w.getTuoluo().gyrolevel);
+
+        // a second top from the parts held, dismantled for gold
+        host.Do("call tuoluolingjianScript.closeUpStar");
+        host.Do("call tuoluolingjianScript.openZuzhuang");
+        for (int t = 0; t < 4; t++) { host.Do("call tuoluolingjianScript.setZuzhuangBiaoqian " + t); host.Do("call tuoluolingjianScript.setZuzhuangShuxing 0"); host.RunFor(1.1f); }
+        host.Do("call tuoluolingjianScript.zuhe1");
+        Assert.True(host.Until(() => w.list.Count == 2, 5));
+        host.RunFor(0.2f);
+        int gold = GameData.gold;
+        var other = BagManage.Instant.toupieList.First(t => t.isplay == 0);
+        Row<tuoluoObjScript>(BagManage.Instant.toupieList.IndexOf(other).ToString()).xuanzhong();
+        host.Do("call tuoluolingjianScript.openFenjie");
+        host.Do("call tuoluofenjieScript.queding");
+        Assert.True(host.Until(() => w.list.Count == 1, 3));
+        Assert.True(GameData.gold > gold);
+        Assert.True(Shows(host, "分解成功"));
     }
 }
