@@ -14,7 +14,7 @@ namespace Player
         internal static void Hook()
         {
             EngineHost.PrefabBuilder = Prefab;
-            foreach (var e in ("Shop.itemNum=5 LobbyHUDControl.hongdian=8 gerenxinxiScript.xx=5 gerenxinxiScript.xx1=5 " +
+            foreach (var e in ("Shop.itemNum=5 Shop.itemPrice=5 LobbyHUDControl.hongdian=8 gerenxinxiScript.xx=5 gerenxinxiScript.xx1=5 " +
                 "xiugaitouxiangScript.headList=12 tuoluolingjianScript.myXXbg=6 tuoluolingjianScript.myXX=6 " +
                 "tuoluolingjianScript.xingxingTexiaoLB=6 tuoluolingjianScript.yueliangTexiaoLB=6 " +
                 "tuoluolingjianScript.taiyangTexiaoLB=6 tuoluolingjianScript.zuzhuangBiaoqian=4 " +

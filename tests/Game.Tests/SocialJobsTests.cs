@@ -72,15 +72,13 @@ public class SocialJobsTests
         && c.GetType().GetField("routine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c).GetType().Name.Contains("OnGetData"));
 
     // Runs the commands, each followed by the requests it made and those their answers make.
-    static string Do(Host h, params string[] lines)
+    static void Do(Host h, params string[] lines)
     {
-        var o = "";
         foreach (var l in lines)
         {
-            o = h.Do(l);
+            h.Do(l);
             for (int i = 0; i < 2; i++) { h.RunFor(0.5f); h.Until(() => !Waiting(), 11); }
         }
-        return o;
     }
 
     static bool Shows(Host h, string text) => h.Do("show").Contains(text);
@@ -216,6 +214,8 @@ public class SocialJobsTests
         Assert.Null(zone.zonehonorWall.honorWall[0]);
 
         // a slot costs 10 diamonds a slot held: 30, then 40; 100 diamonds don't reach the third (50), which opens the shop
+        // (with the resources switch off, as it is until the switches' answer (getCs) comes, and another test may have left it)
+        GameData.kaiguan_ziyuan = 0;
         Do(h, "call TuoLuoLieBiao_OBJ_Script.jiesuozhanwei", "call TuoLuoLieBiao_OBJ_Script.jiesuozhanwei");
         Assert.Equal((5, 30), (zone.zoneGyroWall.getHasGyro().Length, GameData.diamond));
         Do(h, "call TuoLuoLieBiao_OBJ_Script.jiesuozhanwei");
