@@ -16,7 +16,7 @@ namespace Player
             foreach (var e in ("GameData.headSprite=12 GameData.xinSprite=8 GameData.kuiSprite=8 GameData.zuoSprite=4 GameData.jianSprite=4 " +
                 "GameData.lingjianXin=8 GameData.lingjianKui=8 GameData.lingjianZuo=4 GameData.lingjianJian=4 GameData.xingxing_Xiao=6 " +
                 "GameData.xingxing_Da=6 GameData.jiangliIcon=4 GameData.kongjianJiangliIcon=4 GameData.zhudongjineng=9 GameData.beidongjineng=9 " +
-                "GameData.itemSprite=12 GameData.chengjiuName=19 Shop.itemNum=5 " +
+                "GameData.itemSprite=12 GameData.chengjiuName=19 Shop.itemNum=5 Shop.itemPrice=5 " +
                 "LobbyHUDControl.hongdian=8 LobbyHUDControl.allPaimingSprite=3 LobbyHUDControl.levelLongSprite=8 LobbyHUDControl.levelRenSprite=8 " +
                 "LobbyHUDControl.levelNameSprite=8 gerenxinxiScript.xx=5 gerenxinxiScript.xx1=5 xiugaitouxiangScript.headList=12 " +
                 "tuoluolingjianScript.myXXbg=6 tuoluolingjianScript.myXX=6 tuoluolingjianScript.xingxingTexiaoLB=6 tuoluolingjianScript.yueliangTexiaoLB=6 " +

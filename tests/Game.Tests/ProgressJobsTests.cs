@@ -195,4 +195,38 @@ public class ProgressJobsTests
         Assert.True(GameData.gold > gold);
         Assert.True(Shows(host, "分解成功"));
     }
+
+    [Fact]
+    public void WorkshopRefusesAPartShortOfGoldTheDeployedTopsDismantlingAndBadNames()
+    {
+        var host = Lobby();
+        GameData.kaiguan_ziyuan = 0;   // the server's resource switch off: a shortage opens the shop, not a gift pack
+        var w = tuoluolingjianScript.Instance;
+        host.Do("call tuoluolingjianScript.openTuoluo");
+        var top = w.getTuoluo();
+        host.Do("call tuoluolingjianScript.openFenjie");
+        host.Do("call tuoluofenjieScript.queding");
+        Assert.True(Shows(host, "无法分解已出战的陀螺"));
+        host.RunFor(1);
+        Assert.Single(w.list);
+
+        foreach (var (name, tip) in new[] { ("我的陀螺", "昵称相同，无法修改"), ("一二三四五六七", "最多输入6个字"), ("大笨蛋", "存在敏感字，无法使用") })
+        {
+            Rename(host, name);
+            Assert.True(Shows(host, tip));
+        }
+        Rename(host, "旋风");
+        Rename(host, "闪电");   // the first cost the 100 diamonds held
+        Assert.Equal("旋风", top.gyroName);
+        Assert.True(Shows(host, "钻石不足！"));
+        Assert.True(Shop.Instance.diamondPlane.activeSelf);
+        host.Do("call Shop.closeShop 0");
+
+        host.Do("call tuoluolingjianScript.openZuzhuang");
+        host.Do("call tuoluolingjianScript.buyLingjian 2");   // 1200 gold, 1000 held
+        Assert.Equal(1000, GameData.gold);
+        Assert.Equal(0, BagManage.Instant.toupieBag.tl_xin[2].num);
+        Assert.True(Shop.Instance.goldPlane.activeSelf);
+        Assert.True(Shows(host, "金币不足！"));
+    }
 }
