@@ -229,4 +229,34 @@ public class ProgressJobsTests
         Assert.True(Shop.Instance.goldPlane.activeSelf);
         Assert.True(Shows(host, "金币不足！"));
     }
+
+    [Fact]
+    public void ShopSellsAnExpCardForGoldButRealMoneyBillingAnsweredUnpaidGrantsNothing()
+    {
+        var host = Lobby();
+        host.Do("call LobbyHUDControl.openShop 0");
+        host.Do("call Shop.buyItem 0");   // a small exp card, 100 gold
+        Assert.Equal(900, GameData.gold);
+        Assert.Equal(3, BagManage.Instant.toupieBag.tl_expCard[0].num);
+        Assert.True(Shows(host, "小经验卷+1"));
+        host.Do("call Shop.closeShop 0");   // the queued buy goes to the server
+        Assert.True(host.Until(() => BagManage.Instant.buyQovdInfoDict.Count == 0, 3));
+        Assert.Equal(900, LoginManage.Instant.loginData.wealth);
+
+        var log = new System.Text.StringBuilder();
+        var was = EngineHost.Log;
+        EngineHost.Log = x => { lock (log) log.AppendLine(x); was(x); };
+        try
+        {
+            host.Do("call LobbyHUDControl.openShop 1");
+            host.Do("call Shop.buyDiamond 0");   // 5 yuan of diamonds, through SdkControl.onBilling and SdkManager
+            Assert.True(host.Until(() => log.ToString().Contains("sdk c:3"), 3));   // billingMsg.do: unpaid
+        }
+        finally { EngineHost.Log = was; }
+        host.RunFor(1);
+        Assert.Equal(900, GameData.gold);
+        Assert.Equal(100, GameData.diamond);
+        Assert.Equal(100, LoginManage.Instant.loginData.diamond);
+        Assert.False(Shows(host, "购买成功"));
+    }
 }
