@@ -259,4 +259,30 @@ public class ProgressJobsTests
         Assert.Equal(100, LoginManage.Instant.loginData.diamond);
         Assert.False(Shows(host, "购买成功"));
     }
+
+    [Fact]
+    public void AQueuedPartBuyTheServerNeverConfirmsIsTakenBack()
+    {
+        var host = Lobby();
+        var hole = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);   // takes the request, never answers
+        hole.Start();
+        var url = HttpDelegate.MySrvicesUrl.mBuyOnexpend;
+        HttpDelegate.MySrvicesUrl.mBuyOnexpend = "http://127.0.0.1:" + ((System.Net.IPEndPoint)hole.LocalEndpoint).Port + "/buyOnexpend.do?config=";
+        try
+        {
+            host.Do("call tuoluolingjianScript.openTuoluo");
+            host.Do("call tuoluolingjianScript.openZuzhuang");
+            host.Do("call tuoluolingjianScript.buyLingjian 1");
+            Assert.Equal(1, BagManage.Instant.toupieBag.tl_xin[1].num);
+            host.Do("call tuoluolingjianScript.setZuzhuangBiaoqian 1");
+            Assert.True(host.Until(() => BagManage.Instant.buyQovdInfoDict.Count == 0, 8));
+            Assert.Equal(0, BagManage.Instant.toupieBag.tl_xin[1].num);
+            Assert.True(Shows(host, "网络异常"));
+        }
+        finally
+        {
+            HttpDelegate.MySrvicesUrl.mBuyOnexpend = url;
+            hole.Stop();
+        }
+    }
 }
