@@ -267,6 +267,7 @@ namespace GameServer
                     if (a == null) return R(1, context: "no user");
                     var parts = S(r, "gyroinfo").Split('_').Select(int.Parse).ToArray();
                     if (parts.Length != 4 || Enumerable.Range(0, 4).Any(k => a.Chips(k, parts[k]) < 1)) return R(1, context: "材料不足");
+                    for (int k = 0; k < 4; k++) a.AddChips(k, parts[k], -1);
                     t = new Top { iuid = nextIuid++, gyroinfo = S(r, "gyroinfo"), gyroskill = parts[0] + 1, gyroName = S(r, "gyroName") };
                     a.tops.Add(t);
                     return R(0, t);

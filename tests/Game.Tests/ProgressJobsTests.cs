@@ -145,6 +145,9 @@ public class ProgressJobsTests
         Assert.True(Shows(host, "新的陀螺已组合成功"));
         var top = BagManage.Instant.toupieList.First(t => t.gyroName == "我的新陀螺");
         Assert.Equal(new[] { 1, 0, 0, 0 }, top.skinData);
+        MyHttp.Instance.StartCoroutine(MyHttp.Instance.GetTuopieChip(LoginManage.Instant.suid));   // the parts as the server holds them
+        host.RunFor(1);
+        Assert.Equal(0, BagManage.Instant.toupieBag.tl_xin[1].num + BagManage.Instant.toupieBag.tl_kui[0].num);
         Row<tuoluoObjScript>(BagManage.Instant.toupieList.IndexOf(top).ToString()).xuanzhong();
         Rename(host, "旋风");
         Assert.Equal("旋风", top.gyroName);
