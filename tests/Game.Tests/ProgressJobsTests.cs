@@ -145,6 +145,9 @@ public class ProgressJobsTests
         Assert.True(Shows(host, "新的陀螺已组合成功"));
         var top = BagManage.Instant.toupieList.First(t => t.gyroName == "我的新陀螺");
         Assert.Equal(new[] { 1, 0, 0, 0 }, top.skinData);
+        MyHttp.Instance.StartCoroutine(MyHttp.Instance.GetTuopieChip(LoginManage.Instant.suid));   // the parts as the server holds them
+        host.RunFor(1);
+        Assert.Equal(0, BagManage.Instant.toupieBag.tl_xin[1].num + BagManage.Instant.toupieBag.tl_kui[0].num);
         Row<tuoluoObjScript>(BagManage.Instant.toupieList.IndexOf(top).ToString()).xuanzhong();
         Rename(host, "旋风");
         Assert.Equal("旋风", top.gyroName);
@@ -194,5 +197,95 @@ public class ProgressJobsTests
         Assert.True(host.Until(() => w.list.Count == 1, 3));
         Assert.True(GameData.gold > gold);
         Assert.True(Shows(host, "分解成功"));
+    }
+
+    [Fact]
+    public void WorkshopRefusesAPartShortOfGoldTheDeployedTopsDismantlingAndBadNames()
+    {
+        var host = Lobby();
+        GameData.kaiguan_ziyuan = 0;   // the server's resource switch off: a shortage opens the shop, not a gift pack
+        var w = tuoluolingjianScript.Instance;
+        host.Do("call tuoluolingjianScript.openTuoluo");
+        var top = w.getTuoluo();
+        host.Do("call tuoluolingjianScript.openFenjie");
+        host.Do("call tuoluofenjieScript.queding");
+        Assert.True(Shows(host, "无法分解已出战的陀螺"));
+        host.RunFor(1);
+        Assert.Single(w.list);
+
+        foreach (var (name, tip) in new[] { ("我的陀螺", "昵称相同，无法修改"), ("一二三四五六七", "最多输入6个字"), ("大笨蛋", "存在敏感字，无法使用") })
+        {
+            Rename(host, name);
+            Assert.True(Shows(host, tip));
+        }
+        Rename(host, "旋风");
+        Rename(host, "闪电");   // the first cost the 100 diamonds held
+        Assert.Equal("旋风", top.gyroName);
+        Assert.True(Shows(host, "钻石不足！"));
+        Assert.True(Shop.Instance.diamondPlane.activeSelf);
+        host.Do("call Shop.closeShop 0");
+
+        host.Do("call tuoluolingjianScript.openZuzhuang");
+        host.Do("call tuoluolingjianScript.buyLingjian 2");   // 1200 gold, 1000 held
+        Assert.Equal(1000, GameData.gold);
+        Assert.Equal(0, BagManage.Instant.toupieBag.tl_xin[2].num);
+        Assert.True(Shop.Instance.goldPlane.activeSelf);
+        Assert.True(Shows(host, "金币不足！"));
+    }
+
+    [Fact]
+    public void ShopSellsAnExpCardForGoldButRealMoneyBillingAnsweredUnpaidGrantsNothing()
+    {
+        var host = Lobby();
+        host.Do("call LobbyHUDControl.openShop 0");
+        host.Do("call Shop.buyItem 0");   // a small exp card, 100 gold
+        Assert.Equal(900, GameData.gold);
+        Assert.Equal(3, BagManage.Instant.toupieBag.tl_expCard[0].num);
+        Assert.True(Shows(host, "小经验卷+1"));
+        host.Do("call Shop.closeShop 0");   // the queued buy goes to the server
+        Assert.True(host.Until(() => BagManage.Instant.buyQovdInfoDict.Count == 0, 3));
+        Assert.Equal(900, LoginManage.Instant.loginData.wealth);
+
+        var log = new System.Text.StringBuilder();
+        var was = EngineHost.Log;
+        EngineHost.Log = x => { lock (log) log.AppendLine(x); was(x); };
+        try
+        {
+            host.Do("call LobbyHUDControl.openShop 1");
+            host.Do("call Shop.buyDiamond 0");   // 5 yuan of diamonds, through SdkControl.onBilling and SdkManager
+            Assert.True(host.Until(() => log.ToString().Contains("sdk c:3"), 3));   // billingMsg.do: unpaid
+        }
+        finally { EngineHost.Log = was; }
+        host.RunFor(1);
+        Assert.Equal(900, GameData.gold);
+        Assert.Equal(100, GameData.diamond);
+        Assert.Equal(100, LoginManage.Instant.loginData.diamond);
+        Assert.False(Shows(host, "购买成功"));
+    }
+
+    [Fact]
+    public void AQueuedPartBuyTheServerNeverConfirmsIsTakenBack()
+    {
+        var host = Lobby();
+        var hole = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);   // takes the request, never answers
+        hole.Start();
+        var url = HttpDelegate.MySrvicesUrl.mBuyOnexpend;
+        HttpDelegate.MySrvicesUrl.mBuyOnexpend = "http://127.0.0.1:" + ((System.Net.IPEndPoint)hole.LocalEndpoint).Port + "/buyOnexpend.do?config=";
+        try
+        {
+            host.Do("call tuoluolingjianScript.openTuoluo");
+            host.Do("call tuoluolingjianScript.openZuzhuang");
+            host.Do("call tuoluolingjianScript.buyLingjian 1");
+            Assert.Equal(1, BagManage.Instant.toupieBag.tl_xin[1].num);
+            host.Do("call tuoluolingjianScript.setZuzhuangBiaoqian 1");
+            Assert.True(host.Until(() => BagManage.Instant.buyQovdInfoDict.Count == 0, 8));
+            Assert.Equal(0, BagManage.Instant.toupieBag.tl_xin[1].num);
+            Assert.True(Shows(host, "网络异常"));
+        }
+        finally
+        {
+            HttpDelegate.MySrvicesUrl.mBuyOnexpend = url;
+            hole.Stop();
+        }
     }
 }
