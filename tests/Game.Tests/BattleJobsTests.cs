@@ -1,0 +1,112 @@
+// Jobs J15-J17: a single-player level, the fight, the result; through the Player's host against the server stand-in.
+using System.Linq;
+using Player;
+using UnityEngine;
+using Xunit;
+
+public class BattleJobsTests
+{
+    // What a new process starts with (not logged in), as the start jobs' tests reset it.
+    public BattleJobsTests() => new StartJobsTests().Dispose();
+
+    static MyPlayer Me => BattleManage.Instant.GetPlayer(LoginManage.Instant.suid);
+    static MyPlayer Ai => BattleManage.Instant.PlayerDict.Values.First(p => p != Me);
+    static GameServer.Acc Account => ((System.Collections.Generic.Dictionary<string, GameServer.Acc>)typeof(GameServer.Server)
+        .GetField("accounts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(TestGame.Server))[LoginManage.Instant.suid];
+
+    // A new guest past the tutorial (its progress is J20's), in the lobby with the level list open.
+    static Host LevelList()
+    {
+        var host = TestGame.Boot();
+        Assert.True(host.Until(() => LoginManage.Instant.isLogin, 60));
+        host.Do("call StartHUDControl.enter");
+        Assert.True(host.Until(() => LobbyHUDControl.Instance != null && LobbyHUDControl.Instance.hongdian[4].activeSelf, 60));
+        GameData.Instance.ui_jindu = 200;
+        GameData.Instance.game_jindu = 13;
+        host.Do("call LobbyHUDControl.openLevelInfo");
+        host.RunFor(0.2f);
+        return host;
+    }
+
+    static openLevel Row(int id) => LobbyHUDControl.Instance.levelPrefabsParent.GetChild(id).GetComponent<openLevel>();
+
+    // Taps the level's row twice (select, then its intro) and the intro's fight button.
+    static void Start(Host host, int id)
+    {
+        Row(id).open();
+        Row(id).open();
+        host.Do("call levelInfoScript.next");
+    }
+
+    static void InBattle(Host host)
+    {
+        Assert.True(host.Until(() => LoadLevel.sceneName == "LevelNet" && BattleManage.Instant.PlayerDict.Count == 2, 30));
+        // charge on the launcher until the tops are launched, then they fight
+        Assert.True(host.Until(() => { if (GameHUDControl.Instance != null) host.Do("call GameHUDControl.tuoluozhuan"); return Me.roleInfo.roleState == RoleState.Fight; }, 40));
+    }
+
+    // Steers the player's top at the AI top with the joystick axes until the condition holds.
+    static bool Ram(Host host, System.Func<bool> done, float seconds) => host.Until(() =>
+    {
+        var d = (Ai.transform.position - Me.transform.position).normalized;
+        host.Do("axis Horizontal " + d.x.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        host.Do("axis Vertical " + d.z.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        return done();
+    }, seconds);
+
+    [Fact]
+    public void TheListOpensOnTheFirstLevelAndStartsIt()
+    {
+        var host = LevelList();
+        host.Do("call LobbyHUDControl.setNandu 0");       // again: the marker on the new row, not the one going
+        host.RunFor(0.2f);
+        Assert.Equal(8, LobbyHUDControl.Instance.levelPrefabsParent.childCount);
+        Assert.True(LobbyHUDControl.Instance.levelPrefabsParent.GetChild(0).GetChild(10).gameObject.activeSelf);
+        Row(1).open();
+        host.RunFor(0.2f);
+        Assert.Contains("请先通关上一关", host.Execute("show"));
+        Start(host, 0);
+        InBattle(host);
+        Assert.Equal("TL_铁甲小兵", Ai.name);
+        Assert.Equal(RoleType.NPlayer, Ai.roleInfo.roleType);
+    }
+
+    [Fact]
+    public void TheTopsFightOnTheJoystickAndTheAiRams()
+    {
+        var host = LevelList();
+        Start(host, 0);
+        InBattle(host);
+        Assert.True(Me.roleInfo.hp > 900);                         // the charge gives the HP
+        var at = Ai.transform.position;
+        int me = Me.roleInfo.hp, ai = Ai.roleInfo.hp;
+        Assert.True(Ram(host, () => Ai.roleInfo.hp < ai && Me.roleInfo.hp < me, 20));
+        Assert.NotEqual(at, Ai.transform.position);
+        int power = Me.roleInfo.power;
+        host.Do("call GameHUDControl.attackJiasu");
+        host.RunFor(1);
+        Assert.True(Me.roleInfo.power < power);
+    }
+
+    [Fact]
+    public void WinningSettlesSavesTheStarsAndOpensTheNextLevel()
+    {
+        var host = LevelList();
+        Start(host, 0);
+        InBattle(host);
+        Assert.True(Ram(host, () => Ai.roleInfo.roleState == RoleState.Death, 60));
+        Assert.True(host.Until(() => WinScript.Instance.shengliPanel.activeSelf, 10));
+        Assert.True(host.Until(() => Account.wealth == 1100 && Account.diamond == 105 && Account.experience == 50, 10));
+        Assert.True(host.Until(() => Account.standArchive.StartsWith("1,1,1~"), 10));
+        host.Do("call GameHUDControl.backLobby");
+        Assert.True(host.Until(() => LoadLevel.sceneName == "LobbyHUD" && LobbyHUDControl.Instance != null, 30));
+        host.RunFor(1);
+        host.Do("call LobbyHUDControl.openLevelInfo");
+        host.RunFor(0.2f);
+        Assert.Equal(1, GameData.guanID);                        // the next level, open
+        Start(host, 1);                                          // power 1300 below the recommended 1500
+        host.RunFor(0.2f);
+        host.Do("call yingchuangScript.yingchuang");
+        Assert.True(host.Until(() => LoadLevel.sceneName == "LevelNet" && BattleManage.Instant.PlayerDict.Count == 2, 30));
+    }
+}
