@@ -43,6 +43,7 @@ public class BattleJobsTests
         Assert.True(host.Until(() => LoadLevel.sceneName == "LevelNet" && BattleManage.Instant.PlayerDict.Count == 2, 30));
         // charge on the launcher until the tops are launched, then they fight
         Assert.True(host.Until(() => { if (GameHUDControl.Instance != null) host.Do("call GameHUDControl.tuoluozhuan"); return Me.roleInfo.roleState == RoleState.Fight; }, 40));
+        host.RunFor(2);                                          // the HP bars in place
     }
 
     // Steers the player's top at the AI top with the joystick axes until the condition holds.
@@ -108,5 +109,57 @@ public class BattleJobsTests
         host.RunFor(0.2f);
         host.Do("call yingchuangScript.yingchuang");
         Assert.True(host.Until(() => LoadLevel.sceneName == "LevelNet" && BattleManage.Instant.PlayerDict.Count == 2, 30));
+    }
+
+    static Host InLevel0()
+    {
+        var host = LevelList();
+        Start(host, 0);
+        InBattle(host);
+        return host;
+    }
+
+    [Fact]
+    public void TheDamageRuleWithTheShieldAndTheCritPassive()
+    {
+        InLevel0();
+        int Hit()
+        {
+            Ai.roleInfo.hp = 500;
+            Me.roleInfo.attackPower = 40;
+            Ai.roleInfo.defenPower = 10;
+            Me.moveSpeed = 10;      // the attacker's speed counts in full
+            Ai.moveSpeed = 2;       // the defender's at least 6
+            Ai.CalculatePlayerHart(Me);
+            return 500 - Ai.roleInfo.hp;
+        }
+        Assert.Equal(188, Hit());                               // 40*10/2 - 10*6/5
+        Ai.isShieldSpeed = true;
+        Assert.Equal(94, Hit());                                // the shield halves it
+        Ai.isShieldSpeed = false;
+        Me.roleInfo.pSkill = BattleManage.Instant.pskills[7];  // the attacker's crit passive: 1.5 times, one hit in five
+        var hits = Enumerable.Range(0, 60).Select(_ => Hit()).Distinct().OrderBy(x => x);
+        Assert.Equal(new[] { 188, 282 }, hits);
+    }
+
+    [Fact]
+    public void APlayerTopAt0HpDiesAndTheLevelIsLost()
+    {
+        var host = InLevel0();
+        Me.CalculateHp(-Me.roleInfo.maxHp, Ai, 0);
+        Assert.Equal(RoleState.Death, Me.roleInfo.roleState);
+        Assert.True(host.Until(() => LoseScript.Instance.shibaiPanel.activeSelf, 10));
+        Assert.False(WinScript.Instance.shengliPanel.activeSelf);
+        Assert.Equal(1000, Account.wealth);
+    }
+
+    [Fact]
+    public void TimeRunningOutIsALoss()
+    {
+        var host = InLevel0();
+        StageCtro.Instant.timeCount = 180;
+        Assert.True(host.Until(() => LoseScript.Instance.shibaiPanel.activeSelf, 5));
+        Assert.NotEqual(RoleState.Death, Ai.roleInfo.roleState);
+        Assert.NotEqual(RoleState.Death, Me.roleInfo.roleState);
     }
 }
