@@ -117,9 +117,7 @@ public class CreatBall : MonoBehaviour {
 		Transform t=null;
 		float d=2000f;
 		foreach(KeyValuePair<int,GameObject> obj in CreatBall.Instant.propDict){
-			// These checks look at spot keys, not pickup ids, so which pickup types count depends
-			// on the spot.
-			if(obj.Key==1||obj.Key==2){
+			if(obj.Value.GetComponent<PropCtro>().GetPropId()<2){
 				float x=Vector3.Distance(player.transform.position,obj.Value.transform.position);
 				if(x<d){
 					d=x;
@@ -136,7 +134,7 @@ public class CreatBall : MonoBehaviour {
 		Transform t=null;
 		float d=2000f;
 		foreach(KeyValuePair<int,GameObject> obj in CreatBall.Instant.propDict){
-			if(obj.Key==3||obj.Key==4){
+			if(obj.Value.GetComponent<PropCtro>().GetPropId()>=2){
 				float x=Vector3.Distance(player.transform.position,obj.Value.transform.position);
 				if(x<d){
 					d=x;
