@@ -162,4 +162,13 @@ public class BattleJobsTests
         Assert.NotEqual(RoleState.Death, Ai.roleInfo.roleState);
         Assert.NotEqual(RoleState.Death, Me.roleInfo.roleState);
     }
+
+    [Fact]
+    public void TheAiFindsTheNearestPickupOfEachKind()
+    {
+        InLevel0();
+        CreatBall.Instant.CreatProps("1|2~3|0");                // spot 1 a big power pickup, spot 3 a big HP one
+        Assert.Equal(CreatBall.Instant.propDict[3].transform, Ai.GetNearHpBall());
+        Assert.Equal(CreatBall.Instant.propDict[1].transform, Ai.GetNearPowerBall());
+    }
 }
