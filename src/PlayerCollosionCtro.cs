@@ -275,8 +275,6 @@ public class PlayerCollosionCtro : MonoBehaviour {
         }
 
 
-        // The small energy pickup plays a different passive effect and sends the code "2", unlike
-        // the other pickups which send "6".
         if (other.gameObject.tag.Equals(MyData.Tag.SmallPower.ToString()) && myPlayer.roleInfo.power < myPlayer.roleInfo.maxPower)
         {
 
@@ -284,14 +282,14 @@ public class PlayerCollosionCtro : MonoBehaviour {
             {
                 if (FrameworkInit.Instance.isSingleGame)
                 {
-                    GameObject obj = Instantiate(Resources.Load("Skill/PassiveSkill02")) as GameObject;
+                    GameObject obj = Instantiate(Resources.Load("Skill/PassiveSkill06")) as GameObject;
                     obj.transform.parent = this.transform;
                     obj.transform.localPosition = Vector3.zero;
                     Destroy(obj, 1.0f);
                 }
                 else if (myPlayer.roleInfo.sessionId == BattleManage.Instant.battleData.sessionId)
                 {
-                    SocketManage.battleClient.SendClient(myPlayer.roleInfo.suid, SocketSend.BattleSend.PassiveSkill, "2");
+                    SocketManage.battleClient.SendClient(myPlayer.roleInfo.suid, SocketSend.BattleSend.PassiveSkill, "6");
                 }
             }
 
