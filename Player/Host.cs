@@ -57,6 +57,7 @@ namespace Player
                     case "show": return Show();
                     case "call": return Call(rest);
                     case "set": return Set(rest);
+                    case "click": return Click(rest);
                     case "key": Input.PressKey(Enum.Parse<KeyCode>(rest, true)); return "";
                     case "axis": var a = rest.Split(' '); Input.SetAxis(a[0], F(a[1])); return "";
                     case "wait": RunFor(F(rest)); return "";
@@ -123,6 +124,15 @@ namespace Player
             var t = g.GetComponents<Text>().FirstOrDefault();
             if (t == null) return "no InputField at " + w[0] + "\n";
             t.text = value;
+            return "";
+        }
+
+        // Presses the Button at that path: its onClick with the scene's calls and those the game added.
+        string Click(string path)
+        {
+            var b = EngineHost.Scenes().SelectMany(s => s.roots).SelectMany(r => All(r.transform, r.name)).FirstOrDefault(x => x.path == path).g?.GetComponent<Button>();
+            if (b == null) return "no button " + path + "\n";
+            b.onClick.Invoke();
             return "";
         }
 

@@ -11,6 +11,8 @@ namespace Player
     {
         static void LobbyHUD()
         {
+            // first, so its Start (which hides the dialogue) runs before the lobby's opens the guide's
+            Dialogs(Root("ScenarioManager_YD", "ScenarioManager_YD"), "ScenarioManager_YD");
             var g = Root("LobbyHUD", "LobbyHUDControl", "tuoluolingjianScript", "gerenxinxiScript", "xiugaitouxiangScript",
                 "Pipeifangjian", "Gold", "Diamond", "Gold1", "Diamond1", "Shezhi", "Duihuan");
             // the workshop's top models
@@ -25,7 +27,6 @@ namespace Player
             Template(g, "tuoluolingjianScript", "tuoluoPrefabs", "tuoluoObjScript");
             Template(g, "tuoluolingjianScript", "lingjianPrefabs", "lingjianScript");
             Hide(g, "Pipeifangjian", "pipeichenggongPanel", "pipeiText", "pipeiTimeText", "pipeichenggongName1v1");
-            Dialogs(Root("ScenarioManager_YD", "ScenarioManager_YD"), "ScenarioManager_YD");
         }
 
         // The loading screen between the lobby and a battle (LoadLevel.loadLevel); its panels and portraits start hidden.
@@ -69,6 +70,7 @@ namespace Player
             Hide(g, "FuhuoScript", "fuhuoPanel");
             Hide(g, "ChoujiangScript", "choujiangPanel");
             Hide(g, "GameHUDControl", "jisha", "zhandouxiangqingPanel");
+            foreach (var (f, m) in new[] { ("fashe", "tuoluozhuan"), ("jiasu", "attackJiasu"), ("hudun", "attackHudun") }) OnClick(g, "GameHUDControl", f, m);
             Root("SkillJoyStick", "ETCJoystick", "SkillJoyStick");
             Dialogs(Root("ScenarioManager", "ScenarioManager"), "ScenarioManager");
             Dialogs(Root("ScenarioManager_YD", "ScenarioManager_YD"), "ScenarioManager_YD");

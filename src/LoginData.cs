@@ -33,6 +33,8 @@ public class LoginData
     public int newbiebag;
     public int marsbag;
     public string standArchive;     //单机存档
+    public int zdtempo;             //战斗引导进度 GameData.game_jindu
+    public int jmtempo;             //界面引导进度 GameData.ui_jindu
 
     public int[] getSkinData()
     {

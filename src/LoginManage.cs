@@ -118,6 +118,8 @@ public class LoginManage
     {
         loginData = data;
         isLogin = true;
+        GameData.Instance.game_jindu = data.zdtempo;
+        GameData.Instance.ui_jindu = data.jmtempo;
     }
 
     public void SetLoginData(RequestStruct data)
