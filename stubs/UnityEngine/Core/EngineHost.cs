@@ -59,6 +59,15 @@ namespace UnityEngine
             SceneManagement.SceneManager.Process();
         }
 
+        // As in Unity, an exception left unhandled on one of the game's own threads (its socket readers) is logged and ends
+        // only that thread, not the program.
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Init()
+        {
+            try { System.Runtime.ExceptionServices.ExceptionHandling.SetUnhandledExceptionHandler(e => { Debug.LogException(e); return true; }); }
+            catch (InvalidOperationException) { }
+        }
+
         // Drops all engine state (tests); $GAME_PERSISTENT_DATA_PATH is read again.
         public static void Reset()
         {
