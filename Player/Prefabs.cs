@@ -18,23 +18,18 @@ namespace Player
                 "xiugaitouxiangScript.headList=12 tuoluolingjianScript.myXXbg=6 tuoluolingjianScript.myXX=6 " +
                 "tuoluolingjianScript.xingxingTexiaoLB=6 tuoluolingjianScript.yueliangTexiaoLB=6 " +
                 "tuoluolingjianScript.taiyangTexiaoLB=6 tuoluolingjianScript.zuzhuangBiaoqian=4 " +
-                "tuoluolingjianScript.zuzhuangBiaoqian1=4 tuoluolingjianScript.upStarXXbg=6 tuoluolingjianScript.upStarXX=6 " +
-                "tuoluolingjianScript.expTexiao=5 Pipeifangjian.pipeiText=3 Pipeifangjian.pipeichenggongPanel=3 " +
-                "Pipeifangjian.pipeichenggongHead1v1=2 Pipeifangjian.pipeichenggongHeadKuang1v1=2 " +
-                "Pipeifangjian.pipeichenggongName1v1=2 Pipeifangjian.pipeichenggongHead2v2=4 " +
-                "Pipeifangjian.pipeichenggongHeadKuang2v2=4 Pipeifangjian.pipeichenggongName2v2=4 " +
-                "Pipeifangjian.pipeichenggongHeadLuandou=4 Pipeifangjian.pipeichenggongHeadKuangLuandou=4 " +
-                "Pipeifangjian.pipeichenggongNameLuandou=4 ScenarioManager_YD.im_text=5 LoadingHUDControl.panel=3 " +
-                "PlayerAmiCtro.aims=8 Pipeifangjian.pipeiTimeText=3 tishengduanweiScript.texiao=8 " +
-                "tuoluolingjianScript.itemNum=5 GameData.headSprite=12 GameData.xinSprite=8 GameData.kuiSprite=8 " +
-                "GameData.zuoSprite=4 GameData.jianSprite=4 GameData.lingjianXin=8 GameData.lingjianKui=8 " +
-                "GameData.lingjianZuo=4 GameData.lingjianJian=4 GameData.xingxing_Xiao=6 GameData.xingxing_Da=6 " +
-                "GameData.jiangliIcon=4 GameData.kongjianJiangliIcon=4 GameData.zhudongjineng=9 GameData.beidongjineng=9 " +
-                "GameData.itemSprite=12 GameData.chengjiuName=19 LobbyHUDControl.allPaimingSprite=3 " +
-                "LobbyHUDControl.levelLongSprite=8 LobbyHUDControl.levelRenSprite=8 LobbyHUDControl.levelNameSprite=8 " +
-                "tuoluolingjianScript.lingjianIconBg=4 haoyouScript.wangluo=4 renwuScript.wangluo=4 chengjiuScript.wangluo=4 " +
-                "ContentCtr.wangluo=4 qiandaoScript.day=7 " +
-                "tuoluolingjianScript.xingxingTexiao=6 tuoluolingjianScript.yueliangTexiao=6 tuoluolingjianScript.taiyangTexiao=6").Split(' '))
+                "tuoluolingjianScript.zuzhuangBiaoqian1=4 tuoluolingjianScript.upStarXXbg=6 " +
+                "tuoluolingjianScript.upStarXX=6 tuoluolingjianScript.expTexiao=5 Pipeifangjian.pipeiText=3 " +
+                "Pipeifangjian.pipeichenggongPanel=3 Pipeifangjian.pipeichenggongHead1v1=2 " +
+                "Pipeifangjian.pipeichenggongHeadKuang1v1=2 Pipeifangjian.pipeichenggongName1v1=2 " +
+                "Pipeifangjian.pipeichenggongHead2v2=4 Pipeifangjian.pipeichenggongHeadKuang2v2=4 " +
+                "Pipeifangjian.pipeichenggongName2v2=4 Pipeifangjian.pipeichenggongHeadLuandou=4 " +
+                "Pipeifangjian.pipeichenggongHeadKuangLuandou=4 Pipeifangjian.pipeichenggongNameLuandou=4 " +
+                "ScenarioManager_YD.im_text=5 LoadingHUDControl.panel=3 PlayerAmiCtro.aims=8 " +
+                "Pipeifangjian.pipeiTimeText=3 tishengduanweiScript.texiao=8 tuoluolingjianScript.itemNum=5 " +
+                "renwuScript.wangluo=4 chengjiuScript.wangluo=4 qiandaoScript.day=7 " +
+                "tuoluolingjianScript.xingxingTexiao=6 tuoluolingjianScript.yueliangTexiao=6 " +
+                "tuoluolingjianScript.taiyangTexiao=6").Split(' '))
                 EngineHost.ArrayLengths[e.Split('=')[0]] = int.Parse(e.Split('=')[1]);
         }
 
@@ -61,7 +56,8 @@ namespace Player
         }
 
         // The UI windows and list rows the game instantiates, with the scripts on their roots.
-        const string UI = "haoyouduizhan/haoyouduizhan_panel=haoyouduizhanScript level/GuanKaJianJie=levelInfoScript " +
+        const string UI = "qiandao/DayAward_panel=qiandaoScript chengjiu/chengjiu_panel=chengjiuScript renwu/renwu_panel=renwuScript " +
+            "renwu/renwuObj=renwuObjScript chengjiu/chengjiuObj=chengjiuObjScript haoyouduizhan/haoyouduizhan_panel=haoyouduizhanScript level/GuanKaJianJie=levelInfoScript " +
             "level/YingChuang_Kuang=yingchuangScript duanwei/tishengduanwei=tishengduanweiScript " +
             "haoyouduizhan/HaoYouYaoQingXiaoXi=tongyiduizhanScript haoyouduizhan/HaoYouBG_Obj=HaoYouBG_Obj_Script " +
             "haoyouduizhan/PlayerTouXiang_OBJ=tichuRoomScript " +
