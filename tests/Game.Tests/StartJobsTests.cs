@@ -19,6 +19,13 @@ public class StartJobsTests : IDisposable
     }
 
     static bool Shows(Host host, string text) => host.Execute("show").Contains(text);
+    // Types into the field the script shows (the Player's set command, at that object's path).
+    static void Type(Host host, Component field, string text)
+    {
+        string path = field.name;
+        for (var t = field.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
+        host.Do("set " + path + " " + text);
+    }
     static bool Online(string suid) => ((System.Collections.IDictionary)typeof(GameServer.Server).GetField("online", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(TestGame.Server)).Contains(suid);
 
     static Host LoggedIn(string device = null)
@@ -62,8 +69,8 @@ public class StartJobsTests : IDisposable
         var host = LoggedIn();
         void Login(string a, string p)
         {
-            host.Do("set qiehuanzhanghao/zhanghaoText/zhanghaoText " + a);
-            host.Do("set qiehuanzhanghao/mimaText/mimaText " + p);
+            Type(host, qiehuanzhenghaoScript.Instance.zhanghaoText, a);
+            Type(host, qiehuanzhenghaoScript.Instance.mimaText, p);
             host.Do("call qiehuanzhenghaoScript.denglu");
         }
         Login("nobody", "pw1");
