@@ -15,6 +15,7 @@ public class StartJobsTests : IDisposable
         SdkControl.isUidGet = false;
         GameData.save_Suid = GameData.save_Account = GameData.save_Passwold = null;
         SaveData.gameNum = 0;
+        GameData.xiugainicheng = GameData.shangchuantouxiang = 0;
         GameData.yinyue = GameData.yinxiao = GameData.zhendong = 1;
     }
 
@@ -156,5 +157,102 @@ public class StartJobsTests : IDisposable
         SocketManage.onlineClient.heartTime = 118;    // two minutes without a touch or a message sent, less two seconds
         Assert.True(host.Until(() => Shop.Instance.duanxianPlane.activeSelf));
         Assert.Equal("长时间无操作，已从服务器断开。", Shop.Instance.duanxianText.text);
+    }
+
+    [Fact]
+    public void ProfileShowsTheRecordThenRenamesFreeChoosesAHeadAndRedeemsACode()
+    {
+        var host = InLobby();
+        var me = gerenxinxiScript.Instance;
+        host.Do("call gerenxinxiScript.openGerenxinxi");
+        Assert.True(host.Until(() => me.gerenxinxiPanel.activeSelf && me.nameText.text == LoginManage.Instant.loginData.name));
+        host.Do("call gerenxinxiScript.openXiugaiziliao");
+        Assert.Equal("免费", me.xiugaiPrice.text);
+        string name = "新" + Environment.TickCount % 10000;
+        Type(host, me.nicheng, name);
+        host.Do("call gerenxinxiScript.setXingbie 1");
+        host.Do("call gerenxinxiScript.xiugaiziliao");
+        Assert.True(host.Until(() => LobbyHUDControl.Instance.myName.text == name));
+        host.RunFor(1);
+        Assert.Equal(100, GameData.diamond);                                   // the first rename is free
+        host.Do("call gerenxinxiScript.openGenghuantouxiang");
+        host.Do("call xiugaitouxiangScript.setHead 3");
+        host.Do("call xiugaitouxiangScript.xiugai");
+        Assert.True(host.Until(() => LoginManage.Instant.loginData.portrait == "3"));
+        TestGame.Server.AddCode("C" + name, "10:0:300");
+        host.Do("call gerenxinxiScript.openDuihuanma");
+        Type(host, me.cdkText, "C" + name);
+        host.Do("call gerenxinxiScript.cdkDuihuan");
+        Assert.True(host.Until(() => GameData.gold == 1300));
+        host.Do("call gerenxinxiScript.cdkDuihuan");                           // a used code
+        Assert.True(host.Until(() => Shows(host, "兑换码已被使用")));
+        Type(host, me.cdkText, "WRONG" + name);
+        host.Do("call gerenxinxiScript.cdkDuihuan");
+        Assert.True(host.Until(() => Shows(host, "兑换码有误")));
+    }
+
+    [Fact]
+    public void RenameRefusalsAndItsPriceAfterTheFreeOne()
+    {
+        string n = (Environment.TickCount % 1000).ToString();
+        TestGame.Server.AddAccount("t" + Environment.TickCount, "pw", "已占用" + n);
+        var host = InLobby();
+        var me = gerenxinxiScript.Instance;
+        host.Do("call gerenxinxiScript.openGerenxinxi");
+        Assert.True(host.Until(() => me.nameText.text == LoginManage.Instant.loginData.name));
+        void Rename(string name, string tip)
+        {
+            host.Do("call gerenxinxiScript.openXiugaiziliao");
+            Type(host, me.nicheng, name);
+            host.Do("call gerenxinxiScript.xiugaiziliao");
+            if (tip != null) Assert.True(host.Until(() => Shows(host, tip)), tip);
+        }
+        string old = LoginManage.Instant.loginData.name;
+        Rename("", null);
+        Rename(old, "昵称相同，无法修改");
+        Rename("一二三四五六七", "最多输入6个字");
+        Rename("大笨蛋", "存在敏感字，无法使用");
+        Rename("已占用" + n, "玩家昵称已存在");
+        Assert.Equal(old, LoginManage.Instant.loginData.name);
+        Rename("甲" + n, "修改成功");                                          // free
+        Rename("乙" + n, "修改成功");                                          // 100 diamonds
+        Assert.True(host.Until(() => GameData.diamond == 0));
+        string paid = LoginManage.Instant.loginData.name;
+        Rename("丙", null);                                                     // too few diamonds: to the shop
+        host.RunFor(2);
+        Assert.Equal(paid, LoginManage.Instant.loginData.name);
+    }
+
+    [Fact]
+    public void BindingChecksTheFieldsRefusesATakenAccountThenTheNextStartLogsInWithIt()
+    {
+        string device = Guid.NewGuid().ToString("N"), account = "b" + device.Substring(0, 8), taken = "t" + device.Substring(0, 8);
+        TestGame.Server.AddAccount(taken, "secret1");
+        var host = InLobby(device);
+        var me = gerenxinxiScript.Instance;
+        host.Do("call gerenxinxiScript.openBangdingzhanghao");
+        void Bind(string a, string p1, string p2, string tip)
+        {
+            Type(host, me.zhanghaobangdingText, a);
+            Type(host, me.mimabangdingText1, p1);
+            Type(host, me.mimabangdingText2, p2);
+            host.Do("call gerenxinxiScript.bangdingzhanghao");
+            Assert.True(host.Until(() => Shows(host, tip)), tip);
+        }
+        Bind(account, "", "", "请正确输入账号密码");
+        Bind(account, "12345", "12345", "账号密码不能小于6个字符");
+        Bind(account, "123456", "654321", "两次密码不相同");
+        Bind("GM" + account, "123456", "123456", "账号存在敏感字，无法使用");
+        Bind(taken, "123456", "123456", "账号已存在");
+        Bind(account, "123456", "123456", "账号绑定成功");
+        Assert.False(me.bangdingzhanghaoButton.activeSelf);
+        string suid = LoginManage.Instant.suid;
+        Dispose();                                  // a new process: the account the device saved logs in
+        host = TestGame.Boot(device);
+        Assert.Equal(account, GameData.save_Account);
+        host.Do("call StartHUDControl.tiaoguo");
+        Assert.True(host.Until(() => LoginManage.Instant.isLogin, 30));
+        Assert.Equal(suid, LoginManage.Instant.suid);
+        Assert.True(host.Until(() => Shows(host, "text=\"" + account + "\"")));
     }
 }
