@@ -255,4 +255,29 @@ public class StartJobsTests : IDisposable
         Assert.Equal(suid, LoginManage.Instant.suid);
         Assert.True(host.Until(() => Shows(host, "text=\"" + account + "\"")));
     }
+
+    [Fact]
+    public void AnUploadedPictureBecomesTheHeadAndIsDeletedOnceNotInUse()
+    {
+        var host = InLobby();
+        var heads = LoginManage.Instant.headImageStateList;
+        host.Do("call gerenxinxiScript.openGenghuantouxiang");
+        host.Do("call xiugaitouxiangScript.xiangcexuanqu");                    // the desktop picture: read, shown, uploaded
+        Assert.True(host.Until(() => xiugaitouxiangScript.Instance.zixuanHead.sprite is Sprite p && p.texture != null));
+        Assert.True(host.Until(() => LoadAndroidImage.list_head.Count == 0));  // kept as <iuid>.png once the server took it
+        host.Do("call gerenxinxiScript.openGenghuantouxiang");
+        Assert.True(host.Until(() => heads.Count == 1));
+        string iuid = heads[0].iuid;
+        Assert.True(System.IO.File.Exists(FrameworkInit.downPath + iuid + ".png"));
+        host.Do("call xiugaitouxiangScript.xiangcexuanqu");
+        host.Do("call xiugaitouxiangScript.xiugai");
+        Assert.True(host.Until(() => LoginManage.Instant.loginData.portrait == iuid));
+        host.Do("call xiugaitouxiangScript.removeHead");
+        Assert.True(host.Until(() => Shows(host, "该头像正在使用，请更换后再删除")));
+        host.Do("call xiugaitouxiangScript.setHead 1");
+        host.Do("call xiugaitouxiangScript.xiugai");
+        Assert.True(host.Until(() => LoginManage.Instant.loginData.portrait == "1"));
+        host.Do("call xiugaitouxiangScript.removeHead");
+        Assert.True(host.Until(() => heads.Count == 0));
+    }
 }
