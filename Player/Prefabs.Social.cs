@@ -48,6 +48,10 @@ namespace Player
             g.AddComponent(Type(e.Split(' ')[1]));
             if (bar != null)
                 foreach (var f in new[] { "yijianlingqu", "yilingqu" }) Set(g, "KongJianPannelInit", f, Child(bar, f));
+            // a mail's buttons start hidden: the list shows those the mail allows
+            if (path.EndsWith("GetMail"))
+                foreach (var f in new[] { "lingquButton", "huifuButton", "shanchuButton" })
+                    ((Component)typeof(mailInfoScript).GetField(f).GetValue(g.GetComponent<mailInfoScript>())).gameObject.SetActive(false);
             // the gift toggles start off
             if (path.EndsWith("SendMail"))
                 foreach (var f in new[] { "zengsongjinbi", "zengsongzuanshi" })

@@ -95,6 +95,8 @@ public class SocialJobsTests
         Do(h, "call mailObjScript.open");
         Assert.True(EmailManage.Instant.emailList[0].isOpenMail());
         Assert.Contains("text=\"欢迎\"", h.Do("show"));
+        var info = ContentCtr.Instance.mailInfoObj.GetComponent<mailInfoScript>();
+        Assert.Equal((true, false), (info.lingquButton.gameObject.activeSelf, info.shanchuButton.gameObject.activeSelf));
         Do(h, "call mailInfoScript.lingqu");
         // gold, diamonds and an exp card, each applied, and the reward window
         Assert.Equal((gold + 100, diamond + 10, card + 1), (GameData.gold, GameData.diamond, BagManage.Instant.toupieBag.tl_expCard[0].num));
