@@ -1656,8 +1656,8 @@ public class tuoluolingjianScript : MonoBehaviour {
 	public void suijiName(){
 		Music.Instance ().playSound ("SureButton");
 		string name = string.Empty;
-		name += GameData.Instance.tuoluoXingObj.dataArray [LobbyHUDControl.Instance.rand.Next (0 , GameData.Instance.tuoluoXingObj.dataArray.Length - 1)].Xing;
-		name += GameData.Instance.tuoluoMingObj.dataArray [LobbyHUDControl.Instance.rand.Next (0 , GameData.Instance.tuoluoMingObj.dataArray.Length - 1)].Ming;	
+		name += GameData.Instance.tuoluoXingObj.dataArray [LobbyHUDControl.Instance.rand.Next (0 , GameData.Instance.tuoluoXingObj.dataArray.Length)].Xing;
+		name += GameData.Instance.tuoluoMingObj.dataArray [LobbyHUDControl.Instance.rand.Next (0 , GameData.Instance.tuoluoMingObj.dataArray.Length)].Ming;	
 
 		tuoluoName.text = name;
 	}

@@ -31,12 +31,12 @@ public class ProgressJobsTests
     static IEnumerable<Transform> All(Transform t) => new[] { t }.Concat(Enumerable.Range(0, t.childCount).SelectMany(i => All(t.GetChild(i))));
     static bool Shows(Host host, string text) => host.Execute("show").Contains(text);
 
-    static void Rename(Host host, string name)
+    static void Rename(Host host, string name, bool answered = true)
     {
         host.Do("call tuoluolingjianScript.openSetName");
         tuoluolingjianScript.Instance.tuoluoName.text = name;
         host.Do("call tuoluolingjianScript.setName");
-        host.Until(() => tuoluolingjianScript.Instance.getTuoluo().gyroName == name, 2);
+        if (answered) host.Until(() => tuoluolingjianScript.Instance.getTuoluo().gyroName == name);
     }
 
     [Fact]
@@ -52,7 +52,7 @@ public class ProgressJobsTests
         Assert.True(row.transform.GetChild(4).gameObject.activeSelf);   // the claim button
         int gold = GameData.gold;
         row.lingqu();
-        Assert.True(host.Until(() => AchievementManager.Instant.getRecive()[5] == 1, 3));
+        Assert.True(host.Until(() => AchievementManager.Instant.getRecive()[5] == 1));
         Assert.Equal(gold + 500, GameData.gold);
         Assert.True(Shows(host, "金币x500"));
     }
@@ -73,11 +73,12 @@ public class ProgressJobsTests
         for (int i = 0; i < 3; i++)
         {
             Row<renwuObjScript>(i.ToString()).lingqu();
-            Assert.True(host.Until(() => m.missionReceive[i] == 1, 3));
+            Assert.True(host.Until(() => m.missionReceive[i] == 1));
+            host.RunFor(0.2f);   // the rebuilt rows start
         }
         Assert.True(Shows(host, "text=\"3/3\""));
         host.Do("call renwuScript.lingquAll");
-        Assert.True(host.Until(() => m.allMissionReceive == 1, 3));
+        Assert.True(host.Until(() => m.allMissionReceive == 1));
     }
 
     [Fact]
@@ -88,7 +89,7 @@ public class ProgressJobsTests
         host.Do("call LobbyHUDControl.openShop 3");
         host.RunFor(0.5f);
         host.Do("call qiandaoScript.qiandao");
-        Assert.True(host.Until(() => SignManage.Instant.isSignIn == 1, 3));
+        Assert.True(host.Until(() => SignManage.Instant.isSignIn == 1));
         Assert.Equal(gold + 100, GameData.gold);
         Assert.Equal(1, SignManage.Instant.SignInNumMax);
         Assert.True(Shows(host, "qiandaoNum text=\"1\""));
@@ -103,7 +104,7 @@ public class ProgressJobsTests
         host.RunFor(0.5f);
         int gold = GameData.gold;
         Row<chengjiuObjScript>("0").lingqu();   // 15 kills needed
-        Assert.True(host.Until(() => Shows(host, "数据异常"), 3));
+        Assert.True(host.Until(() => Shows(host, "数据异常")));
         Assert.Equal(0, AchievementManager.Instant.getRecive()[0]);
         Assert.Equal(gold, GameData.gold);
         Assert.False(LobbyHUDControl.Instance.chengjiu);   // the list is fetched again on the next open
@@ -111,7 +112,7 @@ public class ProgressJobsTests
         host.Do("call LobbyHUDControl.openShop 3");
         host.RunFor(0.5f);
         host.Do("call qiandaoScript.qiandao");
-        Assert.True(host.Until(() => SignManage.Instant.isSignIn == 1, 3));
+        Assert.True(host.Until(() => SignManage.Instant.isSignIn == 1));
         gold = GameData.gold;
         host.Do("call qiandaoScript.qiandao");
         host.RunFor(1);
@@ -136,24 +137,26 @@ public class ProgressJobsTests
             host.Do("call tuoluolingjianScript.setZuzhuangShuxing 0");
             host.RunFor(1.1f);
         }
-        Assert.Empty(BagManage.Instant.buyQovdInfoDict);
+        Assert.True(host.Until(() => BagManage.Instant.buyQovdInfoDict.Count == 0));
         Assert.Equal(200, LoginManage.Instant.loginData.wealth);   // the server's account
         host.Do("call tuoluolingjianScript.zuhe");
         host.Do("call tuoluolingjianScript.zuhe1");
-        Assert.True(host.Until(() => w.list.Count == 2, 5));
+        Assert.True(host.Until(() => w.list.Count == 2));
         host.RunFor(0.2f);
         Assert.True(Shows(host, "新的陀螺已组合成功"));
         var top = BagManage.Instant.toupieList.First(t => t.gyroName == "我的新陀螺");
         Assert.Equal(new[] { 1, 0, 0, 0 }, top.skinData);
         MyHttp.Instance.StartCoroutine(MyHttp.Instance.GetTuopieChip(LoginManage.Instant.suid));   // the parts as the server holds them
-        host.RunFor(1);
-        Assert.Equal(0, BagManage.Instant.toupieBag.tl_xin[1].num + BagManage.Instant.toupieBag.tl_kui[0].num);
+        Assert.True(host.Until(() => BagManage.Instant.toupieBag.tl_xin[1].num + BagManage.Instant.toupieBag.tl_kui[0].num == 0));
         Row<tuoluoObjScript>(BagManage.Instant.toupieList.IndexOf(top).ToString()).xuanzhong();
+        host.RunFor(1.5f);
+        Assert.Same(top.skinData, w.tuoluoliebiao3d.GetComponent<TuoLuoSkin>().TL_Skin);   // the 3D preview
+        Assert.True(w.tuoluoShuxing.GetComponent<TFTRadarChart>().values.All(v => v > 0));   // the radar chart
         Rename(host, "旋风");
         Assert.Equal("旋风", top.gyroName);
         Assert.Equal(0, GameData.diamond);
         host.Do("call tuoluolingjianScript.setChuzhan");
-        Assert.True(host.Until(() => LoginManage.Instant.loginData.id == top.iuid, 3));
+        Assert.True(host.Until(() => LoginManage.Instant.loginData.id == top.iuid));
         Assert.Equal("1_0_0_0", LoginManage.Instant.loginData.skin);
         host.Do("call tuoluolingjianScript.back true");
         Assert.False(w.tuoluoPanel.activeSelf);
@@ -166,7 +169,7 @@ public class ProgressJobsTests
         var host = Lobby();
         gerenxinxiScript.Instance.cdkText.text = "CARDS5";
         host.Do("call gerenxinxiScript.cdkDuihuan");
-        Assert.True(host.Until(() => BagManage.Instant.toupieBag.tl_expCard[3].num == 1, 3));
+        Assert.True(host.Until(() => BagManage.Instant.toupieBag.tl_expCard[3].num == 1));
         var w = tuoluolingjianScript.Instance;
         host.Do("call tuoluolingjianScript.openTuoluo");
         var top = w.getTuoluo();
@@ -174,12 +177,12 @@ public class ProgressJobsTests
         for (int i = 0; i < 5; i++) { host.Do("call tuoluolingjianScript.useItem 2"); host.RunFor(0.3f); }
         Assert.Equal(5, top.gyrolevel);
         host.Do("call tuoluolingjianScript.closeUpStar");   // the card uses go to the server, whose answer is kept
-        Assert.True(host.Until(() => BagManage.Instant.toupieCradInfoDict.Count == 0, 3));
+        Assert.True(host.Until(() => BagManage.Instant.toupieCradInfoDict.Count == 0));
         top = w.getTuoluo();
         Assert.Equal(5, top.gyrolevel);
         host.Do("call tuoluolingjianScript.openUpStar");
         host.Do("call tuoluolingjianScript.useItem 3");
-        Assert.True(host.Until(() => w.getTuoluo().advance == 1, 3));
+        Assert.True(host.Until(() => w.getTuoluo().advance == 1));
         Assert.Equal(0, w.getTuoluo().gyrolevel);
 
         // a second top from the parts held, dismantled for gold
@@ -187,14 +190,14 @@ public class ProgressJobsTests
         host.Do("call tuoluolingjianScript.openZuzhuang");
         for (int t = 0; t < 4; t++) { host.Do("call tuoluolingjianScript.setZuzhuangBiaoqian " + t); host.Do("call tuoluolingjianScript.setZuzhuangShuxing 0"); host.RunFor(1.1f); }
         host.Do("call tuoluolingjianScript.zuhe1");
-        Assert.True(host.Until(() => w.list.Count == 2, 5));
+        Assert.True(host.Until(() => w.list.Count == 2));
         host.RunFor(0.2f);
         int gold = GameData.gold;
         var other = BagManage.Instant.toupieList.First(t => t.isplay == 0);
         Row<tuoluoObjScript>(BagManage.Instant.toupieList.IndexOf(other).ToString()).xuanzhong();
         host.Do("call tuoluolingjianScript.openFenjie");
         host.Do("call tuoluofenjieScript.queding");
-        Assert.True(host.Until(() => w.list.Count == 1, 3));
+        Assert.True(host.Until(() => w.list.Count == 1));
         Assert.True(GameData.gold > gold);
         Assert.True(Shows(host, "分解成功"));
     }
@@ -215,11 +218,11 @@ public class ProgressJobsTests
 
         foreach (var (name, tip) in new[] { ("我的陀螺", "昵称相同，无法修改"), ("一二三四五六七", "最多输入6个字"), ("大笨蛋", "存在敏感字，无法使用") })
         {
-            Rename(host, name);
+            Rename(host, name, false);
             Assert.True(Shows(host, tip));
         }
         Rename(host, "旋风");
-        Rename(host, "闪电");   // the first cost the 100 diamonds held
+        Rename(host, "闪电", false);   // the first cost the 100 diamonds held
         Assert.Equal("旋风", top.gyroName);
         Assert.True(Shows(host, "钻石不足！"));
         Assert.True(Shop.Instance.diamondPlane.activeSelf);
@@ -243,7 +246,7 @@ public class ProgressJobsTests
         Assert.Equal(3, BagManage.Instant.toupieBag.tl_expCard[0].num);
         Assert.True(Shows(host, "小经验卷+1"));
         host.Do("call Shop.closeShop 0");   // the queued buy goes to the server
-        Assert.True(host.Until(() => BagManage.Instant.buyQovdInfoDict.Count == 0, 3));
+        Assert.True(host.Until(() => BagManage.Instant.buyQovdInfoDict.Count == 0));
         Assert.Equal(900, LoginManage.Instant.loginData.wealth);
 
         var log = new System.Text.StringBuilder();
@@ -253,14 +256,19 @@ public class ProgressJobsTests
         {
             host.Do("call LobbyHUDControl.openShop 1");
             host.Do("call Shop.buyDiamond 0");   // 5 yuan of diamonds, through SdkControl.onBilling and SdkManager
-            Assert.True(host.Until(() => log.ToString().Contains("sdk c:3"), 3));   // billingMsg.do: unpaid
+            Assert.True(host.Until(() => log.ToString().Contains("sdk c:3")));   // billingMsg.do: unpaid
         }
         finally { EngineHost.Log = was; }
+        host.Do("call LobbyHUDControl.openLibao 0");   // the first-charge gift pack, straight to billing (commercial switch on)
         host.RunFor(1);
         Assert.Equal(900, GameData.gold);
         Assert.Equal(100, GameData.diamond);
         Assert.Equal(100, LoginManage.Instant.loginData.diamond);
+        Assert.Equal(0, GameData.shouchonglibao);
         Assert.False(Shows(host, "购买成功"));
+        host.Do("call Shop.buyItem 3");   // an advance card, 50 diamonds
+        Assert.Equal(50, GameData.diamond);
+        Assert.Equal(1, BagManage.Instant.toupieBag.tl_expCard[3].num);
     }
 
     [Fact]
