@@ -13,7 +13,6 @@ namespace Player
         {
             var g = Root("LobbyHUD", "LobbyHUDControl", "tuoluolingjianScript", "gerenxinxiScript", "xiugaitouxiangScript",
                 "Pipeifangjian", "Gold", "Diamond", "Gold1", "Diamond1", "Shezhi", "Duihuan");
-            g.AddComponent<RectTransform>();
             // the workshop's top models
             foreach (var f in new[] { "anniutuoluo3d", "tuoluoliebiao3d", "zuzhuangtuoluo3d", "qianghuatuoluo3d", "gaimingtuoluo3d", "fenjietuoluo3d" })
                 Top(Field(g, "tuoluolingjianScript", f, "TuoLuoZuZHuang", "TuoLuoSkin"));
@@ -25,7 +24,7 @@ namespace Player
             Template(g, "LobbyHUDControl", "allPaihangPrefabs", "paihangInfo1");
             Template(g, "tuoluolingjianScript", "tuoluoPrefabs", "tuoluoObjScript");
             Template(g, "tuoluolingjianScript", "lingjianPrefabs", "lingjianScript");
-            Hide(g, "Pipeifangjian", "pipeichenggongPanel", "pipeiText", "pipeichenggongName1v1");
+            Hide(g, "Pipeifangjian", "pipeichenggongPanel", "pipeiText", "pipeiTimeText", "pipeichenggongName1v1");
             Dialogs(Root("ScenarioManager_YD", "ScenarioManager_YD"), "ScenarioManager_YD");
         }
 
@@ -46,6 +45,7 @@ namespace Player
             Set(b, "CreatBall", "initPos", Points(b, "initPos"));
             var c = Root("Main Camera", "UnityEngine.Camera", "CameraControl", "CameraPath");
             Set(c, "CameraControl", "cPath", c.GetComponent(Type("CameraPath")));
+            ClipEvent(c, "pathFinish", 3);
             var h = Root("ShouHunJia", "ShouHunJia");
             Top(Field(h, "ShouHunJia", "TL_skin", "TuoLuoSkin_Game"));
             Hide(h, "ShouHunJia", "camera_Eff", "transF_shou");
@@ -61,7 +61,6 @@ namespace Player
         {
             var g = Root("GameHUD", "GameHUDControl", "PauseScript", "WinScript", "LoseScript", "PingjuScript", "FuhuoScript",
                 "QiangjinbiScript", "ChoujiangScript", "shuxingScript", "Gold", "Diamond");
-            g.AddComponent<RectTransform>();
             Hide(g, "QiangjinbiScript", "goldPanel");
             Hide(g, "PauseScript", "pausePanel");
             Hide(g, "WinScript", "shengliPanel");
@@ -70,33 +69,24 @@ namespace Player
             Hide(g, "FuhuoScript", "fuhuoPanel");
             Hide(g, "ChoujiangScript", "choujiangPanel");
             Hide(g, "GameHUDControl", "jisha", "zhandouxiangqingPanel");
-            // the signal icons sit in a bar of their own (hidden in single-player games)
-            Place(g, "GameHUDControl", true, "xinhao");
             Root("SkillJoyStick", "ETCJoystick", "SkillJoyStick");
             Dialogs(Root("ScenarioManager", "ScenarioManager"), "ScenarioManager");
             Dialogs(Root("ScenarioManager_YD", "ScenarioManager_YD"), "ScenarioManager_YD");
         }
 
-        static void MapHUD() => Root("MapHUD", "MapHUDControl").AddComponent<RectTransform>();
+        static void MapHUD() => Root("MapHUD", "MapHUDControl");
         static void Map3d() { }
 
         // Scripts put on an object after its children (a prefab's fields are filled as its scripts are added).
         static void Add(GameObject g, params string[] scripts)
         {
-            foreach (var s in scripts) if (Type(s) is System.Type t) g.AddComponent(t);
-        }
-
-        static GameObject Sub(GameObject g, string name, params string[] scripts)
-        {
-            var c = Root(name, scripts);
-            c.transform.SetParent(g.transform, false);
-            return c;
+            foreach (var s in scripts) if (s != "" && Type(s) is System.Type t) g.AddComponent(t);
         }
 
         // A child object with the named scripts, put in the script's field (a GameObject or Component field).
         static GameObject Field(GameObject g, string script, string field, params string[] scripts)
         {
-            var c = Sub(g, field, scripts);
+            var c = Child(g, field, scripts);
             var f = Type(script)?.GetField(field);
             if (f != null) Set(g, script, field, f.FieldType == typeof(GameObject) ? c : c.GetComponent(f.FieldType));
             return c;
@@ -104,20 +94,18 @@ namespace Player
 
         // Objects the scene holds inactive: each named GameObject/Component field of the script, or each element of an
         // array field (under a group object named after the field).
-        static void Hide(GameObject g, string script, params string[] fields) => Place(g, script, false, fields);
-
-        static void Place(GameObject g, string script, bool on, params string[] fields)
+        static void Hide(GameObject g, string script, params string[] fields)
         {
             foreach (var name in fields)
             {
                 var f = Type(script)?.GetField(name);
                 if (f == null) continue;
                 var t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
-                var p = f.FieldType.IsArray ? Sub(g, name) : g;
+                var p = f.FieldType.IsArray ? Child(g, name) : g;
                 Func<string, object> make = n =>
                 {
-                    var c = Sub(p, n);
-                    c.SetActive(on);
+                    var c = Child(p, n);
+                    c.SetActive(false);
                     return t == typeof(GameObject) ? c : c.GetComponent(t) ?? c.AddComponent(t);
                 };
                 if (!f.FieldType.IsArray) { Set(g, script, name, make(name)); continue; }
@@ -130,16 +118,15 @@ namespace Player
         // A row the script copies: kept under an inactive holder, so only the copies run.
         static void Template(GameObject g, string script, string field, params string[] scripts)
         {
-            var h = Sub(g, "templates");
+            var h = Child(g, "templates");
             h.SetActive(false);
-            Set(g, script, field, Sub(h, field, scripts));
+            Set(g, script, field, Child(h, field, scripts));
         }
 
         // Four points around the centre of the arena (start points, pickup spots).
         static Transform[] Points(GameObject g, string name) => Enumerable.Range(0, 4).Select(i =>
         {
-            var p = new GameObject(name + i).transform;
-            p.SetParent(g.transform, false);
+            var p = Child(g, name + i).transform;
             p.localPosition = new Vector3(i == 0 ? -6 : i == 1 ? 6 : 0, 0, i == 2 ? 6 : i == 3 ? -6 : 0);
             return p;
         }).ToArray();
@@ -152,8 +139,7 @@ namespace Player
             var m = Activator.CreateInstance(t);
             foreach (var x in t.GetFields())
             {
-                var c = new GameObject(x.Name);
-                c.transform.SetParent(g.transform, false);
+                var c = Child(g, x.Name);
                 x.SetValue(m, x.FieldType == typeof(GameObject) ? c : c.AddComponent(x.FieldType));
             }
             var a = Array.CreateInstance(t, 1);
@@ -164,13 +150,11 @@ namespace Player
         // A top model: child 0 holds the four part slots, each with a look per part id and the default look last.
         static GameObject Top(GameObject g)
         {
-            var tl = new GameObject("tl");
-            tl.transform.SetParent(g.transform, false);
+            var tl = Child(g, "tl");
             for (int i = 0; i < 4; i++)
             {
-                var part = new GameObject(i.ToString());
-                part.transform.SetParent(tl.transform, false);
-                for (int j = 0; j < 9; j++) new GameObject(j.ToString()).transform.SetParent(part.transform, false);
+                var part = Child(tl, i.ToString());
+                for (int j = 0; j < 9; j++) Child(part, j.ToString()).SetActive(false);
             }
             return g;
         }

@@ -35,7 +35,7 @@ namespace Player
         static void StartHUD()
         {
             var g = Root("StartHUD", "StartHUDControl");
-            Hide(g, "StartHUDControl", "chongshiPanel", "zhengzaidengluPanel", "xieyiPanel");
+            Hidden(g, "StartHUDControl", "chongshiPanel", "zhengzaidengluPanel", "xieyiPanel");
             Root("qiehuanzhanghao", "qiehuanzhenghaoScript");
             Root("tuichu", "TuichuScript");
         }
@@ -55,6 +55,17 @@ namespace Player
             var g = Root(name, scripts);
             g.transform.SetParent(parent.transform, false);
             return g;
+        }
+
+        // Panels the scene holds hidden: the named GameObject fields of the script get inactive blank objects.
+        static void Hidden(GameObject g, string script, params string[] fields)
+        {
+            foreach (var f in fields)
+            {
+                var c = Child(g, f);
+                c.SetActive(false);
+                Set(g, script, f, c);
+            }
         }
 
         static System.Type Type(string name) => new[] { "Game", "Plugins", "UnityEngine" }.Select(Assembly.Load)
