@@ -83,10 +83,22 @@ public class BattleJobsTests
         int me = Me.roleInfo.hp, ai = Ai.roleInfo.hp;
         Assert.True(Ram(host, () => Ai.roleInfo.hp < ai && Me.roleInfo.hp < me, 20));
         Assert.NotEqual(at, Ai.transform.position);
-        int power = Me.roleInfo.power;
-        host.Do("call GameHUDControl.attackJiasu");
-        host.RunFor(1);
-        Assert.True(Me.roleInfo.power < power);
+        Me.roleInfo.power = Me.roleInfo.maxPower;
+        host.Do("call GameHUDControl.attackJiasu");                // speed-up: costs power, then cools down
+        Assert.True(GameHUDControl.Instance.jiasujiange.gameObject.activeSelf && Me.roleInfo.power < Me.roleInfo.maxPower);
+        Me.roleInfo.power = Me.roleInfo.maxPower;
+        host.Do("call GameHUDControl.attackSkillDown");            // the aimed skill, on full power, spends it all
+        host.Do("call GameHUDControl.attackSkillUp");
+        Assert.Equal(0, Me.roleInfo.power);
+        host.Do("call GameHUDControl.attackHudun");                // the shield needs 30% power
+        Assert.False(GameHUDControl.Instance.hudunjiange.gameObject.activeSelf);
+        host.Do("call PauseScript.OpenPause");                     // pause stops the clock
+        int t = StageCtro.Instant.timeCount;
+        host.RunFor(3);
+        Assert.Equal(t, StageCtro.Instant.timeCount);
+        host.Do("call PauseScript.ClosePause");
+        host.RunFor(3);
+        Assert.True(StageCtro.Instant.timeCount > t);
     }
 
     [Fact]
