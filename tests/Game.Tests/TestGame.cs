@@ -21,7 +21,7 @@ public static class TestGame
         SystemInfo.deviceUniqueIdentifier = device ?? Guid.NewGuid().ToString("N");
         var host = new Host { Speed = 20 };
         host.Boot();
-        host.Until(() => LoadLevel.sceneName == "StartHUD", 5);
+        host.Until(() => StartHUDControl.Instance != null, 5);
         return host;
     }
 
