@@ -78,12 +78,12 @@ namespace Player
             return g;
         }
 
-        // The arena: floor, walls (one elastic), a speed-up and a slow-down belt and a jump pad (raised plates, tagged).
+        // The arena (wide enough that the first level's guide pickup at (14, -9) lies inside the two-player map's 0.7 scale): floor, walls (one elastic), a speed-up and a slow-down belt and a jump pad (raised plates, tagged).
         static GameObject Arena(string name)
         {
             var g = new GameObject(name);
-            foreach (var e in ("floor,,0,-0.5,0,30,1,30 PlaneWall,,15,2,0,1,4,30 PlaneWall,,0,2,15,30,4,1 PlaneWall,,0,2,-15,30,4,1 " +
-                "ElasticWall,WallProp,-15,2,0,1,4,30 SpeedUpBelt,Trap_JiaSuDai,0,-0.4,-8,8,1,2 SpeedCutBelt,Trap_JianSuDai,0,-0.4,8,8,1,2 " +
+            foreach (var e in ("floor,,0,-0.5,0,44,1,44 PlaneWall,,22,2,0,1,4,44 PlaneWall,,0,2,22,44,4,1 PlaneWall,,0,2,-22,44,4,1 " +
+                "ElasticWall,WallProp,-22,2,0,1,4,44 SpeedUpBelt,Trap_JiaSuDai,0,-0.4,-8,8,1,2 SpeedCutBelt,Trap_JianSuDai,0,-0.4,8,8,1,2 " +
                 "ElasticTrap,Trap_TiaoChuang,8,-0.4,0,2,1,2").Split(' '))
             {
                 var v = e.Split(',');

@@ -56,6 +56,29 @@ public class TutorialJobsTests
         Assert.Equal(8, GameData.Instance.game_jindu);
         Assert.False(Canvas.activeSelf);
         Assert.Single(CreatBall.Instant.propDict);                      // the pickup the guide leads to
+        // steered onto the pickup: the enemy's dialogue, then the skill button's prompt
+        var me = BattleManage.Instant.GetPlayer(LoginManage.Instant.suid);
+        Assert.True(host.Until(() =>
+        {
+            var d = (new Vector3(14, 0, -9) - me.transform.position).normalized;
+            Input.SetAxis("Horizontal", d.x);
+            Input.SetAxis("Vertical", d.z);
+            return GameData.Instance.game_jindu == 9;
+        }, 20));
+        host.Do("axis Horizontal 0");
+        host.Do("axis Vertical 0");
+        Assert.True(host.Until(() => Page == "小心，敌人出现了！", 3));
+        Next(host);
+        Next(host);
+        Assert.Equal("看我的厉害！", Page);
+        Next(host);
+        Assert.True(host.Until(() => GameData.Instance.game_jindu == 11 && Canvas.activeSelf, 10));
+        host.Do("call GameHUDControl.attackSkillDown");
+        Assert.Equal(12, GameData.Instance.game_jindu);
+        Assert.False(Canvas.activeSelf);
+        // leaving the level saves the progress
+        host.Do("call GameHUDControl.backLobby");
+        Assert.True(host.Until(() => Account.zdtempo == 13 && Account.jmtempo == 1, 10));
     }
 
     [Fact]
