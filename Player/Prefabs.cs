@@ -31,6 +31,10 @@ namespace Player
                 "tuoluolingjianScript.xingxingTexiao=6 tuoluolingjianScript.yueliangTexiao=6 " +
                 "tuoluolingjianScript.taiyangTexiao=6").Split(' '))
                 EngineHost.ArrayLengths[e.Split('=')[0]] = int.Parse(e.Split('=')[1]);
+            // the result panels' rows: two players in 1v1, four in 2v2 and free-for-all
+            foreach (var f in Type("WinScript").GetFields())
+                if (f.FieldType.IsArray && (f.Name.Contains("1v1") || f.Name.Contains("2v2") || f.Name.Contains("Luandou")))
+                    EngineHost.ArrayLengths["WinScript." + f.Name] = f.Name.Contains("1v1") ? 2 : 4;
         }
 
         static GameObject Prefab(string path)
