@@ -97,7 +97,7 @@ public class ProgressJobsTests
     }
 
     [Fact]
-    public void RefusedClaimsAnUnreachedAchievementAndASecondSignInTheSameDay()
+    public void RefusedClaimsAnUnreachedAchievementATotalBeforeTheMissionsAndASecondSignIn()
     {
         var host = Lobby();
         host.Do("call LobbyHUDControl.openShop 5");
@@ -108,6 +108,15 @@ public class ProgressJobsTests
         Assert.Equal(0, AchievementManager.Instant.getRecive()[0]);
         Assert.Equal(gold, GameData.gold);
         Assert.False(LobbyHUDControl.Instance.chengjiu);   // the list is fetched again on the next open
+
+        host.Do("call LobbyHUDControl.openShop 4");
+        host.RunFor(0.5f);
+        var m = MissionManager.Instant;
+        foreach (var row in m.missionID.Select(i => GameData.Instance.renwuObj.dataArray[i]).ToList()) GameData.Instance.setRenwu(row.Type, row.Xuqiu);
+        host.Do("call renwuScript.updata");
+        host.Do("call renwuScript.lingquAll");   // all done but none claimed: the server refuses the total
+        Assert.True(host.Until(() => !LobbyHUDControl.Instance.renwu));
+        Assert.Equal(0, m.allMissionReceive);
 
         host.Do("call LobbyHUDControl.openShop 3");
         host.RunFor(0.5f);
@@ -146,6 +155,7 @@ public class ProgressJobsTests
         Assert.True(Shows(host, "新的陀螺已组合成功"));
         var top = BagManage.Instant.toupieList.First(t => t.gyroName == "我的新陀螺");
         Assert.Equal(new[] { 1, 0, 0, 0 }, top.skinData);
+        Assert.Equal(1, AchievementManager.Instant.getProgress()[6]);   // "assemble a new top"
         MyHttp.Instance.StartCoroutine(MyHttp.Instance.GetTuopieChip(LoginManage.Instant.suid));   // the parts as the server holds them
         Assert.True(host.Until(() => BagManage.Instant.toupieBag.tl_xin[1].num + BagManage.Instant.toupieBag.tl_kui[0].num == 0));
         Row<tuoluoObjScript>(BagManage.Instant.toupieList.IndexOf(top).ToString()).xuanzhong();
