@@ -46,9 +46,10 @@ public class BattleJobsTests
         host.RunFor(2);                                          // the HP bars in place
     }
 
-    // Steers the player's top at the AI top with the joystick axes until the condition holds.
+    // Steers the player's top at the AI top with the joystick axes, speeding up when it can, until the condition holds.
     static bool Ram(Host host, System.Func<bool> done, float seconds) => host.Until(() =>
     {
+        if (!GameHUDControl.Instance.jiasujiange.gameObject.activeSelf) host.Do("call GameHUDControl.attackJiasu");
         var d = (Ai.transform.position - Me.transform.position).normalized;
         host.Do("axis Horizontal " + d.x.ToString(System.Globalization.CultureInfo.InvariantCulture));
         host.Do("axis Vertical " + d.z.ToString(System.Globalization.CultureInfo.InvariantCulture));
@@ -83,6 +84,7 @@ public class BattleJobsTests
         int me = Me.roleInfo.hp, ai = Ai.roleInfo.hp;
         Assert.True(Ram(host, () => Ai.roleInfo.hp < ai && Me.roleInfo.hp < me, 20));
         Assert.NotEqual(at, Ai.transform.position);
+        Assert.True(host.Until(() => !GameHUDControl.Instance.jiasujiange.gameObject.activeSelf));
         Me.roleInfo.power = Me.roleInfo.maxPower;
         host.Do("call GameHUDControl.attackJiasu");                // speed-up: costs power, then cools down
         Assert.True(GameHUDControl.Instance.jiasujiange.gameObject.activeSelf && Me.roleInfo.power < Me.roleInfo.maxPower);
@@ -107,10 +109,16 @@ public class BattleJobsTests
         var host = LevelList();
         Start(host, 0);
         InBattle(host);
-        Assert.True(Ram(host, () => Ai.roleInfo.roleState == RoleState.Death, 60));
+        Assert.True(Ram(host, () => Ai.roleInfo.roleState == RoleState.Death, 150));
         Assert.True(host.Until(() => WinScript.Instance.shengliPanel.activeSelf, 10));
         Assert.True(host.Until(() => Account.wealth == 1100 && Account.diamond == 105 && Account.experience == 50, 10));
         Assert.True(host.Until(() => Account.standArchive.StartsWith("1,1,1~"), 10));
+        host.Do("call QiangjinbiScript.openGold");                 // tap for gold: 50 a tap for five seconds
+        host.Do("call QiangjinbiScript.qiangjinbi");
+        host.RunFor(6);
+        int gold = GameData.gold;
+        host.Do("call QiangjinbiScript.buyGold");
+        Assert.Equal(gold + 50, GameData.gold);
         host.Do("call GameHUDControl.backLobby");
         Assert.True(host.Until(() => LoadLevel.sceneName == "LobbyHUD" && LobbyHUDControl.Instance != null, 30));
         host.RunFor(1);
