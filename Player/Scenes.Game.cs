@@ -13,7 +13,6 @@ namespace Player
         {
             var g = Root("LobbyHUD", "LobbyHUDControl", "tuoluolingjianScript", "gerenxinxiScript", "xiugaitouxiangScript",
                 "Pipeifangjian", "Gold", "Diamond", "Gold1", "Diamond1", "Shezhi", "Duihuan");
-            g.AddComponent<RectTransform>();
             // the workshop's top models
             foreach (var f in new[] { "anniutuoluo3d", "tuoluoliebiao3d", "zuzhuangtuoluo3d", "qianghuatuoluo3d", "gaimingtuoluo3d", "fenjietuoluo3d" })
                 Top(Field(g, "tuoluolingjianScript", f, "TuoLuoZuZHuang", "TuoLuoSkin"));
@@ -62,7 +61,6 @@ namespace Player
         {
             var g = Root("GameHUD", "GameHUDControl", "PauseScript", "WinScript", "LoseScript", "PingjuScript", "FuhuoScript",
                 "QiangjinbiScript", "ChoujiangScript", "shuxingScript", "Gold", "Diamond");
-            g.AddComponent<RectTransform>();
             Hide(g, "QiangjinbiScript", "goldPanel");
             Hide(g, "PauseScript", "pausePanel");
             Hide(g, "WinScript", "shengliPanel");
@@ -76,7 +74,7 @@ namespace Player
             Dialogs(Root("ScenarioManager_YD", "ScenarioManager_YD"), "ScenarioManager_YD");
         }
 
-        static void MapHUD() => Root("MapHUD", "MapHUDControl").AddComponent<RectTransform>();
+        static void MapHUD() => Root("MapHUD", "MapHUDControl");
         static void Map3d() { }
 
         // Scripts put on an object after its children (a prefab's fields are filled as its scripts are added).
@@ -128,8 +126,7 @@ namespace Player
         // Four points around the centre of the arena (start points, pickup spots).
         static Transform[] Points(GameObject g, string name) => Enumerable.Range(0, 4).Select(i =>
         {
-            var p = new GameObject(name + i).transform;
-            p.SetParent(g.transform, false);
+            var p = Child(g, name + i).transform;
             p.localPosition = new Vector3(i == 0 ? -6 : i == 1 ? 6 : 0, 0, i == 2 ? 6 : i == 3 ? -6 : 0);
             return p;
         }).ToArray();
@@ -142,8 +139,7 @@ namespace Player
             var m = Activator.CreateInstance(t);
             foreach (var x in t.GetFields())
             {
-                var c = new GameObject(x.Name);
-                c.transform.SetParent(g.transform, false);
+                var c = Child(g, x.Name);
                 x.SetValue(m, x.FieldType == typeof(GameObject) ? c : c.AddComponent(x.FieldType));
             }
             var a = Array.CreateInstance(t, 1);
@@ -154,13 +150,11 @@ namespace Player
         // A top model: child 0 holds the four part slots, each with a look per part id and the default look last.
         static GameObject Top(GameObject g)
         {
-            var tl = new GameObject("tl");
-            tl.transform.SetParent(g.transform, false);
+            var tl = Child(g, "tl");
             for (int i = 0; i < 4; i++)
             {
-                var part = new GameObject(i.ToString());
-                part.transform.SetParent(tl.transform, false);
-                for (int j = 0; j < 9; j++) new GameObject(j.ToString()).transform.SetParent(part.transform, false);
+                var part = Child(tl, i.ToString());
+                for (int j = 0; j < 9; j++) Child(part, j.ToString()).SetActive(false);
             }
             return g;
         }

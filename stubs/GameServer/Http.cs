@@ -71,7 +71,9 @@ namespace GameServer
                 case "upName":
                     if (a == null) return R(1, context: "no user");
                     if (accounts.Values.Any(x => x != a && x.name == S(r, "name"))) return R(2, context: "名字重复");
-                    if (!Pay(a, 11, 100)) return R(1, context: "钻石不足");
+                    // the first rename is free
+                    if (a.renamed && !Pay(a, 11, 100)) return R(1, context: "钻石不足");
+                    a.renamed = true;
                     a.name = S(r, "name");
                     a.sex = I(r, "sex");
                     return R(0, a.name);
@@ -267,6 +269,7 @@ namespace GameServer
                     if (a == null) return R(1, context: "no user");
                     var parts = S(r, "gyroinfo").Split('_').Select(int.Parse).ToArray();
                     if (parts.Length != 4 || Enumerable.Range(0, 4).Any(k => a.Chips(k, parts[k]) < 1)) return R(1, context: "材料不足");
+                    for (int k = 0; k < 4; k++) a.AddChips(k, parts[k], -1);
                     t = new Top { iuid = nextIuid++, gyroinfo = S(r, "gyroinfo"), gyroskill = parts[0] + 1, gyroName = S(r, "gyroName") };
                     a.tops.Add(t);
                     return R(0, t);

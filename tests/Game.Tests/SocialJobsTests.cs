@@ -15,12 +15,10 @@ public class SocialJobsTests
         var h = TestGame.Boot(device);
         h.Until(() => LoginManage.Instant.isLogin && LoginManage.Instant.loginData.uid == device, 10);
         h.Do("call StartHUDControl.enter");
-        // slower from here: a step's requests have real time to come back before the game's next step
-        h.Speed = 8;
         // the lobby loads the lists it shows (LobbyHUDControl.httpSend) over its first 2.5 s
         h.Until(() => LoadLevel.sceneName == "LobbyHUD", 10);
         h.RunFor(3);
-        h.Until(() => !Shop.Instance.dengdaiPlane.activeSelf, 11);
+        h.Until(() => !Waiting(), 11);
         return h;
     }
 
@@ -57,18 +55,30 @@ public class SocialJobsTests
         return System.Text.RegularExpressions.Regex.Unescape(got);
     }
 
-    const string Search = "set LobbyHUD/parent/friend_panel(Clone)/chazhaoText ";
-
-    static string Do(Host h, params string[] lines)
+    // The Player's set command for a text the game reads (the path of its object in the scene).
+    static string Set(UnityEngine.Component c, string text)
     {
-        var o = "";
-        // each step waits for the requests it made (the waiting overlay), then for what they start
+        var path = c.name;
+        for (var t = c.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
+        return "set " + path + " " + text;
+    }
+
+    static string Search(string name) => Set(haoyouScript.Instance.chazhaoText, name);
+
+    // The game's requests still under way (HttpUtility.OnGetData coroutines in the engine's list).
+    static readonly System.Reflection.FieldInfo Routines = typeof(UnityEngine.EngineHost).GetField("routines", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+    static bool Waiting() => ((System.Collections.IEnumerable)Routines.GetValue(null)).Cast<object>().Any(c =>
+        !(bool)c.GetType().GetField("done", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c)
+        && c.GetType().GetField("routine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c).GetType().Name.Contains("OnGetData"));
+
+    // Runs the commands, each followed by the requests it made and those their answers make.
+    static void Do(Host h, params string[] lines)
+    {
         foreach (var l in lines)
         {
-            o = h.Do(l);
-            for (int i = 0; i < 2; i++) { h.RunFor(0.5f); h.Until(() => !Shop.Instance.dengdaiPlane.activeSelf, 11); }
+            h.Do(l);
+            for (int i = 0; i < 2; i++) { h.RunFor(0.5f); h.Until(() => !Waiting(), 11); }
         }
-        return o;
     }
 
     static bool Shows(Host h, string text) => h.Do("show").Contains(text);
@@ -81,9 +91,12 @@ public class SocialJobsTests
         Befriend(Me, fsuid);
         int gold = GameData.gold, diamond = GameData.diamond, card = BagManage.Instant.toupieBag.tl_expCard[0].num;
         Do(h, "call LobbyHUDControl.openShop 6");
+        Assert.True(Shows(h, "text=\"今天\""));
         Do(h, "call mailObjScript.open");
         Assert.True(EmailManage.Instant.emailList[0].isOpenMail());
         Assert.Contains("text=\"欢迎\"", h.Do("show"));
+        var info = ContentCtr.Instance.mailInfoObj.GetComponent<mailInfoScript>();
+        Assert.Equal((true, false), (info.lingquButton.gameObject.activeSelf, info.shanchuButton.gameObject.activeSelf));
         Do(h, "call mailInfoScript.lingqu");
         // gold, diamonds and an exp card, each applied, and the reward window
         Assert.Equal((gold + 100, diamond + 10, card + 1), (GameData.gold, GameData.diamond, BagManage.Instant.toupieBag.tl_expCard[0].num));
@@ -92,8 +105,8 @@ public class SocialJobsTests
         Assert.Empty(EmailManage.Instant.emailList);
 
         // a mail with 100 gold and 10 diamonds to a friend, from the friend list
-        Do(h, "call LobbyHUDControl.openShop 2", "call suijihaoyouObjScript.fasongyoujian", "call sendMailScript.setJinbi 1", "call sendMailScript.setZuanshi 0",
-            "set LobbyHUD/parent/SendMail(Clone)/mailInfo 你好", "call sendMailScript.fasong");
+        Do(h, "call LobbyHUDControl.openShop 2", "call suijihaoyouObjScript.fasongyoujian", "call sendMailScript.setJinbi 1", "call sendMailScript.setZuanshi 0");
+        Do(h, Set(sendMailScript.Instance.mailInfo, "你好"), "call sendMailScript.fasong");
         Assert.Equal((gold, diamond), (GameData.gold, GameData.diamond));
         Assert.True(Shows(h, "邮件发送成功"));
 
@@ -101,6 +114,10 @@ public class SocialJobsTests
         Do(h, "call LobbyHUDControl.openShop 6");
         var mail = EmailManage.Instant.emailList.Single(m => m.sendersuid != "0");
         Assert.Equal(("好友赠送", "10:0:100,11:0:10"), (mail.account, mail.adjunct));
+        // the friend replies (the newest mail is the list's first row)
+        Do(h, "call mailObjScript.open", "call mailInfoScript.huifu");
+        Do(h, Set(sendMailScript.Instance.mailInfo, "谢谢"), "call sendMailScript.fasong");
+        Assert.Contains("好友邮件", System.Text.RegularExpressions.Regex.Unescape(Ask(HttpDelegate.MySrvicesUrl.mGetEmailListUrl, "{\"suid\":\"" + mail.sendersuid + "\"}")));
     }
 
     [Fact]
@@ -111,8 +128,8 @@ public class SocialJobsTests
         // the account spent its diamonds elsewhere: the server holds fewer than this device shows
         Ask(HttpDelegate.MySrvicesUrl.mBuyOnexpend, "{\"suid\":\"" + Me + "\",\"type\":4,\"id\":0,\"num\":1,\"expendType\":1,\"expendNumber\":100}");
         Befriend(Me, fsuid);
-        Do(h, "call LobbyHUDControl.openShop 2", "call suijihaoyouObjScript.fasongyoujian", "call sendMailScript.setZuanshi 1",
-            "set LobbyHUD/parent/SendMail(Clone)/mailInfo 你好", "call sendMailScript.fasong");
+        Do(h, "call LobbyHUDControl.openShop 2", "call suijihaoyouObjScript.fasongyoujian", "call sendMailScript.setZuanshi 1");
+        Do(h, Set(sendMailScript.Instance.mailInfo, "你好"), "call sendMailScript.fasong");
         Assert.True(Shows(h, "资源不足,发送失败"));
         Assert.Equal(100, GameData.diamond);
     }
@@ -143,7 +160,7 @@ public class SocialJobsTests
         var h = Lobby(aDev);
         Do(h, "call LobbyHUDControl.openShop 2", "call haoyouScript.setType 1");
         Assert.NotEmpty(FriendManager.Instant.getFriendFindList());
-        Do(h, Search + "玩家" + b, "call haoyouScript.chazhao");
+        Do(h, Search("玩家" + b), "call haoyouScript.chazhao");
         Assert.Equal(b, FriendManager.Instant.getFriendFindList().Single().suid);
         Do(h, "call suijihaoyouObjScript.tianjiahaoyou", "call tianjiahaoyouScript.queding");
         Assert.True(Shows(h, "信息发送成功"));
@@ -173,9 +190,9 @@ public class SocialJobsTests
         Assert.Empty(FriendManager.Instant.getFriendProposerList());
         Assert.Contains("\"code\":1", Ask(HttpDelegate.MySrvicesUrl.mGetFriendRequestListUrl, "{\"suid\":\"" + me + "\"}"));
 
-        Do(h, "call haoyouScript.setType 1", Search + "nobody", "call haoyouScript.chazhao");
+        Do(h, "call haoyouScript.setType 1", Search("nobody"), "call haoyouScript.chazhao");
         Assert.True(Shows(h, "没有找到对应玩家"));
-        Do(h, Search + "玩家" + y, "call haoyouScript.chazhao", "call suijihaoyouObjScript.tianjiahaoyou", "call tianjiahaoyouScript.queding");
+        Do(h, Search("玩家" + y), "call haoyouScript.chazhao", "call suijihaoyouObjScript.tianjiahaoyou", "call tianjiahaoyouScript.queding");
         Assert.True(Shows(h, "该玩家已在你的好友列表"));
     }
 
@@ -199,6 +216,8 @@ public class SocialJobsTests
         Assert.Null(zone.zonehonorWall.honorWall[0]);
 
         // a slot costs 10 diamonds a slot held: 30, then 40; 100 diamonds don't reach the third (50), which opens the shop
+        // (with the resources switch off, as it is until the switches' answer (getCs) comes, and another test may have left it)
+        GameData.kaiguan_ziyuan = 0;
         Do(h, "call TuoLuoLieBiao_OBJ_Script.jiesuozhanwei", "call TuoLuoLieBiao_OBJ_Script.jiesuozhanwei");
         Assert.Equal((5, 30), (zone.zoneGyroWall.getHasGyro().Length, GameData.diamond));
         Do(h, "call TuoLuoLieBiao_OBJ_Script.jiesuozhanwei");
@@ -221,13 +240,20 @@ public class SocialJobsTests
         // a message with 100 gold (the first gift the window offers)
         Do(h, "call JiangLiXiaoXiKuangScript.queding");
         Assert.Equal(gold - 50, GameData.gold);
+        // and one with 50 diamonds, left from the sender's other device
+        Ask(HttpDelegate.MySrvicesUrl.mGetZoneAddMsgUrl, "{\"suid\":\"" + b + "\",\"lsuid\":\"" + a + "\",\"text\":\"hi\",\"awardtype\":11,\"awardid\":0,\"awardnum\":50}");
 
         h = Lobby(bDev);
         gold = GameData.gold;
+        int diamond = GameData.diamond;
         Do(h, "call LobbyHUDControl.openYuanzheng");
-        var m = ZoneManager.Instant.zoneMessageBoard.list_ZoneMessage.Single();
-        Assert.Equal((a, 10, 100, 0), (m.suid, m.awardType, m.awardNum, m.isReceive));
-        Do(h, "call HaoYouLiuYan_Obj_Script.lingqu", "call KongJianPannelInit.myYijianlingqu");
-        Assert.Equal((gold + 100, 1), (GameData.gold, m.isReceive));
+        var board = ZoneManager.Instant.zoneMessageBoard.list_ZoneMessage;
+        Assert.Equal(new[] { (a, 11, 50, 0), (a, 10, 100, 0) }, board.Select(m => (m.suid, m.awardType, m.awardNum, m.isReceive)));
+        // one (the newest, first row), then all (the other), then all with nothing left
+        Do(h, "call HaoYouLiuYan_Obj_Script.lingqu");
+        Assert.Equal((gold, diamond + 50), (GameData.gold, GameData.diamond));
+        Do(h, "call KongJianPannelInit.myYijianlingqu", "call KongJianPannelInit.myYijianlingqu");
+        Assert.Equal((gold + 100, diamond + 50), (GameData.gold, GameData.diamond));
+        Assert.All(board, m => Assert.Equal(1, m.isReceive));
     }
 }
