@@ -14,13 +14,19 @@ public class BattleJobsTests
     static GameServer.Acc Account => ((System.Collections.Generic.Dictionary<string, GameServer.Acc>)typeof(GameServer.Server)
         .GetField("accounts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(TestGame.Server))[LoginManage.Instant.suid];
 
-    // A new guest past the tutorial (its progress is J20's), in the lobby with the level list open.
-    static Host LevelList()
+    static Host InLobby()
     {
         var host = TestGame.Boot();
         Assert.True(host.Until(() => LoginManage.Instant.isLogin, 60));
         host.Do("call StartHUDControl.enter");
         Assert.True(host.Until(() => LobbyHUDControl.Instance != null && LobbyHUDControl.Instance.hongdian[4].activeSelf, 60));
+        return host;
+    }
+
+    // A new guest past the tutorial (its progress is J20's), in the lobby with the level list open.
+    static Host LevelList()
+    {
+        var host = InLobby();
         GameData.Instance.ui_jindu = 200;
         GameData.Instance.game_jindu = 13;
         host.Do("call LobbyHUDControl.openLevelInfo");
@@ -71,6 +77,17 @@ public class BattleJobsTests
         InBattle(host);
         Assert.Equal("TL_铁甲小兵", Ai.name);
         Assert.Equal(RoleType.NPlayer, Ai.roleInfo.roleType);
+    }
+
+    [Fact]
+    public void ANewPlayersFirstLevelStartsAtOnceWithItsFixedTop()
+    {
+        var host = InLobby();
+        host.Do("call LobbyHUDControl.openLevelInfo");
+        Assert.True(host.Until(() => LoadLevel.sceneName == "LevelNet" && BattleManage.Instant.PlayerDict.Count == 2, 30));
+        Assert.Equal(0, GameData.guanID);
+        Assert.Equal("5", Me.roleInfo.skin[0]);
+        Assert.Equal(1, GameData.Instance.ui_jindu);
     }
 
     [Fact]
