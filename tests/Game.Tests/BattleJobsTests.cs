@@ -186,6 +186,7 @@ public class BattleJobsTests
         Me.CalculateHp(-Me.roleInfo.maxHp, Ai, 0);
         Assert.Equal(RoleState.Death, Me.roleInfo.roleState);
         Assert.True(host.Until(() => LoseScript.Instance.shibaiPanel.activeSelf, 10));
+        Assert.Equal(StageCtro.State.DeadFollow, StageCtro.Instant.state);   // the camera follows the others
         Assert.False(WinScript.Instance.shengliPanel.activeSelf);
         Assert.Equal(1000, Account.wealth);
     }
