@@ -47,7 +47,7 @@ namespace Player
                 (c.isTrigger, c.radius) = (true, path[0] == 'P' ? 0.5f : 1.5f);
                 return p;
             }
-            var social = SocialPrefab(path);
+            var social = SocialPrefab(path) ?? OnlinePrefab(path);
             if (social != null) return social;
             var ui = path.StartsWith("Prefabs/UI/") ? path.Substring(11) : path;
             foreach (var e in UI.Split(' '))
@@ -60,7 +60,6 @@ namespace Player
             "renwu/renwuObj=renwuObjScript chengjiu/chengjiuObj=chengjiuObjScript haoyouduizhan/haoyouduizhan_panel=haoyouduizhanScript level/GuanKaJianJie=levelInfoScript " +
             "level/YingChuang_Kuang=yingchuangScript duanwei/tishengduanwei=tishengduanweiScript " +
             "haoyouduizhan/HaoYouYaoQingXiaoXi=tongyiduizhanScript haoyouduizhan/HaoYouBG_Obj=HaoYouBG_Obj_Script " +
-            "haoyouduizhan/PlayerTouXiang_OBJ=tichuRoomScript " +
             "yindao/yindaoTishi=yindaoTishiScript kongjian/GuiZe_Kung=GuiZeScript " +
             "fenjie/fenjie_panel=tuoluofenjieScript Markting/Markting=Libao Shop/GouMaiDaoJu_Kuang=GouMaiDaoJuScript " +
             "huodejiangli/HuoDeJiangLi_Kuang=InitHuoDeJiangLi Prefabs/PowerCube=powerEffToPlayer";

@@ -147,8 +147,6 @@ public class BattleClient : TcpClient
                 // break-off message, then the loop stops either way.
                 if (client != null && !client.Connected)
                 {
-                    client.Disconnect(true);
-
                     client.Close();
 
                     client = null;
@@ -822,9 +820,9 @@ public class BattleClient : TcpClient
         //发送频率
         //单位毫秒
         string[] strs = info.Trim().Split('|');
-        // Both fields are in milliseconds. Example: "3000|50" sets the ready time to 3000 and the
+        // Both fields are in milliseconds. Example: "3000|50" sets the ready time to 3 s and the
         // flush interval to 0.05 s.
-        int readTime = int.Parse(strs[0]);
+        int readTime = int.Parse(strs[0]) / 1000;
         BattleManage.Instant.AlterReadyTime(readTime);
         sendTimeMax = float.Parse(strs[1]) / 1000;
     }

@@ -1,9 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Kick button. Its name is the seat button index, mapped to a seat: 1 maps to seat 3, 2 maps to
-/// seat 2, and any other id n maps to seat n + 1. The id checks come first, so buttons 1 and 2
-/// never use the n + 1 rule.
+/// Kick button. Its name is the seat button index, mapped to a seat: outside 1v1, 1 maps to seat 3
+/// and 2 maps to seat 2 (the room screen's swap); any other id n maps to seat n + 1.
 /// </summary>
 public class tichuRoomScript : MonoBehaviour {
     private int id;
@@ -31,7 +30,7 @@ public class tichuRoomScript : MonoBehaviour {
                 suid = RoomManager.Instant.getRoomPlayers()[i].suid;
                 break;
             }
-            else if (id == RoomManager.Instant.getRoomPlayers()[i].ZuoWeiIndex - 1) {
+            else if ((LobbyHUDControl.gameType == 0 || id == 0 || id == 3) && id == RoomManager.Instant.getRoomPlayers()[i].ZuoWeiIndex - 1) {
                 suid = RoomManager.Instant.getRoomPlayers()[i].suid;
                 break;
             }

@@ -200,7 +200,7 @@ namespace GameServer
                 ToAll(nb, 2000, Roster(nb));
                 var ctl = nb.f.First(x => !x.ai).conn;
                 if (nb.f.Any(x => x.ai)) ctl.Send(2043, string.Join("~", nb.f.Where(x => x.ai).Select(x => "1|" + x.suid)));
-                ToAll(nb, 2015, "20|100");
+                ToAll(nb, 2015, "20000|100");
                 foreach (var x in nb.f.Where(x => x.ai)) ToAll(nb, 2010, x.suid);
                 return;
             }

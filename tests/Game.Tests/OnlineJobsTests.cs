@@ -27,7 +27,9 @@ public class OnlineJobsTests
 
     static string Me => LoginManage.Instant.loginData.suid;
     static bool Shows(Host h, string text) => h.Execute("show").Contains(text);
-    static GameServer.Acc Account(string suid) => (GameServer.Acc)((IDictionary)typeof(GameServer.Server).GetField("accounts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(TestGame.Server))[suid];
+    static object Field(string name, string suid) => ((IDictionary)typeof(GameServer.Server).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(TestGame.Server))[suid];
+    static GameServer.Acc Account(string suid) => (GameServer.Acc)Field("accounts", suid);
+    static int State(string suid) => (int)Field("states", suid);
 
     // The other player: an account of its own, on the online server (and later the battle server).
     class Other
@@ -37,7 +39,13 @@ public class OnlineJobsTests
         public Tcp online, battle;
         string got = "";
 
-        public Other() { online = Connect(TestGame.Server.OnlinePort); Send(online, "50000~" + suid + ",127.0.0.1,0,x,0,0"); }
+        public Other(string friend = null)
+        {
+            if (friend != null) foreach (var (url, a, b) in new[] { (HttpDelegate.MySrvicesUrl.mAddFriendUrl, suid, friend), (HttpDelegate.MySrvicesUrl.mGetFriendRequestReplyUrl, friend, suid) })
+                new HttpClient().GetStringAsync(url + "{\"suid\":\"" + a + "\",\"fsuid\":\"" + b + "\",\"text\":\"hi\"}").Wait();
+            online = Connect(TestGame.Server.OnlinePort);
+            Send(online, "50000~" + suid + ",127.0.0.1,0,x,0,0");
+        }
         static Tcp Connect(int port) => new Tcp("127.0.0.1", port) { ReceiveTimeout = 100 };
         public void Send(Tcp c, string line) => c.GetStream().Write(Encoding.UTF8.GetBytes(line + "\r\n"));
         public void Fight(int type, string line) => Send(battle, type + "," + line);
@@ -98,5 +106,60 @@ public class OnlineJobsTests
         Assert.True(h.Until(() => LoadLevel.sceneName == "LobbyHUD"));
         Assert.True(h.Until(() => Shows(h, "tishengduanwei")));
         Assert.Equal(1, LoginManage.Instant.loginData.grading);
+    }
+
+    // A player alone: the countdown asks for an AI (90006) and the AI fills the seat; no one ready before the
+    // ready time (20 s, given in ms) runs out fails the match and returns to the lobby, online again.
+    [Fact]
+    public void AlonePlayerGetsAnAIAndTheMatchFailsWhenNotReady()
+    {
+        var h = Lobby();
+        h.Do("call LobbyHUDControl.openDuizhan");
+        h.Do("call LobbyHUDControl.openGameInfo 0");
+        Assert.True(h.Until(() => LobbyHUDControl.Instance.isCreatRoomSucceed));
+        h.Do("call haoyouduizhanScript.kaishizhandou");
+        Assert.True(h.Until(() => BattleManage.Instant.BattlePlayerCount() == 2, 20));
+        Assert.Equal(1, BattleManage.Instant.battleData.aiNum);
+        Assert.True(h.Until(() => Shows(h, "已就绪，倒计时1"), 2));
+        Assert.True(h.Until(() => !Pipeifangjian.Instance.pipeiText[0].gameObject.activeSelf && Pipeifangjian.Instance.pipeizhuangtai == 0, 25));
+        Assert.Equal(0, BattleManage.Instant.BattlePlayerCount());
+        Assert.True(h.Until(() => State(Me) == 1));
+    }
+
+    // J19, the owner's side: open a room, invite a friend who is online; he declines (the tip), accepts (his seat
+    // fills), is kicked (the seat clears), accepts again and leaves (the tip), accepts; the owner starts the match.
+    [Fact]
+    public void FriendRoomInviteDeclineAcceptKickLeaveAndStart()
+    {
+        var h = Lobby();
+        var f = new Other(Me);
+        h.Do("call LobbyHUDControl.openDuizhan");
+        h.Do("call LobbyHUDControl.openGameInfo 0");
+        Assert.True(h.Until(() => LobbyHUDControl.Instance.isCreatRoomSucceed && Shows(h, "玩家" + f.suid)));
+        h.Do("call haoyouduizhanScript.kaishiyaoqing 0");
+        var seat = haoyouduizhanScript.Instance.parent.GetChild(1);
+        string Invited()
+        {
+            h.RunFor(3.1f);
+            h.Do("call HaoYouBG_Obj_Script.yaoqing");
+            var inv = f.Wait(h, "\"type\":80003,\"info\":\"([^\"]*)\"").Split('|');
+            return string.Join(",", inv[0], inv[1], inv[2], f.suid, "x", inv[6]);
+        }
+        f.Send(f.online, "90002~" + Invited() + ",1");
+        Assert.True(h.Until(() => Shows(h, "拒绝了对战邀请")));
+        f.Send(f.online, "90002~" + Invited() + ",0");
+        Assert.True(h.Until(() => seat.GetChild(0).gameObject.activeSelf));
+        seat.GetComponent<tichuRoomScript>().tichuRoom();
+        f.Wait(h, "你已被移出房间");
+        Assert.True(h.Until(() => !seat.GetChild(0).gameObject.activeSelf && RoomManager.Instant.getRoomPlayers().Count == 1));
+        f.Send(f.online, "90002~" + Invited() + ",0");
+        Assert.True(h.Until(() => seat.GetChild(0).gameObject.activeSelf));
+        f.Send(f.online, "90003~0|" + Me + "|" + f.suid + "|0");
+        Assert.True(h.Until(() => Shows(h, "已退出房间") && !seat.GetChild(0).gameObject.activeSelf));
+        f.Send(f.online, "90002~" + Invited() + ",0");
+        Assert.True(h.Until(() => seat.GetChild(0).gameObject.activeSelf));
+        h.Do("call haoyouduizhanScript.kaishizhandou");
+        Assert.EndsWith("|2|0", f.Wait(h, "\"type\":80011,\"info\":\"([^\"]*)\""));
+        Assert.True(h.Until(() => BattleManage.Instant.battleData.weizhiIndex == 1 && BattleManage.Instant.battleData.aiNum == 0));
     }
 }
