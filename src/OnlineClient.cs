@@ -667,6 +667,9 @@ public class OnlineClient : TcpClient {
         {
             RoomManager.Instant.addRoomPlayer(equalList[i]);
         }
+        // The invited player's room: its owner sits in seat 1.
+        BattleManage.Instant.houseOwner = new SocketHouseOwner(equalList.Find(p => p.ZuoWeiIndex == 1).suid);
+        BattleManage.Instant.battleData = new BattleData(LobbyHUDControl.gameType);
         //打开房间界面  打开对战界面
         if (!LobbyHUDControl.Instance.openHaoyouduizhan)
         {

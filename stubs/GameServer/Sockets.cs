@@ -81,7 +81,8 @@ namespace GameServer
                     break;
                 case 90000:
                 {
-                    if (!accounts.ContainsKey(p[0]) || p.Length < 2) return;
+                    // a player in another's room opens none of his own
+                    if (!accounts.ContainsKey(p[0]) || p.Length < 2 || RoomOf(p[0]) is Room r0 && r0.owner != p[0]) return;
                     Leave(p[0], false);
                     rooms[p[0]] = new Room { owner = p[0], type = int.Parse(p[1]), members = { p[0] } };
                     c.Send(80000, "0");

@@ -162,4 +162,27 @@ public class OnlineJobsTests
         Assert.EndsWith("|2|0", f.Wait(h, "\"type\":80011,\"info\":\"([^\"]*)\""));
         Assert.True(h.Until(() => BattleManage.Instant.battleData.weizhiIndex == 1 && BattleManage.Instant.battleData.aiNum == 0));
     }
+
+    // J19, the invited friend's side: an invitation not answered in 10 s closes; the next one accepted opens the
+    // room with both seats; the owner dissolving it closes the room with the tip.
+    [Fact]
+    public void InvitedFriendSeesTheInvitationThatExpiresAcceptsAndTheOwnerDissolves()
+    {
+        var h = Lobby();
+        var o = new Other(Me);
+        o.Send(o.online, "90000~" + o.suid + ",0,x");
+        o.Wait(h, "\"type\":80000");
+        void Invite() => o.Send(o.online, "90001~" + o.suid + "|" + o.suid + "|" + Me + "|0|0");
+        Invite();
+        Assert.True(h.Until(() => Shows(h, "HaoYouYaoQingXiaoXi")));
+        Assert.True(h.Until(() => !Shows(h, "HaoYouYaoQingXiaoXi"), 11));
+        Invite();
+        Assert.True(h.Until(() => Shows(h, "HaoYouYaoQingXiaoXi")));
+        h.Do("call tongyiduizhanScript.tongyi");
+        Assert.True(h.Until(() => LobbyHUDControl.Instance.openHaoyouduizhan && RoomManager.Instant.getRoomPlayers().Count == 2));
+        h.RunFor(7);
+        Assert.Equal(2, RoomManager.Instant.getRoomPlayers().Count);
+        o.Send(o.online, "90003~0|" + o.suid + "|" + o.suid + "|0");
+        Assert.True(h.Until(() => Shows(h, "房主已解散房间") && !LobbyHUDControl.Instance.openHaoyouduizhan));
+    }
 }
