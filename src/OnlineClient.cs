@@ -663,11 +663,12 @@ public class OnlineClient : TcpClient {
             equalList.Add(new RoomPlayer(equals[i]));
         }
 
+        // The list holds the whole room; for the invited player it is his room from now on, its owner in seat 1.
+        RoomManager.Instant.clearList();
         for (int i = 0; i < equalList.Count; i++)
         {
             RoomManager.Instant.addRoomPlayer(equalList[i]);
         }
-        // The invited player's room: its owner sits in seat 1.
         BattleManage.Instant.houseOwner = new SocketHouseOwner(equalList.Find(p => p.ZuoWeiIndex == 1).suid);
         BattleManage.Instant.battleData = new BattleData(LobbyHUDControl.gameType);
         //打开房间界面  打开对战界面
