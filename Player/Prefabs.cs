@@ -31,6 +31,10 @@ namespace Player
                 "tuoluolingjianScript.xingxingTexiao=6 tuoluolingjianScript.yueliangTexiao=6 " +
                 "tuoluolingjianScript.taiyangTexiao=6").Split(' '))
                 EngineHost.ArrayLengths[e.Split('=')[0]] = int.Parse(e.Split('=')[1]);
+            // the result panels' rows: two players in 1v1, four in 2v2 and free-for-all
+            foreach (var f in Type("WinScript").GetFields())
+                if (f.FieldType.IsArray && (f.Name.Contains("1v1") || f.Name.Contains("2v2") || f.Name.Contains("Luandou")))
+                    EngineHost.ArrayLengths["WinScript." + f.Name] = f.Name.Contains("1v1") ? 2 : 4;
         }
 
         static GameObject Prefab(string path)
@@ -47,7 +51,7 @@ namespace Player
                 (c.isTrigger, c.radius) = (true, path[0] == 'P' ? 0.5f : 1.5f);
                 return p;
             }
-            var social = SocialPrefab(path);
+            var social = SocialPrefab(path) ?? ProgressPrefab(path, name) ?? OnlinePrefab(path);
             if (social != null) return social;
             var ui = path.StartsWith("Prefabs/UI/") ? path.Substring(11) : path;
             foreach (var e in UI.Split(' '))
@@ -60,7 +64,6 @@ namespace Player
             "renwu/renwuObj=renwuObjScript chengjiu/chengjiuObj=chengjiuObjScript haoyouduizhan/haoyouduizhan_panel=haoyouduizhanScript level/GuanKaJianJie=levelInfoScript " +
             "level/YingChuang_Kuang=yingchuangScript duanwei/tishengduanwei=tishengduanweiScript " +
             "haoyouduizhan/HaoYouYaoQingXiaoXi=tongyiduizhanScript haoyouduizhan/HaoYouBG_Obj=HaoYouBG_Obj_Script " +
-            "haoyouduizhan/PlayerTouXiang_OBJ=tichuRoomScript " +
             "yindao/yindaoTishi=yindaoTishiScript kongjian/GuiZe_Kung=GuiZeScript " +
             "fenjie/fenjie_panel=tuoluofenjieScript Markting/Markting=Libao Shop/GouMaiDaoJu_Kuang=GouMaiDaoJuScript " +
             "huodejiangli/HuoDeJiangLi_Kuang=InitHuoDeJiangLi Prefabs/PowerCube=powerEffToPlayer";

@@ -81,7 +81,8 @@ namespace GameServer
                     break;
                 case 90000:
                 {
-                    if (!accounts.ContainsKey(p[0]) || p.Length < 2) return;
+                    // a player in another's room opens none of his own
+                    if (!accounts.ContainsKey(p[0]) || p.Length < 2 || RoomOf(p[0]) is Room r0 && r0.owner != p[0]) return;
                     Leave(p[0], false);
                     rooms[p[0]] = new Room { owner = p[0], type = int.Parse(p[1]), members = { p[0] } };
                     c.Send(80000, "0");
@@ -200,7 +201,7 @@ namespace GameServer
                 ToAll(nb, 2000, Roster(nb));
                 var ctl = nb.f.First(x => !x.ai).conn;
                 if (nb.f.Any(x => x.ai)) ctl.Send(2043, string.Join("~", nb.f.Where(x => x.ai).Select(x => "1|" + x.suid)));
-                ToAll(nb, 2015, "20|100");
+                ToAll(nb, 2015, "20000|100");
                 foreach (var x in nb.f.Where(x => x.ai)) ToAll(nb, 2010, x.suid);
                 return;
             }

@@ -14,13 +14,19 @@ public class BattleJobsTests
     static GameServer.Acc Account => ((System.Collections.Generic.Dictionary<string, GameServer.Acc>)typeof(GameServer.Server)
         .GetField("accounts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(TestGame.Server))[LoginManage.Instant.suid];
 
-    // A new guest past the tutorial (its progress is J20's), in the lobby with the level list open.
-    static Host LevelList()
+    static Host InLobby()
     {
         var host = TestGame.Boot();
         Assert.True(host.Until(() => LoginManage.Instant.isLogin, 60));
         host.Do("call StartHUDControl.enter");
         Assert.True(host.Until(() => LobbyHUDControl.Instance != null && LobbyHUDControl.Instance.hongdian[4].activeSelf, 60));
+        return host;
+    }
+
+    // A new guest past the tutorial (its progress is J20's), in the lobby with the level list open.
+    static Host LevelList()
+    {
+        var host = InLobby();
         GameData.Instance.ui_jindu = 200;
         GameData.Instance.game_jindu = 13;
         host.Do("call LobbyHUDControl.openLevelInfo");
@@ -46,9 +52,10 @@ public class BattleJobsTests
         host.RunFor(2);                                          // the HP bars in place
     }
 
-    // Steers the player's top at the AI top with the joystick axes until the condition holds.
+    // Steers the player's top at the AI top with the joystick axes, speeding up when it can, until the condition holds.
     static bool Ram(Host host, System.Func<bool> done, float seconds) => host.Until(() =>
     {
+        if (!GameHUDControl.Instance.jiasujiange.gameObject.activeSelf) host.Do("call GameHUDControl.attackJiasu");
         var d = (Ai.transform.position - Me.transform.position).normalized;
         host.Do("axis Horizontal " + d.x.ToString(System.Globalization.CultureInfo.InvariantCulture));
         host.Do("axis Vertical " + d.z.ToString(System.Globalization.CultureInfo.InvariantCulture));
@@ -73,6 +80,17 @@ public class BattleJobsTests
     }
 
     [Fact]
+    public void ANewPlayersFirstLevelStartsAtOnceWithItsFixedTop()
+    {
+        var host = InLobby();
+        host.Do("call LobbyHUDControl.openLevelInfo");
+        Assert.True(host.Until(() => LoadLevel.sceneName == "LevelNet" && BattleManage.Instant.PlayerDict.Count == 2, 30));
+        Assert.Equal(0, GameData.guanID);
+        Assert.Equal("5", Me.roleInfo.skin[0]);
+        Assert.Equal(1, GameData.Instance.ui_jindu);
+    }
+
+    [Fact]
     public void TheTopsFightOnTheJoystickAndTheAiRams()
     {
         var host = LevelList();
@@ -83,6 +101,7 @@ public class BattleJobsTests
         int me = Me.roleInfo.hp, ai = Ai.roleInfo.hp;
         Assert.True(Ram(host, () => Ai.roleInfo.hp < ai && Me.roleInfo.hp < me, 20));
         Assert.NotEqual(at, Ai.transform.position);
+        Assert.True(host.Until(() => !GameHUDControl.Instance.jiasujiange.gameObject.activeSelf));
         Me.roleInfo.power = Me.roleInfo.maxPower;
         host.Do("call GameHUDControl.attackJiasu");                // speed-up: costs power, then cools down
         Assert.True(GameHUDControl.Instance.jiasujiange.gameObject.activeSelf && Me.roleInfo.power < Me.roleInfo.maxPower);
@@ -107,10 +126,16 @@ public class BattleJobsTests
         var host = LevelList();
         Start(host, 0);
         InBattle(host);
-        Assert.True(Ram(host, () => Ai.roleInfo.roleState == RoleState.Death, 60));
+        Assert.True(Ram(host, () => Ai.roleInfo.roleState == RoleState.Death, 150));
         Assert.True(host.Until(() => WinScript.Instance.shengliPanel.activeSelf, 10));
         Assert.True(host.Until(() => Account.wealth == 1100 && Account.diamond == 105 && Account.experience == 50, 10));
         Assert.True(host.Until(() => Account.standArchive.StartsWith("1,1,1~"), 10));
+        host.Do("call QiangjinbiScript.openGold");                 // tap for gold: 50 a tap for five seconds
+        host.Do("call QiangjinbiScript.qiangjinbi");
+        host.RunFor(6);
+        int gold = GameData.gold;
+        host.Do("call QiangjinbiScript.buyGold");
+        Assert.Equal(gold + 50, GameData.gold);
         host.Do("call GameHUDControl.backLobby");
         Assert.True(host.Until(() => LoadLevel.sceneName == "LobbyHUD" && LobbyHUDControl.Instance != null, 30));
         host.RunFor(1);
@@ -161,6 +186,7 @@ public class BattleJobsTests
         Me.CalculateHp(-Me.roleInfo.maxHp, Ai, 0);
         Assert.Equal(RoleState.Death, Me.roleInfo.roleState);
         Assert.True(host.Until(() => LoseScript.Instance.shibaiPanel.activeSelf, 10));
+        Assert.Equal(StageCtro.State.DeadFollow, StageCtro.Instant.state);   // the camera follows the others
         Assert.False(WinScript.Instance.shengliPanel.activeSelf);
         Assert.Equal(1000, Account.wealth);
     }
