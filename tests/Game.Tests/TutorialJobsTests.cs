@@ -94,4 +94,28 @@ public class TutorialJobsTests
         Assert.Equal(50, GameData.Instance.ui_jindu);
         Assert.Equal("你获得了经验卷，用它来强化你的陀螺吧。", Page);
     }
+
+    [Fact]
+    public void ALevelsStoryDialoguePagesForwardOnInputAndCloses()
+    {
+        var host = Lobby();
+        GameData.Instance.ui_jindu = 200;                               // past the guide
+        GameData.Instance.game_jindu = 13;
+        Assert.True(host.Until(() => BagManage.Instant.toupieList.Count > 0, 10));   // the tops the loading screen shows
+        host.Do("call LobbyHUDControl.levelNext");
+        Assert.True(host.Until(() => LoadLevel.sceneName == "LevelNet" && GameHUDControl.Instance != null && ScenarioManager._Instance != null, 30));
+        var box = ScenarioManager._Instance.dialogModule[0].dialogBox;
+        host.Do("call GameHUDControl.showTalk");
+        host.RunFor(0.25f);
+        Assert.StartsWith("新来", box.text);                          // typed out
+        Next(host);
+        Assert.Equal("新来的？让我看看你有几分本事！", box.text);        // a tap shows the whole page
+        Next(host);
+        Assert.StartsWith("放马", box.text);                          // the next speaker's page
+        Next(host);
+        Assert.Equal("放马过来吧！", box.text);
+        Assert.True(ScenarioManager._Instance.canvas.activeSelf);
+        Next(host);
+        Assert.False(ScenarioManager._Instance.canvas.activeSelf);
+    }
 }
