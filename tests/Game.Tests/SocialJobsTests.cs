@@ -144,7 +144,10 @@ public class SocialJobsTests
         var lobby = LobbyHUDControl.Instance;
         Assert.True(lobby.allPaihangPanel.activeSelf);
         Assert.Equal(GameData.rankWorld_All.Count, lobby.allPaihangPrefabsParent.childCount);
-        Assert.Equal((LoginManage.Instant.loginData.name, GameData.rankWorld_All.FindIndex(r => r.suid == Me) + 1 + ""), (lobby.allPaihangMyName.text, lobby.allPaihangMyRank.text));
+        // the own rank: the row's place in the list, or past its end when the list is full
+        int at = GameData.rankWorld_All.FindIndex(r => r.suid == Me), shown = int.Parse(lobby.allPaihangMyRank.text);
+        Assert.Equal(LoginManage.Instant.loginData.name, lobby.allPaihangMyName.text);
+        Assert.True(at >= 0 ? shown == at + 1 : shown > GameData.rankWorld_All.Count);
         // the friend tab: the player and the friend
         Do(h, "call LobbyHUDControl.setAllPaihangType 1");
         Assert.Equal(new[] { Me, fsuid }.OrderBy(x => x), GameData.rankFriend_All.Select(r => r.suid).OrderBy(x => x));
