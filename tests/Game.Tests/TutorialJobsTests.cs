@@ -4,10 +4,16 @@ using Player;
 using UnityEngine;
 using Xunit;
 
-public class TutorialJobsTests
+public class TutorialJobsTests : System.IDisposable
 {
     // What a new process starts with (not logged in), as the start jobs' tests reset it.
     public TutorialJobsTests() => new StartJobsTests().Dispose();
+    // The guide's enemy step leaves the steering axes off; the stand-in keeps that across scenes, so it is undone here.
+    public void Dispose()
+    {
+        ETCInput.SetAxisEnabled("Horizontal", true);
+        ETCInput.SetAxisEnabled("Vertical", true);
+    }
 
     static GameServer.Acc Account => ((System.Collections.Generic.Dictionary<string, GameServer.Acc>)typeof(GameServer.Server)
         .GetField("accounts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(TestGame.Server))[LoginManage.Instant.suid];
