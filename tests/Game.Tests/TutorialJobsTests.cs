@@ -88,17 +88,43 @@ public class TutorialJobsTests : System.IDisposable
     }
 
     [Fact]
-    public void ProgressReachesTheServerAndARestartResumesTheGuide()
+    public void TheWorkshopStepsAssembleATopAndTheProgressIsSavedOnTheWayToTheLevel()
+    {
+        var host = Lobby();
+        GameData.Instance.ui_jindu = 1;                                 // back from the first level's guide
+        GameData.Instance.game_jindu = 13;
+        Assert.True(host.Until(() => BagManage.Instant.toupieList.Count > 0, 10));
+        host.Do("call LobbyHUDControl.showTask");
+        void Do(string c, int step) { for (int k = 0; k < 4 && Canvas.activeSelf; k++) Next(host); host.Do(c); host.RunFor(0.5f); Assert.Equal(step, GameData.Instance.ui_jindu); }
+        Do("call tuoluolingjianScript.openTuoluo", 3);
+        Assert.Equal("零件分为陀螺心、盔、座、尖四类。", Page);
+        for (int part = 0; part < 4; part++)                            // each part: buy the first, its tip, put it on, the next tab
+        {
+            Do("call tuoluolingjianScript.buyLingjian 0", 4 + part * 4);
+            Do("call yindaoTishiScript.queding", 5 + part * 4);
+            Do("call tuoluolingjianScript.setZuzhuangShuxing 0", 6 + part * 4);
+            if (part < 3) Do("call tuoluolingjianScript.setZuzhuangBiaoqian " + (part + 1), 7 + part * 4);
+        }
+        Do("call tuoluolingjianScript.zuhe", 19);
+        Do("call tuoluolingjianScript.zuhe1", 20);
+        Assert.Equal("陀螺组装完成，战斗力提升了！", Page);
+        Do("call tuoluolingjianScript.back True", 21);
+        Do("call LobbyHUDControl.openLevelInfo", 22);
+        Do("call LobbyHUDControl.levelNext", 50);
+        Assert.True(host.Until(() => Account.jmtempo == 50 && Account.zdtempo == 13, 10));
+    }
+
+    [Fact]
+    public void ARestartResumesTheGuideWhereTheServerSavedIt()
     {
         string device = System.Guid.NewGuid().ToString("N");
-        var host = Lobby(device);
-        GameData.Instance.ui_jindu = 22;                                // the workshop steps done, the level list open
-        host.Do("call LobbyHUDControl.levelNext");
-        Assert.True(host.Until(() => Account.jmtempo == 50, 10));
+        Lobby(device);
+        (Account.zdtempo, Account.jmtempo) = (13, 1);                   // saved on leaving the first level
         new StartJobsTests().Dispose();
-        host = Lobby(device);
-        Assert.Equal(50, GameData.Instance.ui_jindu);
-        Assert.Equal("你获得了经验卷，用它来强化你的陀螺吧。", Page);
+        var host = Lobby(device);
+        Assert.Equal(13, GameData.Instance.game_jindu);
+        Assert.Equal(1, GameData.Instance.ui_jindu);
+        Assert.Equal("你还没有自己的陀螺，先去工坊组装一个吧。", Page);
     }
 
     [Fact]
