@@ -115,6 +115,27 @@ public class TutorialJobsTests : System.IDisposable
     }
 
     [Fact]
+    public void TheSpaceStepsPutATopAndAnHonourOnTheWallsAndEndTheGuide()
+    {
+        var host = Lobby();
+        // an honour to show: the achievement "设置头像" claimed
+        new System.Net.Http.HttpClient().GetStringAsync(HttpDelegate.MySrvicesUrl.mDrawAwardUrl + "{\"suid\":\"" + LoginManage.Instant.suid + "\",\"typeid\":2,\"tyoeprogress\":1,\"receive\":2}").Wait();
+        GameData.Instance.ui_jindu = 100;                               // after the friend battle's steps
+        Assert.True(host.Until(() => BagManage.Instant.toupieList.Count > 0, 10));
+        host.Do("call LobbyHUDControl.showTask");
+        void Do(string c, int step) { for (int k = 0; k < 4 && Canvas.activeSelf; k++) Next(host); host.RunFor(1); host.Do(c); Assert.True(host.Until(() => GameData.Instance.ui_jindu == step, 5), c); }
+        Do("call LobbyHUDControl.openYuanzheng", 101);
+        Assert.Equal("在空间里可以展示陀螺和荣誉，", Page);
+        Do("call TuoLuoLieBiao_OBJ_Script.zhanshi", 102);
+        Do("call zhanshituoluoObjScript.xuanzhong", 103);
+        Assert.True(host.Until(() => Account.jmtempo == 200, 5));
+        Do("call YouXiRongYu_OBJ_Script.zhanshi", 104);
+        Do("call zhanshirongyuObjScript.xuanzhong", 105);
+        Assert.Equal("新手引导到此结束，祝你成为最强的陀螺大师！", Page);
+        Do("call KongJianPannelInit.close", 200);
+    }
+
+    [Fact]
     public void ARestartResumesTheGuideWhereTheServerSavedIt()
     {
         string device = System.Guid.NewGuid().ToString("N");
