@@ -8,9 +8,11 @@ public class TutorialJobsTests : System.IDisposable
 {
     // What a new process starts with (not logged in), as the start jobs' tests reset it.
     public TutorialJobsTests() => new StartJobsTests().Dispose();
-    // The guide's enemy step leaves the steering axes off; the stand-in keeps that across scenes, so it is undone here.
+    // The guide's enemy step leaves the steering axes off (the stand-in keeps that across scenes) and its part buys stay
+    // queued in the process's bag: a new process has neither.
     public void Dispose()
     {
+        BagManage.Instant.buyQovdInfoDict.Clear();
         ETCInput.SetAxisEnabled("Horizontal", true);
         ETCInput.SetAxisEnabled("Vertical", true);
     }
