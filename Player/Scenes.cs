@@ -36,8 +36,8 @@ namespace Player
         {
             var g = Root("StartHUD", "StartHUDControl");
             Hidden(g, "StartHUDControl", "chongshiPanel", "zhengzaidengluPanel", "xieyiPanel");
-            Root("qiehuanzhanghao", "qiehuanzhenghaoScript");
-            Root("tuichu", "TuichuScript");
+            Hidden(Root("qiehuanzhanghao", "qiehuanzhenghaoScript"), "qiehuanzhenghaoScript", "qiehuanzhanghaoPanel", "wangjimimaPanel");
+            Hidden(Root("tuichu", "TuichuScript"), "TuichuScript", "tuichuPanel");
         }
 
         static void fengmian01() => Root("fengmian", "fengmianScript");
