@@ -18,6 +18,10 @@ namespace Player
                 Top(Field(g, "tuoluolingjianScript", f, "TuoLuoZuZHuang", "TuoLuoSkin"));
             Hide(g, "tuoluolingjianScript", "tuoluoPanel", "zuzhuangPanel");
             Hide(g, "LobbyHUDControl", "allPaihangPanel");
+            Hide(g, "gerenxinxiScript", "gerenxinxiPanel", "genghuantouxiangPanel", "xiugaiziliaoPanel", "duihuanmaPanel", "bangdingzhanghaoPanel");
+            Hide(g, "xiugaitouxiangScript", "shanchuquerenPanel");
+            Hide(g, "Shezhi", "shezhiPanel");
+            Hide(g, "Duihuan", "duihuanPanel");
             // list rows the lobby copies (their scripts read their index from the copy's name)
             Template(g, "LobbyHUDControl", "levelPrefabs", "openLevel");
             Template(g, "LobbyHUDControl", "paihangPrefabs", "paihangInfo");
