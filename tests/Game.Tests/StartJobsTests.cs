@@ -6,11 +6,12 @@ using Xunit;
 
 public class StartJobsTests : IDisposable
 {
-    // What a new process starts with: not logged in, no saved account, first start, default settings.
+    // What a new process starts with: not logged in, no saved account, no payment queued, first start, default settings.
     public StartJobsTests() => Dispose();
     public void Dispose()
     {
-        typeof(LoginManage).GetField("instant", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        foreach (var t in new[] { typeof(LoginManage), typeof(SdkManager) })
+            t.GetField("instant", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         typeof(LoadLevel).GetProperty("sceneName").SetValue(null, null);
         SdkControl.isUidGet = false;
         GameData.save_Suid = GameData.save_Account = GameData.save_Passwold = null;
