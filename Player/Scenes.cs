@@ -40,7 +40,12 @@ namespace Player
             Hidden(Root("tuichu", "TuichuScript"), "TuichuScript", "tuichuPanel");
         }
 
-        static void fengmian01() => Root("fengmian", "fengmianScript");
+        // The cover: its pictures, and the last one that skipping shows.
+        static void fengmian01()
+        {
+            EngineHost.ArrayLengths["fengmianScript.cg1"] = 2;
+            Hidden(Root("fengmian", "fengmianScript"), "fengmianScript", "cg2");
+        }
 
         // A root object with the named scripts (those whose files compile).
         static GameObject Root(string name, params string[] scripts)

@@ -46,7 +46,7 @@ public class StartJobsTests : IDisposable
         Assert.Equal(SystemInfo.deviceUniqueIdentifier, MyData.myUid);
         Assert.True(host.Until(() => GameData.kaiguan_ziyuan == 1, 60));   // getCs answered "1,0,1,1,0,0"
         host.Do("call StartHUDControl.tiaoguo");
-        Assert.True(fengmianScript.Instance.cg2.activeSelf);
+        Assert.True(fengmianScript.Instance.cg2.activeSelf && !fengmianScript.Instance.cg1[1].activeSelf);
         host.Do("call StartHUDControl.setTongyi");
         host.Do("call StartHUDControl.enter");
         host.RunFor(0.2f);
