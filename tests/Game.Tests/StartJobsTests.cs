@@ -28,12 +28,13 @@ public class StartJobsTests : IDisposable
         for (var t = field.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
         host.Do("set " + path + " " + text);
     }
-    static bool Online(string suid) => ((System.Collections.IDictionary)typeof(GameServer.Server).GetField("online", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(TestGame.Server)).Contains(suid);
+    // The server's online connections by suid (a 50000 puts the sender there).
+    static System.Collections.IDictionary Online => (System.Collections.IDictionary)typeof(GameServer.Server).GetField("online", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(TestGame.Server);
 
     static Host LoggedIn(string device = null)
     {
         var host = TestGame.Boot(device);
-        Assert.True(host.Until(() => LoginManage.Instant.isLogin && Online(LoginManage.Instant.suid), 60));
+        Assert.True(host.Until(() => LoginManage.Instant.isLogin && Online.Contains(LoginManage.Instant.suid), 60));
         return host;
     }
 
@@ -76,12 +77,17 @@ public class StartJobsTests : IDisposable
             host.Do("call qiehuanzhenghaoScript.denglu");
         }
         Login("nobody", "pw1");
-        Assert.True(host.Until(() => Shows(host, "账号不存在")), host.Execute("show"));
+        Assert.True(host.Until(() => Shows(host, "账号不存在")));
         Login(account, "wrong");
         Assert.True(host.Until(() => Shows(host, "密码错误")));
         Login(account, "pw1");
         Assert.True(host.Until(() => Shows(host, "nichengText text=\"" + account + "\"")));
-        Assert.True(host.Until(() => Online(LoginManage.Instant.suid)));
+        Assert.True(host.Until(() => Online.Contains(LoginManage.Instant.suid)));
+        host.Do("call StartHUDControl.enter");
+        Assert.True(host.Until(() => LoadLevel.sceneName == "LobbyHUD"));
+        var conn = Online[LoginManage.Instant.suid];
+        host.RunFor(3);
+        Assert.Same(conn, Online[LoginManage.Instant.suid]);                   // the guest's closed socket asks for no reconnect
     }
 
     [Fact]
