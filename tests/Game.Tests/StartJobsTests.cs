@@ -85,6 +85,7 @@ public class StartJobsTests : IDisposable
         Assert.True(host.Until(() => Online.Contains(LoginManage.Instant.suid)));
         host.Do("call StartHUDControl.enter");
         Assert.True(host.Until(() => LoadLevel.sceneName == "LobbyHUD"));
+        host.RunFor(1);                                     // a reconnect flagged before settles (one online client a process)
         var conn = Online[LoginManage.Instant.suid];
         host.RunFor(3);
         Assert.Same(conn, Online[LoginManage.Instant.suid]);                   // the guest's closed socket asks for no reconnect
