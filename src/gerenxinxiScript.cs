@@ -420,6 +420,7 @@ public class gerenxinxiScript : MonoBehaviour
     public void xiugaiziliaoOK()
     {
         closeXiugaiziliao();
+        LoginManage.Instant.loginData.sex = xingbie;
         LobbyHUDControl.Instance.myName.text = LoginManage.Instant.loginData.name;
         nameText.text = LoginManage.Instant.loginData.name;
         // This marks the free rename as used and is persisted, so from now on the check needs
