@@ -181,6 +181,7 @@ public class StartJobsTests : IDisposable
         host.Do("call gerenxinxiScript.setXingbie 1");
         host.Do("call gerenxinxiScript.xiugaiziliao");
         Assert.True(host.Until(() => LobbyHUDControl.Instance.myName.text == name));
+        Assert.Equal(1, LoginManage.Instant.loginData.sex);
         host.RunFor(1);
         Assert.Equal(100, GameData.diamond);                                   // the first rename is free
         host.Do("call gerenxinxiScript.openGenghuantouxiang");
