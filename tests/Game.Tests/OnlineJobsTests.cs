@@ -185,4 +185,20 @@ public class OnlineJobsTests
         o.Send(o.online, "90003~0|" + o.suid + "|" + o.suid + "|0");
         Assert.True(h.Until(() => Shows(h, "房主已解散房间") && !LobbyHUDControl.Instance.openHaoyouduizhan));
     }
+
+    // 2v2 and free-for-all alone: three AIs fill the seats; the fight ends in the mode's result panel.
+    [Theory, InlineData(1, "panel2v2"), InlineData(2, "panelLuandou")]
+    public void TwoOnTwoAndFreeForAllFillWithAIsAndEndInTheirResult(int type, string panel)
+    {
+        var h = Lobby();
+        h.Do("call LobbyHUDControl.openDuizhan");
+        h.Do("call LobbyHUDControl.openGameInfo " + type);
+        Assert.True(h.Until(() => LobbyHUDControl.Instance.isCreatRoomSucceed));
+        h.Do("call haoyouduizhanScript.kaishizhandou");
+        Assert.True(h.Until(() => BattleManage.Instant.BattlePlayerCount() == 4, 20));
+        Assert.Equal(3, BattleManage.Instant.battleData.aiNum);
+        h.Do("call Pipeifangjian.zhunbeijiuxu");
+        Assert.True(h.Until(() => BattleManage.Instant.qovdDataList.Count == 4, 120));
+        Assert.True(h.Until(() => ((UnityEngine.GameObject)typeof(WinScript).GetField(panel).GetValue(GameHUDControl.Instance.GetComponent<WinScript>())).activeSelf));
+    }
 }
