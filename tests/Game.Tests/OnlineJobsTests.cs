@@ -120,7 +120,7 @@ public class OnlineJobsTests
         h.Do("call haoyouduizhanScript.kaishizhandou");
         Assert.True(h.Until(() => BattleManage.Instant.BattlePlayerCount() == 2, 20));
         Assert.Equal(1, BattleManage.Instant.battleData.aiNum);
-        Assert.True(h.Until(() => Shows(h, "已就绪，倒计时1"), 2));
+        Assert.True(h.Until(() => Regex.IsMatch(h.Execute("show"), "已就绪，倒计时1\\d秒"), 2));
         Assert.True(h.Until(() => !Pipeifangjian.Instance.pipeiText[0].gameObject.activeSelf && Pipeifangjian.Instance.pipeizhuangtai == 0, 25));
         Assert.Equal(0, BattleManage.Instant.BattlePlayerCount());
         Assert.True(h.Until(() => State(Me) == 1));
@@ -200,5 +200,26 @@ public class OnlineJobsTests
         h.Do("call Pipeifangjian.zhunbeijiuxu");
         Assert.True(h.Until(() => BattleManage.Instant.qovdDataList.Count == 4, 120));
         Assert.True(h.Until(() => ((UnityEngine.GameObject)typeof(WinScript).GetField(panel).GetValue(GameHUDControl.Instance.GetComponent<WinScript>())).activeSelf));
+    }
+
+    // In 2v2 the room screen draws seat 3 in the second place: its kick button removes the player of seat 3.
+    [Fact]
+    public void TwoOnTwoRoomKickRemovesThePlayerOfTheDrawnSeat()
+    {
+        var h = Lobby();
+        h.Do("call LobbyHUDControl.openDuizhan");
+        h.Do("call LobbyHUDControl.openGameInfo 1");
+        Assert.True(h.Until(() => LobbyHUDControl.Instance.isCreatRoomSucceed));
+        var (a, b) = (new Other(Me), new Other(Me));
+        foreach (var f in new[] { a, b })
+        {
+            f.Send(f.online, "90002~1," + Me + "," + Me + "," + f.suid + ",x,0,0");
+            Assert.True(h.Until(() => RoomManager.Instant.getRoomPlayers().Exists(p => p.suid == f.suid)));
+        }
+        Assert.Equal(3, RoomManager.Instant.getRoomPlayers().Find(p => p.suid == b.suid).ZuoWeiIndex);
+        haoyouduizhanScript.Instance.parent.GetChild(1).GetComponent<tichuRoomScript>().tichuRoom();
+        b.Wait(h, "你已被移出房间");
+        Assert.True(h.Until(() => RoomManager.Instant.getRoomPlayers().Count == 2));
+        Assert.Contains(RoomManager.Instant.getRoomPlayers(), p => p.suid == a.suid);
     }
 }
