@@ -164,9 +164,9 @@ public class OnlineJobsTests
     }
 
     // J19, the invited friend's side: an invitation not answered in 10 s closes; the next one accepted opens the
-    // room with both seats; the owner dissolving it closes the room with the tip.
+    // room with both seats; he leaves (the owner is told), accepts again, and the owner dissolving it closes it with the tip.
     [Fact]
-    public void InvitedFriendSeesTheInvitationThatExpiresAcceptsAndTheOwnerDissolves()
+    public void InvitedFriendSeesTheInvitationExpireAcceptsLeavesAndTheOwnerDissolves()
     {
         var h = Lobby();
         var o = new Other(Me);
@@ -182,6 +182,13 @@ public class OnlineJobsTests
         Assert.True(h.Until(() => LobbyHUDControl.Instance.openHaoyouduizhan && RoomManager.Instant.getRoomPlayers().Count == 2));
         h.RunFor(7);
         Assert.Equal(2, RoomManager.Instant.getRoomPlayers().Count);
+        h.Do("call haoyouduizhanScript.exitRoom");
+        Assert.Equal(Me, o.Wait(h, "\"type\":80009,\"info\":\"([^\"]*)\""));
+        Assert.True(h.Until(() => Shows(h, "提示:已退出房间") && !LobbyHUDControl.Instance.openHaoyouduizhan));
+        Invite();
+        Assert.True(h.Until(() => Shows(h, "HaoYouYaoQingXiaoXi")));
+        h.Do("call tongyiduizhanScript.tongyi");
+        Assert.True(h.Until(() => LobbyHUDControl.Instance.openHaoyouduizhan && RoomManager.Instant.getRoomPlayers().Count == 2));
         o.Send(o.online, "90003~0|" + o.suid + "|" + o.suid + "|0");
         Assert.True(h.Until(() => Shows(h, "房主已解散房间") && !LobbyHUDControl.Instance.openHaoyouduizhan));
     }
