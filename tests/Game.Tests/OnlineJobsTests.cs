@@ -169,6 +169,7 @@ public class OnlineJobsTests
     public void InvitedFriendSeesTheInvitationExpireAcceptsLeavesAndTheOwnerDissolves()
     {
         var h = Lobby();
+        BattleManage.Instant.houseOwner = null;   // as a new process: never in a room
         var o = new Other(Me);
         o.Send(o.online, "90000~" + o.suid + ",0,x");
         o.Wait(h, "\"type\":80000");
