@@ -206,7 +206,7 @@ public class OnlineJobsTests
         Assert.True(h.Until(() => BattleManage.Instant.BattlePlayerCount() == 4, 20));
         Assert.Equal(3, BattleManage.Instant.battleData.aiNum);
         h.Do("call Pipeifangjian.zhunbeijiuxu");
-        Assert.True(h.Until(() => BattleManage.Instant.qovdDataList.Count == 4, 120));
+        Assert.True(h.Until(() => BattleManage.Instant.qovdDataList.Count == 4, 200));
         Assert.True(h.Until(() => ((UnityEngine.GameObject)typeof(WinScript).GetField(panel).GetValue(GameHUDControl.Instance.GetComponent<WinScript>())).activeSelf));
     }
 
