@@ -10,6 +10,8 @@ public static class TestGame
 
     static TestGame()
     {
+        // xunit runs the game's frame loop on a pool thread that sleeps between frames: more pool threads keep the requests' answers coming
+        System.Threading.ThreadPool.SetMinThreads(16, 16);
         Server.Start(0, 0, 0);
         Environment.SetEnvironmentVariable("GAME_SERVER", "127.0.0.1:" + Server.HttpPort);
     }
