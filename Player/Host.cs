@@ -31,16 +31,19 @@ namespace Player
             EngineHost.Frame(0);
         }
 
-        // Runs frames at Application.targetFrameRate for that many game seconds, paced in real time / Speed.
+        // Runs frames at Application.targetFrameRate for that many game seconds, paced in real time / Speed (1 while a request is under way).
         public void RunFor(float seconds)
         {
             var clock = Stopwatch.StartNew();
+            double due = 0;
             for (float t = 0; t < seconds && !Quit;)
             {
                 float dt = 1f / Math.Max(Application.targetFrameRate, 1);
                 EngineHost.Frame(dt);
                 t += dt;
-                int ms = (int)(t / Speed * 1000 - clock.ElapsedMilliseconds);
+                // in real time while the game waits for a request's answer, so that its timeouts don't run out early
+                due += dt / (EngineHost.Waiting ? 1 : Speed);
+                int ms = (int)(due * 1000 - clock.ElapsedMilliseconds);
                 if (ms > 0) Thread.Sleep(ms);
             }
         }

@@ -17,6 +17,8 @@ namespace UnityEngine
         // Where log lines go.
         public static Action<string> Log = Console.WriteLine;
         public static bool QuitRequested;
+        // A request is under way: the game's timeouts for its answer should see real time.
+        public static bool Waiting => WWW.inFlight > 0;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();

@@ -45,6 +45,7 @@ namespace UnityEngine
         public WWW(string url, WWWForm form)
         {
             this.url = url;
+            Interlocked.Increment(ref inFlight);
             Task.Run(async () =>
             {
                 try
@@ -60,9 +61,12 @@ namespace UnityEngine
                 }
                 catch (Exception e) { error = e is OperationCanceledException ? "Aborted" : e.Message; }
                 done = true;
+                Interlocked.Decrement(ref inFlight);
             });
         }
         public void Dispose() => cancel.Cancel();
+        // Requests under way (the host keeps the game's clock to real time meanwhile).
+        internal static int inFlight;
     }
 
     public sealed class Ping
