@@ -36,11 +36,16 @@ namespace Player
         {
             var g = Root("StartHUD", "StartHUDControl");
             Hidden(g, "StartHUDControl", "chongshiPanel", "zhengzaidengluPanel", "xieyiPanel");
-            Root("qiehuanzhanghao", "qiehuanzhenghaoScript");
-            Root("tuichu", "TuichuScript");
+            Hidden(Root("qiehuanzhanghao", "qiehuanzhenghaoScript"), "qiehuanzhenghaoScript", "qiehuanzhanghaoPanel", "wangjimimaPanel");
+            Hidden(Root("tuichu", "TuichuScript"), "TuichuScript", "tuichuPanel");
         }
 
-        static void fengmian01() => Root("fengmian", "fengmianScript");
+        // The cover: its pictures, and the last one that skipping shows.
+        static void fengmian01()
+        {
+            EngineHost.ArrayLengths["fengmianScript.cg1"] = 2;
+            Hidden(Root("fengmian", "fengmianScript"), "fengmianScript", "cg2");
+        }
 
         // A root object with the named scripts (those whose files compile).
         static GameObject Root(string name, params string[] scripts)

@@ -120,7 +120,7 @@ public class OnlineJobsTests
         h.Do("call haoyouduizhanScript.kaishizhandou");
         Assert.True(h.Until(() => BattleManage.Instant.BattlePlayerCount() == 2, 20));
         Assert.Equal(1, BattleManage.Instant.battleData.aiNum);
-        Assert.True(h.Until(() => Shows(h, "已就绪，倒计时1"), 2));
+        Assert.True(h.Until(() => Regex.IsMatch(h.Execute("show"), "已就绪，倒计时1\\d秒"), 2));
         Assert.True(h.Until(() => !Pipeifangjian.Instance.pipeiText[0].gameObject.activeSelf && Pipeifangjian.Instance.pipeizhuangtai == 0, 25));
         Assert.Equal(0, BattleManage.Instant.BattlePlayerCount());
         Assert.True(h.Until(() => State(Me) == 1));
@@ -164,11 +164,12 @@ public class OnlineJobsTests
     }
 
     // J19, the invited friend's side: an invitation not answered in 10 s closes; the next one accepted opens the
-    // room with both seats; the owner dissolving it closes the room with the tip.
+    // room with both seats; he leaves (the owner is told), accepts again, and the owner dissolving it closes it with the tip.
     [Fact]
-    public void InvitedFriendSeesTheInvitationThatExpiresAcceptsAndTheOwnerDissolves()
+    public void InvitedFriendSeesTheInvitationExpireAcceptsLeavesAndTheOwnerDissolves()
     {
         var h = Lobby();
+        BattleManage.Instant.houseOwner = null;   // as a new process: never in a room
         var o = new Other(Me);
         o.Send(o.online, "90000~" + o.suid + ",0,x");
         o.Wait(h, "\"type\":80000");
@@ -182,7 +183,51 @@ public class OnlineJobsTests
         Assert.True(h.Until(() => LobbyHUDControl.Instance.openHaoyouduizhan && RoomManager.Instant.getRoomPlayers().Count == 2));
         h.RunFor(7);
         Assert.Equal(2, RoomManager.Instant.getRoomPlayers().Count);
+        h.Do("call haoyouduizhanScript.exitRoom");
+        Assert.Equal(Me, o.Wait(h, "\"type\":80009,\"info\":\"([^\"]*)\""));
+        Assert.True(h.Until(() => Shows(h, "提示:已退出房间") && !LobbyHUDControl.Instance.openHaoyouduizhan));
+        Invite();
+        Assert.True(h.Until(() => Shows(h, "HaoYouYaoQingXiaoXi")));
+        h.Do("call tongyiduizhanScript.tongyi");
+        Assert.True(h.Until(() => LobbyHUDControl.Instance.openHaoyouduizhan && RoomManager.Instant.getRoomPlayers().Count == 2));
         o.Send(o.online, "90003~0|" + o.suid + "|" + o.suid + "|0");
         Assert.True(h.Until(() => Shows(h, "房主已解散房间") && !LobbyHUDControl.Instance.openHaoyouduizhan));
+    }
+
+    // 2v2 and free-for-all alone: three AIs fill the seats; the fight ends in the mode's result panel.
+    [Theory, InlineData(1, "panel2v2"), InlineData(2, "panelLuandou")]
+    public void TwoOnTwoAndFreeForAllFillWithAIsAndEndInTheirResult(int type, string panel)
+    {
+        var h = Lobby();
+        h.Do("call LobbyHUDControl.openDuizhan");
+        h.Do("call LobbyHUDControl.openGameInfo " + type);
+        Assert.True(h.Until(() => LobbyHUDControl.Instance.isCreatRoomSucceed));
+        h.Do("call haoyouduizhanScript.kaishizhandou");
+        Assert.True(h.Until(() => BattleManage.Instant.BattlePlayerCount() == 4, 20));
+        Assert.Equal(3, BattleManage.Instant.battleData.aiNum);
+        h.Do("call Pipeifangjian.zhunbeijiuxu");
+        Assert.True(h.Until(() => BattleManage.Instant.qovdDataList.Count == 4, 200));
+        Assert.True(h.Until(() => ((UnityEngine.GameObject)typeof(WinScript).GetField(panel).GetValue(GameHUDControl.Instance.GetComponent<WinScript>())).activeSelf));
+    }
+
+    // In 2v2 the room screen draws seat 3 in the second place: its kick button removes the player of seat 3.
+    [Fact]
+    public void TwoOnTwoRoomKickRemovesThePlayerOfTheDrawnSeat()
+    {
+        var h = Lobby();
+        h.Do("call LobbyHUDControl.openDuizhan");
+        h.Do("call LobbyHUDControl.openGameInfo 1");
+        Assert.True(h.Until(() => LobbyHUDControl.Instance.isCreatRoomSucceed));
+        var (a, b) = (new Other(Me), new Other(Me));
+        foreach (var f in new[] { a, b })
+        {
+            f.Send(f.online, "90002~1," + Me + "," + Me + "," + f.suid + ",x,0,0");
+            Assert.True(h.Until(() => RoomManager.Instant.getRoomPlayers().Exists(p => p.suid == f.suid)));
+        }
+        Assert.Equal(3, RoomManager.Instant.getRoomPlayers().Find(p => p.suid == b.suid).ZuoWeiIndex);
+        haoyouduizhanScript.Instance.parent.GetChild(1).GetComponent<tichuRoomScript>().tichuRoom();
+        b.Wait(h, "你已被移出房间");
+        Assert.True(h.Until(() => RoomManager.Instant.getRoomPlayers().Count == 2));
+        Assert.Contains(RoomManager.Instant.getRoomPlayers(), p => p.suid == a.suid);
     }
 }

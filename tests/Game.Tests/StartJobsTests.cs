@@ -6,11 +6,12 @@ using Xunit;
 
 public class StartJobsTests : IDisposable
 {
-    // What a new process starts with: not logged in, no saved account, first start, default settings.
+    // What a new process starts with: not logged in, no saved account, no payment queued, first start, default settings.
     public StartJobsTests() => Dispose();
     public void Dispose()
     {
-        typeof(LoginManage).GetField("instant", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        foreach (var t in new[] { typeof(LoginManage), typeof(SdkManager) })
+            t.GetField("instant", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         typeof(LoadLevel).GetProperty("sceneName").SetValue(null, null);
         SdkControl.isUidGet = false;
         GameData.save_Suid = GameData.save_Account = GameData.save_Passwold = null;
@@ -27,12 +28,13 @@ public class StartJobsTests : IDisposable
         for (var t = field.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
         host.Do("set " + path + " " + text);
     }
-    static bool Online(string suid) => ((System.Collections.IDictionary)typeof(GameServer.Server).GetField("online", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(TestGame.Server)).Contains(suid);
+    // The server's online connections by suid (a 50000 puts the sender there).
+    static System.Collections.IDictionary Online => (System.Collections.IDictionary)typeof(GameServer.Server).GetField("online", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(TestGame.Server);
 
     static Host LoggedIn(string device = null)
     {
         var host = TestGame.Boot(device);
-        Assert.True(host.Until(() => LoginManage.Instant.isLogin && Online(LoginManage.Instant.suid), 60));
+        Assert.True(host.Until(() => LoginManage.Instant.isLogin && Online.Contains(LoginManage.Instant.suid), 60));
         return host;
     }
 
@@ -45,7 +47,7 @@ public class StartJobsTests : IDisposable
         Assert.Equal(SystemInfo.deviceUniqueIdentifier, MyData.myUid);
         Assert.True(host.Until(() => GameData.kaiguan_ziyuan == 1, 60));   // getCs answered "1,0,1,1,0,0"
         host.Do("call StartHUDControl.tiaoguo");
-        Assert.True(fengmianScript.Instance.cg2.activeSelf);
+        Assert.True(fengmianScript.Instance.cg2.activeSelf && !fengmianScript.Instance.cg1[1].activeSelf);
         host.Do("call StartHUDControl.setTongyi");
         host.Do("call StartHUDControl.enter");
         host.RunFor(0.2f);
@@ -75,12 +77,18 @@ public class StartJobsTests : IDisposable
             host.Do("call qiehuanzhenghaoScript.denglu");
         }
         Login("nobody", "pw1");
-        Assert.True(host.Until(() => Shows(host, "账号不存在")), host.Execute("show"));
+        Assert.True(host.Until(() => Shows(host, "账号不存在")));
         Login(account, "wrong");
         Assert.True(host.Until(() => Shows(host, "密码错误")));
         Login(account, "pw1");
         Assert.True(host.Until(() => Shows(host, "nichengText text=\"" + account + "\"")));
-        Assert.True(host.Until(() => Online(LoginManage.Instant.suid)));
+        Assert.True(host.Until(() => Online.Contains(LoginManage.Instant.suid)));
+        host.Do("call StartHUDControl.enter");
+        Assert.True(host.Until(() => LoadLevel.sceneName == "LobbyHUD"));
+        host.RunFor(1);                                     // a reconnect flagged before settles (one online client a process)
+        var conn = Online[LoginManage.Instant.suid];
+        host.RunFor(3);
+        Assert.Same(conn, Online[LoginManage.Instant.suid]);                   // the guest's closed socket asks for no reconnect
     }
 
     [Fact]
@@ -173,6 +181,7 @@ public class StartJobsTests : IDisposable
         host.Do("call gerenxinxiScript.setXingbie 1");
         host.Do("call gerenxinxiScript.xiugaiziliao");
         Assert.True(host.Until(() => LobbyHUDControl.Instance.myName.text == name));
+        Assert.Equal(1, LoginManage.Instant.loginData.sex);
         host.RunFor(1);
         Assert.Equal(100, GameData.diamond);                                   // the first rename is free
         host.Do("call gerenxinxiScript.openGenghuantouxiang");
