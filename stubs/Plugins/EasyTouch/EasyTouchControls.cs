@@ -26,6 +26,9 @@ public class ETCJoystick : MonoBehaviour
     public UnityEvent onTouchStart = new UnityEvent(), onMove = new UnityEvent(), onTouchUp = new UnityEvent();
     bool touched;
 
+    // a scene's new stick starts with its axes on
+    void Awake() { ETCInput.SetAxisEnabled(axisX.name, true); ETCInput.SetAxisEnabled(axisY.name, true); }
+
     void Update()
     {
         axisX.axisValue = activated ? ETCInput.GetAxis(axisX.name) : 0;
