@@ -127,6 +127,9 @@ public class BattleJobsTests
         Start(host, 0);
         InBattle(host);
         Assert.True(Ram(host, () => Ai.roleInfo.roleState == RoleState.Death, 150));
+        var jisha = GameHUDControl.Instance.jisha.transform;          // the kill banner: who took out whom
+        Assert.True(jisha.gameObject.activeSelf);
+        Assert.Equal("铁甲小兵", jisha.GetChild(2).GetChild(1).GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
         Assert.True(host.Until(() => WinScript.Instance.shengliPanel.activeSelf, 10));
         Assert.True(host.Until(() => Account.wealth == 1100 && Account.diamond == 105 && Account.experience == 50, 10));
         Assert.True(host.Until(() => Account.standArchive.StartsWith("1,1,1~"), 10));
@@ -136,6 +139,10 @@ public class BattleJobsTests
         int gold = GameData.gold;
         host.Do("call QiangjinbiScript.buyGold");
         Assert.Equal(gold + 50, GameData.gold);
+        host.Do("call WinScript.CloseShengli");                  // the lucky draw closes back on the win screen
+        host.Do("call ChoujiangScript.OpenChoujiang");
+        host.Do("call ChoujiangScript.CloseChoujiang");
+        Assert.True(host.Until(() => WinScript.Instance.shengliPanel.activeSelf && !ChoujiangScript.Instance.choujiangPanel.activeSelf, 2));
         host.Do("call GameHUDControl.backLobby");
         Assert.True(host.Until(() => LoadLevel.sceneName == "LobbyHUD" && LobbyHUDControl.Instance != null, 30));
         host.RunFor(1);
@@ -189,6 +196,12 @@ public class BattleJobsTests
         Assert.Equal(StageCtro.State.DeadFollow, StageCtro.Instant.state);   // the camera follows the others
         Assert.False(WinScript.Instance.shengliPanel.activeSelf);
         Assert.Equal(1000, Account.wealth);
+        host.Do("call LoseScript.CloseShibai");                   // tap for gold closes back on the defeat screen
+        host.Do("call QiangjinbiScript.closeGold");
+        Assert.True(LoseScript.Instance.shibaiPanel.activeSelf);
+        Assert.False(FuhuoScript.Instance.fuhuoPanel.activeSelf);
+        host.Do("call GameHUDControl.backMap 1");
+        Assert.True(host.Until(() => MapHUDControl.Instance != null, 30));
     }
 
     [Fact]
@@ -208,5 +221,26 @@ public class BattleJobsTests
         CreatBall.Instant.CreatProps("1|2~3|0");                // spot 1 a big power pickup, spot 3 a big HP one
         Assert.Equal(CreatBall.Instant.propDict[3].transform, Ai.GetNearHpBall());
         Assert.Equal(CreatBall.Instant.propDict[1].transform, Ai.GetNearPowerBall());
+    }
+
+    [Fact]
+    public void TheStoryShowsAndTheBeltsAndTheJumpPadAct()
+    {
+        var host = InLevel0();
+        host.Do("call GameHUDControl.showTalk");                // the level's story, a tap a line
+        host.RunFor(0.5f);
+        Assert.Contains("dialogBox text=\"新来的？", host.Execute("show"));
+        Assert.True(host.Until(() => { host.Do("key Mouse0"); return !ScenarioManager._Instance.canvas.activeSelf; }, 10));
+        Assert.Equal("放马过来吧！", ScenarioManager._Instance.dialogModule[0].dialogBox.text);
+        Vector3 On(string tag) => GameObject.FindGameObjectsWithTag(tag)[0].transform.position + Vector3.up;
+        Me.transform.position = On("SpeedUpBelt");
+        host.RunFor(0.3f);
+        Assert.Equal(Me.addBeltSpeed, Me.moveSpeed);
+        Me.transform.position = On("SpeedCutBelt");
+        host.RunFor(0.3f);
+        Assert.Equal(Me.cutBeltSpeed, Me.moveSpeed);
+        Me.transform.position = On("ElasticTrap");
+        host.RunFor(0.3f);
+        Assert.True(Me.transform.position.y > 5);
     }
 }
