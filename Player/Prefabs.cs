@@ -51,7 +51,7 @@ namespace Player
                 (c.isTrigger, c.radius) = (true, path[0] == 'P' ? 0.5f : 1.5f);
                 return p;
             }
-            var social = SocialPrefab(path) ?? ProgressPrefab(path, name) ?? OnlinePrefab(path);
+            var social = SocialPrefab(path) ?? OnlinePrefab(path);
             if (social != null) return social;
             var ui = path.StartsWith("Prefabs/UI/") ? path.Substring(11) : path;
             foreach (var e in UI.Split(' '))

@@ -35,16 +35,16 @@ namespace Player
         static void StartHUD()
         {
             var g = Root("StartHUD", "StartHUDControl");
-            Hidden(g, "StartHUDControl", "chongshiPanel", "zhengzaidengluPanel", "xieyiPanel");
-            Hidden(Root("qiehuanzhanghao", "qiehuanzhenghaoScript"), "qiehuanzhenghaoScript", "qiehuanzhanghaoPanel", "wangjimimaPanel");
-            Hidden(Root("tuichu", "TuichuScript"), "TuichuScript", "tuichuPanel");
+            Hide(g, "StartHUDControl", "chongshiPanel", "zhengzaidengluPanel", "xieyiPanel");
+            Hide(Root("qiehuanzhanghao", "qiehuanzhenghaoScript"), "qiehuanzhenghaoScript", "qiehuanzhanghaoPanel", "wangjimimaPanel");
+            Hide(Root("tuichu", "TuichuScript"), "TuichuScript", "tuichuPanel");
         }
 
         // The cover: its pictures, and the last one that skipping shows.
         static void fengmian01()
         {
             EngineHost.ArrayLengths["fengmianScript.cg1"] = 2;
-            Hidden(Root("fengmian", "fengmianScript"), "fengmianScript", "cg2");
+            Hide(Root("fengmian", "fengmianScript"), "fengmianScript", "cg2");
         }
 
         // A root object with the named scripts (those whose files compile).
@@ -60,17 +60,6 @@ namespace Player
             var g = Root(name, scripts);
             g.transform.SetParent(parent.transform, false);
             return g;
-        }
-
-        // Panels the scene holds hidden: the named GameObject fields of the script get inactive blank objects.
-        static void Hidden(GameObject g, string script, params string[] fields)
-        {
-            foreach (var f in fields)
-            {
-                var c = Child(g, f);
-                c.SetActive(false);
-                Set(g, script, f, c);
-            }
         }
 
         static System.Type Type(string name) => new[] { "Game", "Plugins", "UnityEngine" }.Select(Assembly.Load)
