@@ -224,14 +224,9 @@ public class BattleJobsTests
     }
 
     [Fact]
-    public void TheStoryShowsAndTheBeltsAndTheJumpPadAct()
+    public void TheBeltsAndTheJumpPadActAndTheStoryShows()
     {
         var host = InLevel0();
-        host.Do("call GameHUDControl.showTalk");                // the level's story, a tap a line
-        host.RunFor(0.5f);
-        Assert.Contains("dialogBox text=\"新来的？", host.Execute("show"));
-        Assert.True(host.Until(() => { host.Do("key Mouse0"); return !ScenarioManager._Instance.canvas.activeSelf; }, 10));
-        Assert.Equal("放马过来吧！", ScenarioManager._Instance.dialogModule[0].dialogBox.text);
         Vector3 On(string tag) => GameObject.FindGameObjectsWithTag(tag)[0].transform.position + Vector3.up;
         Me.transform.position = On("SpeedUpBelt");
         host.RunFor(0.3f);
@@ -242,5 +237,10 @@ public class BattleJobsTests
         Me.transform.position = On("ElasticTrap");
         host.RunFor(0.3f);
         Assert.True(Me.transform.position.y > 5);
+        host.Do("call GameHUDControl.showTalk");                // the level's story, a tap a line
+        host.RunFor(0.5f);
+        Assert.Contains("dialogBox text=\"新来的？", host.Execute("show"));
+        Assert.True(host.Until(() => { host.Do("key Mouse0"); return !ScenarioManager._Instance.canvas.activeSelf; }, 10));
+        Assert.Equal("放马过来吧！", ScenarioManager._Instance.dialogModule[0].dialogBox.text);
     }
 }
