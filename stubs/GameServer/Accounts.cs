@@ -93,6 +93,7 @@ namespace GameServer
             a.tops.Add(new Top { iuid = nextIuid++, gyroinfo = "0_0_0_0", gyroskill = 1, isplay = 1, gyroName = "我的陀螺" });
             for (int t = 0; t < 4; t++) a.AddChips(t, 0, 1);
             a.AddChips(4, 0, 2);
+            a.AddChips(4, 1, 1);                                    // the middle card the guide's upgrade step (52) uses
             a.mails.Add(new Mail { mid = nextMid++, mailType = 0, account = "系统邮件", content = "欢迎", sendersuid = "0", addresser = "系统", adjunct = "10:0:100,11:0:10,4:0:1", adddate = Now() });
             accounts[a.suid] = a;
             return a;

@@ -117,6 +117,30 @@ public class TutorialJobsTests : System.IDisposable
     }
 
     [Fact]
+    public void TheUpgradeAndFriendBattleStepsSaveTheGuideAtAFoundMatch()
+    {
+        var host = Lobby();
+        GameData.Instance.ui_jindu = 50;                                // back from the level after the workshop
+        GameData.Instance.game_jindu = 13;
+        Assert.True(host.Until(() => BagManage.Instant.toupieList.Count > 0, 10));
+        host.Do("call LobbyHUDControl.showTask");
+        void Do(string c, int step) { for (int k = 0; k < 4 && Canvas.activeSelf; k++) Next(host); host.RunFor(1); host.Do(c); Assert.True(host.Until(() => GameData.Instance.ui_jindu == step, 5), c + " " + GameData.Instance.ui_jindu); }
+        Do("call tuoluolingjianScript.openTuoluo", 51);
+        Do("call tuoluolingjianScript.openUpStar", 52);
+        Do("call tuoluolingjianScript.useItem 1", 53);
+        Do("call tuoluolingjianScript.closeUpStar", 54);
+        Do("call tuoluolingjianScript.back True", 55);
+        Assert.True(host.Until(() => Account.Chips(4, 1) == 0 && Account.Played.gyroexp + Account.Played.gyrolevel > 0, 5));   // the card's use reached the server
+        Do("call LobbyHUDControl.openDuizhan", 56);
+        Do("call LobbyHUDControl.openGameInfo 0", 57);
+        Assert.True(host.Until(() => LobbyHUDControl.Instance.isCreatRoomSucceed));
+        host.Do("call haoyouduizhanScript.kaishizhandou");             // no second player: the match fills with AI
+        Assert.True(host.Until(() => GameData.Instance.ui_jindu == 58, 30));
+        host.Do("call Pipeifangjian.zhunbeijiuxu");
+        Assert.True(host.Until(() => Account.jmtempo == 100, 5));
+    }
+
+    [Fact]
     public void TheSpaceStepsPutATopAndAnHonourOnTheWallsAndEndTheGuide()
     {
         var host = Lobby();
