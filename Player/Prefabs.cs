@@ -96,7 +96,6 @@ namespace Player
                 Add(o, v[1]);
                 o.transform.localPosition = new Vector3(f[0], f[1], f[2]);
                 o.GetComponent<BoxCollider>().size = new Vector3(f[3], f[4], f[5]);
-                if (v[1] == "Trap_TiaoChuang") Set(o, v[1], "speedPower", new Vector3(0, 15, 0));
             }
             return g;
         }
