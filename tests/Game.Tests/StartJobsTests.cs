@@ -6,11 +6,11 @@ using Xunit;
 
 public class StartJobsTests : IDisposable
 {
-    // What a new process starts with: not logged in, no saved account, no payment queued, first start, default settings.
+    // What a new process starts with: not logged in, no saved account, no payment or buy queued, first start, default settings.
     public StartJobsTests() => Dispose();
     public void Dispose()
     {
-        foreach (var t in new[] { typeof(LoginManage), typeof(SdkManager) })
+        foreach (var t in new[] { typeof(LoginManage), typeof(SdkManager), typeof(BagManage) })
             t.GetField("instant", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         typeof(LoadLevel).GetProperty("sceneName").SetValue(null, null);
         SdkControl.isUidGet = false;

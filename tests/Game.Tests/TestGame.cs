@@ -19,6 +19,7 @@ public static class TestGame
     // Boots the game as a device of its own (its own guest account, its own saved settings) up to the title screen.
     public static Host Boot(string device = null)
     {
+        new StartJobsTests().Dispose();   // a new process, with nothing left from an earlier boot
         Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "game-tests-" + (device ?? Guid.NewGuid().ToString("N"))));
         SystemInfo.deviceUniqueIdentifier = device ?? Guid.NewGuid().ToString("N");
         var host = new Host { Speed = 20 };
