@@ -267,8 +267,8 @@ public class ProgressJobsTests
             host.Do("call LobbyHUDControl.openShop 1");
             host.Do("call Shop.buyDiamond 0");   // 5 yuan of diamonds, through SdkControl.onBilling and SdkManager
             Assert.Contains("计费点ID=4", log.ToString());
-            // billingMsg.do answers unpaid ("sdk c:3"), unless an earlier unpaid purchase of this process still heads SdkManager's queue
-            host.Until(() => log.ToString().Contains("sdk c:3"), 5);
+            // billingMsg.do answers unpaid ("sdk c:3")
+            Assert.True(host.Until(() => log.ToString().Contains("sdk c:3"), 5));
         }
         finally { EngineHost.Log = was; }
         host.Do("call LobbyHUDControl.openLibao 0");   // the first-charge gift pack, straight to billing (commercial switch on)
