@@ -365,6 +365,28 @@ public class MyHttp : MonoBehaviour
         JsonData json = SetJsonData();
         json["suid"] = suid;
         string url = HttpDelegate.MySrvicesUrl.mGetPlayerInfoUrl + json.ToJson();
+        WWW www = new WWW(url);
+        float timer = 5f;
+        while (!www.isDone)
+        {
+            yield return new WaitForSeconds(.5f);
+            timer -= .5f;
+            if (timer <= 0)
+            {
+                www.Dispose();
+                Debug.LogError(string.Format("连接超时."));
+                yield break;
+            }
+        }
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            Debug.LogError(string.Format("[Http请求错误：Error={0}]", www.error));
+            yield return null;
+        }
+        else
+        {
+            GetPlayerInfoResponse(www);
+        }
         yield return StartCoroutine(HttpUtility.OnGetData(url, MyHttpCallback.GetPlayerInfoCallBack, true));
     }
 
