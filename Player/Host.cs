@@ -119,7 +119,7 @@ namespace Player
         string Set(string text)
         {
             var w = text.Split(' ', 2);
-            var g = EngineHost.Scenes().SelectMany(s => s.roots).SelectMany(r => All(r.transform, r.name)).FirstOrDefault(x => x.path == w[0]).g;
+            var g = At(w[0]);
             if (g == null) return "no object " + w[0] + "\n";
             var value = w.Length > 1 ? w[1] : "";
             var f = g.GetComponents<InputField>().FirstOrDefault();
@@ -133,20 +133,25 @@ namespace Player
         // Presses the Button at that path: its onClick with the scene's calls and those the game added.
         string Click(string path)
         {
-            var b = EngineHost.Scenes().SelectMany(s => s.roots).SelectMany(r => All(r.transform, r.name)).FirstOrDefault(x => x.path == path).g?.GetComponent<Button>();
+            var b = At(path)?.GetComponent<Button>();
             if (b == null) return "no button " + path + "\n";
+            Input.touchCount = 1;
             b.onClick.Invoke();
             return "";
         }
 
-        // Invokes a public method on the live component of that type, as a button's onClick would.
+        // Invokes a public method on the live component of that type, or on that of the object at the path given first (a
+        // list row), as a button's onClick would; a finger's tap, so Input sees a touch in the next frame.
         string Call(string text)
         {
             var w = text.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            string path = w[0].Contains('.') ? null : w[0];
+            if (path != null) w = w.Skip(1).ToArray();
             int dot = w[0].LastIndexOf('.');
             string type = w[0].Substring(0, dot), method = w[0].Substring(dot + 1);
-            var target = Live(type);
-            if (target == null) return "no live " + type + "\n";
+            var target = path == null ? Live(type) : At(path)?.GetComponents<Component>().FirstOrDefault(c => Is(c, type));
+            if (target == null) return "no live " + type + (path == null ? "" : " at " + path) + "\n";
+            Input.touchCount = 1;
             var args = w.Skip(1).ToArray();
             var m = target.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
             if (m == null) return "no method " + w[0] + " with " + args.Length + " arguments\n";
@@ -159,7 +164,11 @@ namespace Player
 
         static Component Live(string type) => EngineHost.Scenes().SelectMany(s => s.roots)
             .SelectMany(r => All(r.transform, "")).Select(x => x.g).Where(g => g.activeInHierarchy)
-            .SelectMany(g => g.GetComponents<Component>()).FirstOrDefault(c => c.GetType().Name == type || c.GetType().FullName == type);
+            .SelectMany(g => g.GetComponents<Component>()).FirstOrDefault(c => Is(c, type));
+
+        static bool Is(Component c, string type) => c.GetType().Name == type || c.GetType().FullName == type;
+
+        static GameObject At(string path) => EngineHost.Scenes().SelectMany(s => s.roots).SelectMany(r => All(r.transform, r.name)).FirstOrDefault(x => x.path == path).g;
 
         static IEnumerable<(GameObject g, string path)> All(Transform t, string path) =>
             new[] { (t.gameObject, path) }.Concat(Enumerable.Range(0, t.childCount).SelectMany(i => All(t.GetChild(i), path + "/" + t.GetChild(i).name)));

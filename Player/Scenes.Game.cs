@@ -4,6 +4,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Player
 {
@@ -28,9 +29,19 @@ namespace Player
             Template(g, "LobbyHUDControl", "levelPrefabs", "openLevel");
             Template(g, "LobbyHUDControl", "paihangPrefabs", "paihangInfo");
             Template(g, "LobbyHUDControl", "allPaihangPrefabs", "paihangInfo1");
-            Template(g, "tuoluolingjianScript", "tuoluoPrefabs", "tuoluoObjScript");
+            // the workshop's top row: its name and deployed mark are the children bg/1 and bg/5 the workshop updates by index
+            var row = Template(g, "tuoluolingjianScript", "tuoluoPrefabs", "tuoluoObjScript").GetComponent<tuoluoObjScript>();
+            var bg = Child(row.gameObject, "bg");
+            for (int i = 0; i < 6; i++) Child(bg, i.ToString());
+            (row.bg, row.tuoluoName, row.yichuzhan) = (bg.AddComponent<Image>(), bg.transform.GetChild(1).gameObject.AddComponent<Text>(), bg.transform.GetChild(5).gameObject);
             Template(g, "tuoluolingjianScript", "lingjianPrefabs", "lingjianScript");
             Hide(g, "Pipeifangjian", "pipeichenggongPanel", "pipeiText", "pipeiTimeText", "pipeichenggongName1v1");
+            // the avatar picker's built-in heads, named by their index
+            var heads = Child(g, "headList");
+            g.GetComponent<xiugaitouxiangScript>().headList = Enumerable.Range(0, 12).Select(i => Child(heads, i.ToString(), "setHeadScript")).ToArray();
+            // the redeem window's code field, in its panel (the profile's cdkText is another)
+            var duihuan = g.GetComponent<Duihuan>();
+            duihuan.cdkText = Child(duihuan.duihuanPanel, "cdkText").AddComponent<Text>();
         }
 
         // The loading screen between the lobby and a battle (LoadLevel.loadLevel); its panels and portraits start hidden.
@@ -122,11 +133,13 @@ namespace Player
         }
 
         // A row the script copies: kept under an inactive holder, so only the copies run.
-        static void Template(GameObject g, string script, string field, params string[] scripts)
+        static GameObject Template(GameObject g, string script, string field, params string[] scripts)
         {
             var h = Child(g, "templates");
             h.SetActive(false);
-            Set(g, script, field, Child(h, field, scripts));
+            var row = Child(h, field, scripts);
+            Set(g, script, field, row);
+            return row;
         }
 
         // Four points around the centre of the arena (start points, pickup spots).

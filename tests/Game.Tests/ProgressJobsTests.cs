@@ -45,6 +45,7 @@ public class ProgressJobsTests
         var host = Lobby();
         host.Do("call tuoluolingjianScript.openTuoluo");
         Rename(host, "旋风");
+        Assert.True(Shows(host, "bg/1 text=\"旋风\""));   // the top's row
         Assert.Equal(1, AchievementManager.Instant.getProgress()[(int)AchievementId.ACHIEVE_MINGMING]);
         host.Do("call LobbyHUDControl.openShop 5");
         host.RunFor(0.5f);

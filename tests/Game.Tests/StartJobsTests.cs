@@ -136,7 +136,7 @@ public class StartJobsTests : IDisposable
         Assert.Equal(me.surplusintegral + "/" + me.arenaintegralMax, lobby.myExp.text);
         Assert.True(host.Until(() => Gold.Instance.text.text == "1000" && Diamond.Instance.text.text == "100"));
         Assert.Equal("战斗力：1300", lobby.myPower.text);
-        Assert.True(host.Until(() => Shows(host, "tuoluoName text=\"我的陀螺\"")));   // the tops loaded on entering
+        Assert.True(host.Until(() => Shows(host, "bg/1 text=\"我的陀螺\"")));   // the tops loaded on entering
         Assert.True(host.Until(() => lobby.hongdian[1].activeSelf));                   // sign-in open today; [4] the welcome mail
     }
 

@@ -19,6 +19,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>(), release = new HashSet<KeyCode>();
+        // fingers on the screen: the host's tap (a call or click) lasts one frame
         public static int touchCount { get; set; }
         public static bool GetKey(KeyCode k) => held.Contains(k);
         public static bool GetKeyDown(KeyCode k) => down.Contains(k);
@@ -37,6 +38,7 @@ namespace UnityEngine
         public static void EndFrame()
         {
             down.Clear(); up.Clear();
+            touchCount = 0;
             foreach (var k in release) SetKey(k, false);
             release.Clear();
         }
