@@ -278,8 +278,7 @@ public class BagManage
                 break;
             }
         }
-        // The award string is '~'-separated "type:index:num" triples; each is parsed and then
-        // discarded.
+        // The award string is '~'-separated "type:index:num" triples: the parts returned to the bag.
         string[] datas = award.Split('~');
         for (int i = 0; i < datas.Length; i++)
         {
@@ -287,6 +286,7 @@ public class BagManage
             int type = int.Parse(infos[0]);
             int index = int.Parse(infos[1]);
             int num = int.Parse(infos[2]);
+            toupieBag.AlterChipNum((ChipType)type, index, num);
         }
         
     }

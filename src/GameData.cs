@@ -788,6 +788,7 @@ public class GameData : MonoBehaviour
                         MissionManager.Instant.missionProgress[j] < renwuObj.dataArray[MissionManager.Instant.missionID[j]].Xuqiu)  //没完成过
                     {
                         MissionManager.Instant.missionProgress[j] += num;										//保存进度
+                        MyHttp.Instance.StartCoroutine(MyHttp.Instance.GetChangeMission(j, MissionManager.Instant.missionProgress[j]));
                         // Progress may pass the requirement, e.g. need 5, at 4, plus 3 gives 7;
                         // only the red dot marks completion.
                         if (MissionManager.Instant.missionProgress[j] >= renwuObj.dataArray[MissionManager.Instant.missionID[j]].Xuqiu)  //完成时
@@ -827,6 +828,7 @@ public class GameData : MonoBehaviour
                         // Types 10 and 14 are running totals, so the passed value replaces the
                         // counter rather than adding to it.
                         AchievementManager.Instant.getProgress()[type] = num;						//保存进度
+                        MyHttp.Instance.StartCoroutine(MyHttp.Instance.GetChangeChengJiu(type, AchievementManager.Instant.getProgress()[type]));
                         if (AchievementManager.Instant.getProgress()[type] >= chengjiuObj.dataArray[j].Xuqiu)  //完成时
                         {
                             if (LobbyHUDControl.Instance != null)
@@ -863,6 +865,7 @@ public class GameData : MonoBehaviour
                         AchievementManager.Instant.getProgress()[type] < chengjiuObj.dataArray[j].Xuqiu)  //没完成过
                     {
                         AchievementManager.Instant.getProgress()[type] += num;						//保存进度
+                        MyHttp.Instance.StartCoroutine(MyHttp.Instance.GetChangeChengJiu(type, AchievementManager.Instant.getProgress()[type]));
                         if (AchievementManager.Instant.getProgress()[type] >= chengjiuObj.dataArray[j].Xuqiu)  //完成时
                         {
                             if (LobbyHUDControl.Instance != null)

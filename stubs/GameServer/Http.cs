@@ -30,7 +30,8 @@ namespace GameServer
             Top t;
             switch (name)
             {
-                case "getCs": return JsonMapper.ToJson(new Dictionary<string, object> { { "code", 0 }, { "object", "1,0,1,1,0,0" } });
+                // the switches as the game defaults them (GameData: all off), with the debug log on
+                case "getCs": return JsonMapper.ToJson(new Dictionary<string, object> { { "code", 0 }, { "object", "0,0,0,1,0,0" } });
                 case "getServerTime": return ((long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds).ToString();
                 case "Login":
                     a = accounts.Values.FirstOrDefault(x => x.uid == S(r, "uid") && x.account == "") ?? NewAcc(S(r, "uid"), null);
@@ -220,6 +221,12 @@ namespace GameServer
                     if (a == null) return R(1, context: "no user");
                     Ach(a);
                     return R(0, string.Join(",", a.achProgress), null, string.Join(",", a.achReceive));
+                case "upAchievement":
+                    if (a == null) return R(1, context: "no user");
+                    Ach(a);
+                    if (I(r, "typeid") < 0 || I(r, "typeid") >= a.achProgress.Length) return R(1, context: "参数不合法");
+                    a.achProgress[I(r, "typeid")] = I(r, "tyoeprogress");
+                    return R(0, I(r, "typeid"), null, I(r, "tyoeprogress"));
                 case "drawAward":
                 {
                     if (a == null) return R(1, context: "no user");
@@ -235,7 +242,13 @@ namespace GameServer
                     return R(0, award, null, i);
                 }
                 case "taskMsg":
+                case "upTask":
                     if (a == null) return R(1, context: "no user");
+                    if (name == "upTask")
+                    {
+                        if (I(r, "taskIndex") < 0 || I(r, "taskIndex") > 2) return R(1, context: "参数不合法");
+                        a.task[I(r, "taskIndex")] = I(r, "tasknum");
+                    }
                     return R(0, new Dictionary<string, object> { { "sumtaskaward", a.sumTask }, { "taskid", string.Join(",", a.taskId) }, { "task", string.Join(",", a.task) }, { "awardtask", string.Join(",", a.awardTask) } });
                 case "upTaskAward":
                 {
@@ -252,7 +265,7 @@ namespace GameServer
                 case "upSumTask":
                     if (a == null) return R(1, context: "no user");
                     if (a.sumTask == 1) return R(2, context: "已经领取");
-                    if (a.awardTask.Any(x => x == 0)) return R(1, context: "请先完成所有任务");
+                    if (Enumerable.Range(0, 3).Any(k => a.awardTask[k] == 0 && a.task[k] < Field(Row("renwu", a.taskId[k]), "xuqiu", 1))) return R(1, context: "请先完成所有任务");
                     a.sumTask = 1;
                     return R(0, "1");
                 case "qurGyroSign": return a == null ? R(1, context: "no user") : R(a.signedToday, string.Join(",", SignList), null, a.signDays);
@@ -278,6 +291,7 @@ namespace GameServer
                     if (a == null || (t = T(a, r)) == null) return R(2, context: "陀螺不存在");
                     if (t.isplay == 1 || a.gyroWall.Split(',').Contains(t.iuid.ToString()) || a.tops.Count == 1) return R(1, context: "使用中");
                     a.tops.Remove(t);
+                    a.wealth += I(r, "capacity") / 10;
                     var back = t.gyroinfo.Split('_').Select((p, k) => k + ":" + p + ":1").ToList();
                     Grant(a, string.Join(",", back));
                     return R(0, string.Join("~", back), null, t.iuid);

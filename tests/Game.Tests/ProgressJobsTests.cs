@@ -9,9 +9,9 @@ using Xunit;
 public class ProgressJobsTests
 {
     // A new guest logged in and in the lobby with its lists loaded, past the tutorial (J20).
-    static Host Lobby()
+    static Host Lobby(string device = null)
     {
-        var host = TestGame.Boot();
+        var host = TestGame.Boot(device);
         host.Until(() => StartHUDControl.Instance != null, 5);   // LoadLevel.sceneName may be a former run's
         bool In() => LoginManage.Instant.isLogin && LoginManage.Instant.loginData.uid == SystemInfo.deviceUniqueIdentifier;
         for (int i = 0; i < 3 && !In(); i++)
@@ -30,6 +30,16 @@ public class ProgressJobsTests
         .SelectMany(All).SelectMany(t => t.GetComponents<T>()).First(c => c.name == name && c.gameObject.activeInHierarchy);
     static IEnumerable<Transform> All(Transform t) => new[] { t }.Concat(Enumerable.Range(0, t.childCount).SelectMany(i => All(t.GetChild(i))));
     static bool Shows(Host host, string text) => host.Execute("show").Contains(text);
+
+    // Finishes the first missions of the day one at a time, as play does: each upload's answer carries the whole list.
+    static void FinishMissions(Host host, int count = 3)
+    {
+        foreach (var row in MissionManager.Instant.missionID.Take(count).Select(i => GameData.Instance.renwuObj.dataArray[i]).ToList())
+        {
+            GameData.Instance.setRenwu(row.Type, row.Xuqiu);
+            host.RunFor(1);
+        }
+    }
 
     static void Rename(Host host, string name, bool answered = true)
     {
@@ -65,11 +75,7 @@ public class ProgressJobsTests
         host.Do("call LobbyHUDControl.openShop 4");
         host.RunFor(0.5f);
         var m = MissionManager.Instant;
-        for (int i = 0; i < 3; i++)
-        {
-            var row = GameData.Instance.renwuObj.dataArray[m.missionID[i]];
-            GameData.Instance.setRenwu(row.Type, row.Xuqiu);
-        }
+        FinishMissions(host);
         Assert.True(m.missionProgress.Select((p, i) => p >= GameData.Instance.renwuObj.dataArray[m.missionID[i]].Xuqiu).All(x => x));
         for (int i = 0; i < 3; i++)
         {
@@ -80,6 +86,29 @@ public class ProgressJobsTests
         Assert.True(Shows(host, "text=\"3/3\""));
         host.Do("call renwuScript.lingquAll");
         Assert.True(host.Until(() => m.allMissionReceive == 1));
+    }
+
+    [Fact]
+    public void ProgressMadeInTheLobbyIsKeptOverARestartAndClaimed()
+    {
+        string device = System.Guid.NewGuid().ToString("N");
+        var host = Lobby(device);
+        var row = GameData.Instance.renwuObj.dataArray[MissionManager.Instant.missionID[0]];
+        FinishMissions(host, 1);
+        host.Do("call tuoluolingjianScript.openTuoluo");
+        Rename(host, "旋风");
+        host.RunFor(1);   // the progress uploaded
+        host = Lobby(device);   // the same phone started again
+        Assert.Equal(1, AchievementManager.Instant.getProgress()[(int)AchievementId.ACHIEVE_MINGMING]);
+        Assert.True(MissionManager.Instant.missionProgress[0] >= row.Xuqiu);
+        host.Do("call LobbyHUDControl.openShop 5");
+        host.RunFor(0.5f);
+        Row<chengjiuObjScript>("5").lingqu();
+        Assert.True(host.Until(() => AchievementManager.Instant.getRecive()[5] == 1));
+        host.Do("call LobbyHUDControl.openShop 4");
+        host.RunFor(0.5f);
+        Row<renwuObjScript>("0").lingqu();
+        Assert.True(host.Until(() => MissionManager.Instant.missionReceive[0] == 1));
     }
 
     [Fact]
@@ -113,11 +142,12 @@ public class ProgressJobsTests
         host.Do("call LobbyHUDControl.openShop 4");
         host.RunFor(0.5f);
         var m = MissionManager.Instant;
-        foreach (var row in m.missionID.Select(i => GameData.Instance.renwuObj.dataArray[i]).ToList()) GameData.Instance.setRenwu(row.Type, row.Xuqiu);
+        host.Do("call renwuScript.lingquAll");   // before the missions are done
+        Assert.True(Shows(host, "请先完成所有任务"));
+        FinishMissions(host);
         host.Do("call renwuScript.updata");
-        host.Do("call renwuScript.lingquAll");   // all done but none claimed: the server refuses the total
-        Assert.True(host.Until(() => !LobbyHUDControl.Instance.renwu));
-        Assert.Equal(0, m.allMissionReceive);
+        host.Do("call renwuScript.lingquAll");   // all done, none claimed: the total is granted
+        Assert.True(host.Until(() => m.allMissionReceive == 1));
 
         host.Do("call LobbyHUDControl.openShop 3");
         host.RunFor(0.5f);
@@ -177,7 +207,8 @@ public class ProgressJobsTests
     public void WorkshopLevelsTheDeployedTopToFiveAdvancesItAndDismantlesAnother()
     {
         TestGame.Server.AddCode("CARDS5", "4:2:5,4:3:1");   // five big exp cards, an advance card
-        var host = Lobby();
+        string device = System.Guid.NewGuid().ToString("N");
+        var host = Lobby(device);
         gerenxinxiScript.Instance.cdkText.text = "CARDS5";
         host.Do("call gerenxinxiScript.cdkDuihuan");
         Assert.True(host.Until(() => BagManage.Instant.toupieBag.tl_expCard[3].num == 1));
@@ -204,6 +235,8 @@ public class ProgressJobsTests
         Assert.True(host.Until(() => w.list.Count == 2));
         host.RunFor(0.2f);
         int gold = GameData.gold;
+        int[] Parts() { var b = BagManage.Instant.toupieBag; return new[] { b.tl_xin[0].num, b.tl_kui[0].num, b.tl_zuo[0].num, b.tl_jian[0].num }; }
+        var parts = Parts();
         var other = BagManage.Instant.toupieList.First(t => t.isplay == 0);
         Row<tuoluoObjScript>(BagManage.Instant.toupieList.IndexOf(other).ToString()).xuanzhong();
         host.Do("call tuoluolingjianScript.openFenjie");
@@ -211,13 +244,17 @@ public class ProgressJobsTests
         Assert.True(host.Until(() => w.list.Count == 1));
         Assert.True(GameData.gold > gold);
         Assert.True(Shows(host, "分解成功"));
+        gold = GameData.gold;
+        Assert.Equal(parts.Select(n => n + 1), Parts());   // the four parts back in the bag
+        Lobby(device);   // a new login: the server holds the same gold and parts
+        Assert.Equal(gold, GameData.gold);
+        Assert.Equal(parts.Select(n => n + 1), Parts());
     }
 
     [Fact]
     public void WorkshopRefusesAPartShortOfGoldTheDeployedTopsDismantlingAndBadNames()
     {
         var host = Lobby();
-        GameData.kaiguan_ziyuan = 0;   // the server's resource switch off: a shortage opens the shop, not a gift pack
         var w = tuoluolingjianScript.Instance;
         host.Do("call tuoluolingjianScript.openTuoluo");
         var top = w.getTuoluo();
@@ -272,7 +309,9 @@ public class ProgressJobsTests
             Assert.True(host.Until(() => log.ToString().Contains("sdk c:3"), 5));
         }
         finally { EngineHost.Log = was; }
-        host.Do("call LobbyHUDControl.openLibao 0");   // the first-charge gift pack, straight to billing (commercial switch on)
+        host.Do("call LobbyHUDControl.openLibao 0");   // the first-charge gift pack's window, its buy answered unpaid
+        Assert.True(Libao.Instance.libao[0].activeSelf);
+        host.Do("call Libao.buy");
         host.RunFor(1);
         Assert.Equal(900, GameData.gold);
         Assert.Equal(100, GameData.diamond);

@@ -219,8 +219,6 @@ public class SocialJobsTests
         Assert.Null(zone.zonehonorWall.honorWall[0]);
 
         // a slot costs 10 diamonds a slot held: 30, then 40; 100 diamonds don't reach the third (50), which opens the shop
-        // (with the resources switch off, as it is until the switches' answer (getCs) comes, and another test may have left it)
-        GameData.kaiguan_ziyuan = 0;
         Do(h, "call TuoLuoLieBiao_OBJ_Script.jiesuozhanwei", "call TuoLuoLieBiao_OBJ_Script.jiesuozhanwei");
         Assert.Equal((5, 30), (zone.zoneGyroWall.getHasGyro().Length, GameData.diamond));
         Do(h, "call TuoLuoLieBiao_OBJ_Script.jiesuozhanwei");

@@ -41,11 +41,12 @@ public class StartJobsTests : IDisposable
     [Fact]
     public void LaunchReachesTheTitleScreenWithTheServersSwitches()
     {
-        GameData.kaiguan_ziyuan = 0;
+        GameData.kaiguan_Debug = 0;
         var host = TestGame.Boot();
         Assert.True(SdkControl.isUidGet);
         Assert.Equal(SystemInfo.deviceUniqueIdentifier, MyData.myUid);
-        Assert.True(host.Until(() => GameData.kaiguan_ziyuan == 1, 60));   // getCs answered "1,0,1,1,0,0"
+        Assert.True(host.Until(() => GameData.kaiguan_Debug == 1, 60));   // getCs answered "0,0,0,1,0,0"
+        Assert.Equal((0, 0), (GameData.kaiguan_shangye, GameData.kaiguan_ziyuan));
         host.Do("call StartHUDControl.tiaoguo");
         Assert.True(fengmianScript.Instance.cg2.activeSelf && !fengmianScript.Instance.cg1[1].activeSelf);
         host.Do("call StartHUDControl.setTongyi");
