@@ -82,11 +82,12 @@ namespace Player
         }
 
         // The arena (wide enough that the first level's guide pickup at (14, -9) lies inside the two-player map's 0.7 scale): floor, walls (one elastic), a speed-up and a slow-down belt and a jump pad (raised plates, tagged).
+        // Floor and walls are thick and the walls reach below the floor and high above it, so a top knocked into a wall is pushed back into the arena, never down through the floor or over the top.
         static GameObject Arena(string name)
         {
             var g = new GameObject(name);
-            foreach (var e in ("floor,,0,-0.5,0,44,1,44 PlaneWall,,22,2,0,1,4,44 PlaneWall,,0,2,22,44,4,1 PlaneWall,,0,2,-22,44,4,1 " +
-                "ElasticWall,WallProp,-22,2,0,1,4,44 SpeedUpBelt,Trap_JiaSuDai,0,-0.4,-8,8,1,2 SpeedCutBelt,Trap_JianSuDai,0,-0.4,8,8,1,2 " +
+            foreach (var e in ("floor,,0,-5,0,44,10,44 PlaneWall,,23.5,15,0,4,50,44 PlaneWall,,0,15,23.5,44,50,4 PlaneWall,,0,15,-23.5,44,50,4 " +
+                "ElasticWall,WallProp,-23.5,15,0,4,50,44 SpeedUpBelt,Trap_JiaSuDai,0,-0.4,-8,8,1,2 SpeedCutBelt,Trap_JianSuDai,0,-0.4,8,8,1,2 " +
                 "ElasticTrap,Trap_TiaoChuang,8,-0.4,0,2,1,2").Split(' '))
             {
                 var v = e.Split(',');
