@@ -29,7 +29,7 @@ namespace Player
                 "Pipeifangjian.pipeiTimeText=3 tishengduanweiScript.texiao=8 tuoluolingjianScript.itemNum=5 " +
                 "renwuScript.wangluo=4 chengjiuScript.wangluo=4 qiandaoScript.day=7 " +
                 "tuoluolingjianScript.xingxingTexiao=6 tuoluolingjianScript.yueliangTexiao=6 " +
-                "tuoluolingjianScript.taiyangTexiao=6").Split(' '))
+                "tuoluolingjianScript.taiyangTexiao=6 Libao.libao=5").Split(' '))
                 EngineHost.ArrayLengths[e.Split('=')[0]] = int.Parse(e.Split('=')[1]);
             // the result panels' rows: two players in 1v1, four in 2v2 and free-for-all
             foreach (var f in Type("WinScript").GetFields())
@@ -55,7 +55,15 @@ namespace Player
             if (social != null) return social;
             var ui = path.StartsWith("Prefabs/UI/") ? path.Substring(11) : path;
             foreach (var e in UI.Split(' '))
-                if (e.Split('=')[0] == ui) return Root(name, e.Split('=')[1].Split(','));
+                if (e.Split('=')[0] == ui)
+                {
+                    var g = Root(name, e.Split('=')[1].Split(','));
+                    // the gift window holds its five packs hidden until init shows one; an achievement row holds its claim
+                    // button, go-to button and claimed mark (children 4-6) hidden until addItem shows one
+                    if (ui == "Markting/Markting") foreach (var p in g.GetComponent<Libao>().libao) p.SetActive(false);
+                    if (ui == "chengjiu/chengjiuObj") for (int i = 0; i < 7; i++) Child(g, i.ToString()).SetActive(i < 4);
+                    return g;
+                }
             return null;
         }
 

@@ -64,6 +64,8 @@ public class ProgressJobsTests
         int gold = GameData.gold;
         row.lingqu();
         Assert.True(host.Until(() => AchievementManager.Instant.getRecive()[5] == 1));
+        host.RunFor(0.2f);   // the rebuilt row: its claimed mark, no claim button
+        Assert.Equal(new[] { false, false, true }, Enumerable.Range(4, 3).Select(i => Row<chengjiuObjScript>("5").transform.GetChild(i).gameObject.activeSelf));
         Assert.Equal(gold + 500, GameData.gold);
         Assert.True(Shows(host, "金币x500"));
     }
@@ -133,6 +135,8 @@ public class ProgressJobsTests
         host.Do("call LobbyHUDControl.openShop 5");
         host.RunFor(0.5f);
         int gold = GameData.gold;
+        Assert.False(Row<chengjiuObjScript>("0").transform.GetChild(4).gameObject.activeSelf);   // go-to, no claim button
+        Assert.True(Row<chengjiuObjScript>("0").transform.GetChild(5).gameObject.activeSelf);
         Row<chengjiuObjScript>("0").lingqu();   // 15 kills needed
         Assert.True(host.Until(() => Shows(host, "数据异常")));
         Assert.Equal(0, AchievementManager.Instant.getRecive()[0]);
@@ -307,12 +311,19 @@ public class ProgressJobsTests
             Assert.Contains("计费点ID=4", log.ToString());
             // billingMsg.do answers unpaid ("sdk c:3")
             Assert.True(host.Until(() => log.ToString().Contains("sdk c:3"), 5));
+            host.Do("call LobbyHUDControl.openLibao 0");   // the first-charge gift pack's window, its buy answered unpaid
+            Assert.True(Libao.Instance.libao[0].activeSelf);
+            host.Do("call Libao.buy");
+            host.RunFor(1);
+            host.Do("call Libao.close");
+            host.RunFor(0.1f);
+            host.Do("call LobbyHUDControl.openLibao 2");   // pack 2 alone shows, its buy billed as pack 2's
+            Assert.Equal(new[] { false, false, true, false, false }, Libao.Instance.libao.Select(p => p.activeSelf));
+            host.Do("call Libao.buy");
+            Assert.True(host.Until(() => log.ToString().Contains("计费点ID=10")));
+            host.RunFor(1);
         }
         finally { EngineHost.Log = was; }
-        host.Do("call LobbyHUDControl.openLibao 0");   // the first-charge gift pack's window, its buy answered unpaid
-        Assert.True(Libao.Instance.libao[0].activeSelf);
-        host.Do("call Libao.buy");
-        host.RunFor(1);
         Assert.Equal(900, GameData.gold);
         Assert.Equal(100, GameData.diamond);
         Assert.Equal(100, LoginManage.Instant.loginData.diamond);
