@@ -311,7 +311,7 @@ public class ProgressJobsTests
             Assert.Contains("计费点ID=4", log.ToString());
             // billingMsg.do answers unpaid ("sdk c:3")
             Assert.True(host.Until(() => log.ToString().Contains("sdk c:3"), 5));
-            host.Do("call LobbyHUDControl.openLibao 0");   // the first-charge gift pack's window, its buy answered unpaid
+            host.Do("call LobbyHUDControl.openLibao 0");   // the first-charge gift pack's window: its buy billed (queued behind the unpaid one), nothing granted
             Assert.True(Libao.Instance.libao[0].activeSelf);
             host.Do("call Libao.buy");
             host.RunFor(1);
