@@ -131,12 +131,22 @@ public class BattleClient : TcpClient
                         }
                         // Each read's messages are queued as one batch for the main thread, so
                         // Unity objects are only touched on that thread.
-                        allMessageList.Add(l);
+                        lock (allMessageList)
+                        {
+                            allMessageList.Add(l);
+                        }
                     }
                     else
                     {
                         Debug.Log("当前消息不完整,添加至缓存消息中messageCache=>" + messageCache);
                     }
+                }
+                else
+                {
+                    // the server, or CloseClient's shutdown, ended the connection
+                    isThreadStop = true;
+                    Debug.Log("Failed to clientSocket server.");
+                    break;
                 }
             }
             catch (Exception ex)
@@ -345,14 +355,29 @@ public class BattleClient : TcpClient
     {
         // Handles at most one received batch per frame, so a burst of reads is spread across
         // several frames.
-        if (allMessageList.Count>0)
+        List<SocketRespons> batch = null;
+        lock (allMessageList)
+        {
+            if (allMessageList.Count > 0)
+            {
+                batch = allMessageList[0];
+                allMessageList.RemoveAt(0);
+            }
+        }
+        if (batch != null)
         {
 
-            for (int i = 0; i < allMessageList[0].Count; i++)
+            for (int i = 0; i < batch.Count; i++)
 			{
-                ReceiveMessage(allMessageList[0][i]);
+                try
+                {
+                    ReceiveMessage(batch[i]);
+                }
+                catch (Exception ex)
+                {
+                    Debug.LogError("消息处理错误:" + ex);
+                }
             }
-            allMessageList.RemoveAt(0);
 
         }
         updataSend();
@@ -546,6 +571,10 @@ public class BattleClient : TcpClient
     private string DealSplicingPacket(string info)
     {
 
+        if (info.Length == 0)
+        {
+            return null;
+        }
         char[] splitArray = info.ToCharArray();
         if (splitArray[0] != '{' && splitArray[splitArray.Length - 1] == '}')
         {
@@ -893,8 +922,12 @@ public class BattleClient : TcpClient
             GameHUDControl.Instance.releaSkill = false;
         }
         MyPlayer player = BattleManage.Instant.GetPlayer(sz[0]);
-        // Payload is "suid|skillId", and the skill id may be missing. GetPlayer's result is used
-        // without a null check here.
+        // Payload is "suid|skillId", and the skill id may be missing. Players not found are
+        // ignored.
+        if (player == null)
+        {
+            return;
+        }
         if (BattleManage.Instant.battleData.suid == sz[0])
         {
             player.realseaSkill = false;
@@ -919,9 +952,12 @@ public class BattleClient : TcpClient
     {
         string[] sz = info.Split('|');
         MyPlayer player = BattleManage.Instant.GetPlayer(sz[0]);
-        // Uses the player without a null check, unlike 2057 and 2058.
-        player.ReceivePowerData(int.Parse(sz[1]));
-        player.realseaSkill = false;
+        // Players not found are ignored, as in 2057 and 2058.
+        if (player != null)
+        {
+            player.ReceivePowerData(int.Parse(sz[1]));
+            player.realseaSkill = false;
+        }
         Debug.Log(sz[0] + "收到技能释放失败消息");
     }
     private void ReceiveType2057(string info)
