@@ -112,9 +112,9 @@ public class BattleManage
     }
     public void RemoveBattlePlayer(string suid)
     {
-        for (int i = 0; i < battlePlayerList.Count; i++)
+        for (int i = battlePlayerList.Count - 1; i >= 0; i--)
         {
-            if (battlePlayerList[i].uid.Equals(suid))
+            if (battlePlayerList[i].suid.Equals(suid))
                 battlePlayerList.Remove(battlePlayerList[i]);
         }
     }
