@@ -22,12 +22,17 @@ public class BattleSendMessage  {
     /// Command types that are batched instead of sent right away.
     /// </summary>
     public SocketSend.BattleSend[] type = new SocketSend.BattleSend[] { SocketSend.BattleSend.Mobile, SocketSend.BattleSend.BattlePing };
+    private bool pingQueued = false;
     public bool isAddList(SocketSend.BattleSend sendType)
     {
         for (int i = 0; i < type.Length; i++)
         {
             if (sendType == type[i])
             {
+                if (sendType == SocketSend.BattleSend.BattlePing)
+                {
+                    pingQueued = true;
+                }
                 return true;
             }
         }
@@ -46,9 +51,13 @@ public class BattleSendMessage  {
         {
             return;
         }
-        // Stamped at flush time, which is when any queued ping actually leaves. The 2054 latency
+        // Stamped at flush time, and only when a ping is queued, since that is when it actually leaves. The 2054 latency
         // is measured from this stamp.
-        SocketManage.battleClient.sendPingTime = (long)(DateTime.Now - SocketManage.battleClient.startTime).TotalMilliseconds;
+        if (pingQueued)
+        {
+            SocketManage.battleClient.sendPingTime = (long)(DateTime.Now - SocketManage.battleClient.startTime).TotalMilliseconds;
+            pingQueued = false;
+        }
         SocketManage.battleClient.SendClientMessage(this.message);
         this.message = string.Empty;
     }
