@@ -21,9 +21,9 @@ public class ByteBuffer
     {
         get
         {
-            // The length is the first two bytes as Int16 in machine byte order; bytes 2 and 3 of
+            // The length is the first two bytes as UInt16 in machine byte order; bytes 2 and 3 of
             // the 4-byte header are skipped.
-            dataLength = BitConverter.ToInt16(buf, 0);
+            dataLength = BitConverter.ToUInt16(buf, 0);
             return dataLength;
         }
     }
