@@ -39,8 +39,8 @@ public class ClientRequest
             BinaryWriter writer = new BinaryWriter(ms, Encoding.Default);
 
             // Measured in UTF-8 bytes, not characters; the short cast wraps for content over 32767
-            // bytes, and a null content throws here.
-            contentLength = (short)Encoding.UTF8.GetBytes(content).Length;
+            // bytes, and a null content counts as no body.
+            contentLength = content == null ? (short)0 : (short)Encoding.UTF8.GetBytes(content).Length;
 
             // The length field counts type plus, when there is a body, the 2-byte content length
             // and the body; the flag and the length field itself are excluded.
