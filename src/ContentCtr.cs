@@ -121,7 +121,8 @@ public class ContentCtr : MonoBehaviour
            
                 // Slot i+3 moves to x = 192 - 62*i, so the first is at 192 and the second at 130.
                 // The y value is kept.
-                effect.transform.GetChild(i+3).rectTransform().anchoredPosition = new Vector2(192 -i*62, effect.transform.GetChild(i + 3).rectTransform().anchoredPosition.y);
+                if (i + 3 < effect.transform.childCount)
+                    effect.transform.GetChild(i+3).rectTransform().anchoredPosition = new Vector2(192 -i*62, effect.transform.GetChild(i + 3).rectTransform().anchoredPosition.y);
                 // Entry [0] is the type and [2] the amount. Type 10 fills the coin badge, 11 the
                 // gem badge, and any other type shows nothing.
                 switch (data.GetAccessory()[i][0])
