@@ -18,9 +18,12 @@ public class GameBean : MonoBehaviour
         {
             if (_instance == null)
             {
-                // Creating a MonoBehaviour with new gives it no GameObject, and a later Start will
-                // then destroy the real one.
-                _instance = new GameBean();
+                // Use the scene copy if there is one; otherwise put a new copy on its own GameObject.
+                _instance = FindObjectOfType<GameBean>();
+                if (_instance == null)
+                {
+                    _instance = new GameObject("GameBean").AddComponent<GameBean>();
+                }
             }
             return _instance;
         }
@@ -39,7 +42,7 @@ public class GameBean : MonoBehaviour
     /// </summary>
     public void Start()
     {
-        if (_instance != null)
+        if (_instance != null && _instance != this)
         {
             DestroyImmediate(gameObject);
             return;

@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -40,6 +41,10 @@ namespace UnityEngine
             var g = target as GameObject ?? (target as Component)?.gameObject;
             if (g) g.transform.root.gameObject.SetScene(SceneManagement.SceneManager.DontDestroy);
         }
+
+        // The first live component of that type on an active object, as Unity's FindObjectOfType.
+        public static T FindObjectOfType<T>() where T : Object =>
+            EngineHost.objects.Where(g => g && g.activeInHierarchy).SelectMany(g => g.comps).OfType<T>().FirstOrDefault(c => c);
 
         public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, position, rotation);
