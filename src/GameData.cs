@@ -134,12 +134,14 @@ public class GameData : MonoBehaviour
     {
         get
         {
-            // If no instance has run Awake yet, this builds one with new, which Unity does not
-            // attach to any GameObject, so its table references and sprites stay null and its
-            // StartCoroutine calls cannot run.
+            // If no instance has run Awake yet, this looks for a scene copy first; only when none
+            // exists does it attach a new one to its own GameObject, whose table references and
+            // sprites stay null.
             if (_instance == null)
             {
-                _instance = new GameData();
+                _instance = FindObjectOfType<GameData>();
+                if (_instance == null)
+                    _instance = new GameObject("GameData").AddComponent<GameData>();
             }
             return _instance;
         }
@@ -148,7 +150,7 @@ public class GameData : MonoBehaviour
     {
         // Keeps the first instance that woke; any later copy destroys its whole GameObject at once
         // so two sets of config tables never coexist.
-        if (_instance != null)
+        if (_instance != null && _instance != this)
         {
             DestroyImmediate(gameObject);
             return;
@@ -184,8 +186,8 @@ public class GameData : MonoBehaviour
                     Instance.StartCoroutine(LobbyHUDControl.Instance.setPaihangValue());
                     Instance.StartCoroutine(LobbyHUDControl.Instance.getPaihangImage());
 
-                    // rankInWorld_mine is only set by SetWorldRankList type 0, so calling this
-                    // before any type-0 data has arrived throws on the null reference.
+                    // rankInWorld_mine is only set by SetWorldRankList, so calling this
+                    // before any world ranking data has arrived throws on the null reference.
                     LobbyHUDControl.Instance.myRank.text = rankInWorld_mine.top.ToString();
                 }
                 break;
@@ -250,12 +252,12 @@ public class GameData : MonoBehaviour
                 break;
             case 1:
                 rankWorld_All = newRankList;
+                rankInWorld_mine = rmine;
                 if (LobbyHUDControl.Instance != null)
                 {
                     LobbyHUDControl.Instance.openAllPaihang(1);
                     Instance.StartCoroutine(LobbyHUDControl.Instance.getAllPaihangImage());
-                    // In type 1 rankInWorld_mine is not reassigned, so this reads whatever the
-                    // last type-0 call stored, and it is null if none came first.
+                    // In type 1 rankInWorld_mine holds the own entry parsed from this call.
                     if (rankInWorld_mine.portrait.Length < 3)
                     {
                         if (LobbyHUDControl.Instance != null)
