@@ -92,10 +92,10 @@ public class LoadAndroidImage : MonoBehaviour
     public string getIconName(string newPath)
     {
         // For "/sdcard/a/head01.png", start=9 and end=16, which gives "head01". With no '/', start
-        // is -1 and the name begins at index 0. The path must contain lowercase ".png" after its
+        // is -1 and the name begins at index 0. The path must contain a '.' after its
         // last '/', or Substring gets a negative length and throws.
         int start = newPath.LastIndexOf("/");
-        int end = newPath.LastIndexOf(".png");
+        int end = newPath.LastIndexOf(".");
         Debug.Log("newPath=" + newPath + "   start=" + start + " end=" + end);
         string name = newPath.Substring(start + 1, end - (start + 1));
         Debug.Log("name=" + name + "   start=" + start + " end=" + end);
@@ -105,7 +105,7 @@ public class LoadAndroidImage : MonoBehaviour
     //文本字符串处理
     public string DealString(string str)
     {
-        str = str.Replace(@"/", @"\");
+        str = str.Replace(@"\", @"/");
         return str;
     }
 
