@@ -283,7 +283,10 @@ public class LoadingHUDControl : MonoBehaviour
             // numeric.
             if (LoginManage.Instant.loginData.portrait.Length>2)
             {
-                obj1v1[0].transform.GetChild(1).GetComponent<Image>().sprite = LoginManage.Instant.GetDownHead(LoginManage.Instant.loginData.portrait).spriteImage;
+                if (LoginManage.Instant.GetDownHead(LoginManage.Instant.loginData.portrait) != null && LoginManage.Instant.GetDownHead(LoginManage.Instant.loginData.portrait).spriteImage != null)
+                {
+                    obj1v1[0].transform.GetChild(1).GetComponent<Image>().sprite = LoginManage.Instant.GetDownHead(LoginManage.Instant.loginData.portrait).spriteImage;
+                }
             }
             else
             {
