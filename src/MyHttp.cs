@@ -1469,6 +1469,8 @@ public class MyHttp : MonoBehaviour
             WWW w = new WWW(url);
             yield return w;
             downLoad(downFile[0].name, w);
+            if (w.error != null)
+                yield break;
             downFile.RemoveAt(0);
             if (downFile.Count == 0)
             {
