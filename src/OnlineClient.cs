@@ -125,7 +125,7 @@ public class OnlineClient : TcpClient {
 
     /// <summary>
     /// Runs on a background thread and appends to messageList, which the main thread drains in
-    /// ClientUpdate without a lock.
+    /// ClientUpdate under the same lock.
     /// </summary>
     protected override void ReceiveClient()
     {
@@ -163,15 +163,24 @@ public class OnlineClient : TcpClient {
                     if (reInfo != null)
                     {
                         SocketRespons[] mesStructs = GetMesStructs(reInfo);
-                        foreach (SocketRespons mes in mesStructs)
+                        lock (messageList)
                         {
-                            messageList.Add(mes);
+                            foreach (SocketRespons mes in mesStructs)
+                            {
+                                messageList.Add(mes);
+                            }
                         }
                     }
                     else
                     {
                         Debug.Log("当前消息不完整,添加至缓存消息中messageCache=>" + messageCache);
                     }
+                }
+                else
+                {
+                    // the server ended the connection; a close on purpose (CloseClient) asks for no reconnect
+                    if (!threadBreak) isRestClient = true;
+                    break;
                 }
 
             }
@@ -304,11 +313,14 @@ public class OnlineClient : TcpClient {
 
     public override void ClientUpdate()
     {
-        if (messageList.Count > 0)
+        lock (messageList)
         {
-            // At most one message is handled per frame, so a burst is spread over several frames.
-            ReceiveMessage(messageList[0]);
-            messageList.RemoveAt(0);
+            if (messageList.Count > 0)
+            {
+                // At most one message is handled per frame, so a burst is spread over several frames.
+                ReceiveMessage(messageList[0]);
+                messageList.RemoveAt(0);
+            }
         }
 
         if (Input.touchCount > 0 || Input.GetMouseButtonDown(0))
@@ -467,7 +479,7 @@ public class OnlineClient : TcpClient {
 
     /// <summary>
     /// Joins TCP chunks into whole '{...}' messages using only the first and last character. A '}'
-    /// inside a string value, or an empty read, breaks this.
+    /// inside a string value breaks this.
     /// </summary>
     private string DealSplicingPacket(string info)
     {
