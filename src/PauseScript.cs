@@ -21,7 +21,7 @@ public class PauseScript : MonoBehaviour
 		{ 
 			if ( ReferenceEquals(_instance, null) )
 			{
-				_instance = new PauseScript();
+				_instance = FindObjectOfType<PauseScript>();
 			}
 			return _instance;
 		}
