@@ -18,7 +18,7 @@ public class PingjuScript : MonoBehaviour
 		{ 
 			if ( _instance == null )
 			{
-				_instance = new PingjuScript();
+				_instance = FindObjectOfType<PingjuScript>();
 			}
 			return _instance;
 		}
