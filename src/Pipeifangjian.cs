@@ -108,7 +108,7 @@ public class Pipeifangjian : MonoBehaviour {
                     {
                         // In 1v1 a seat whose name is already shown is skipped, so a player
                         // already placed is not added again.
-                        if (!pipeichenggongName1v1[i].gameObject.activeSelf)
+                        if (!pipeichenggongName1v1[BattleManage.Instant.battlePlayerList[i].seats - 1].gameObject.activeSelf)
                         {
                             BattlePlayer tempPlayer = BattleManage.Instant.battlePlayerList[i];
                             // Seats start at 1 on the server side and slots start at 0, so a
@@ -143,13 +143,13 @@ public class Pipeifangjian : MonoBehaviour {
             {
                 if (LobbyHUDControl.gameType == 0)
                 {
-                    // In 1v1 the name is hidden only when one player remains, and it is that
-                    // remaining player's seat that gets hidden.
+                    // In 1v1 the name is hidden only when one player remains, and it is the
+                    // other seat, the one the departed player held, that gets hidden.
                     if (BattleManage.Instant.BattlePlayerCount() == 1)
                     {
                         BattlePlayer tempPlayer = BattleManage.Instant.battlePlayerList[0];
 
-                        this.delHero1v1(tempPlayer.seats - 1);
+                        this.delHero1v1(2 - tempPlayer.seats);
                         
                     }
                 }
@@ -208,16 +208,15 @@ public class Pipeifangjian : MonoBehaviour {
 
                         if (!BattleManage.Instant.battlePlayerList[i].isReady)
                         {//未准备
-                            // Ready tint goes by list index, not seat, so avatar i matches the
-                            // i-th player in the list.
-                            pipeichenggongHead1v1[i].color = new Color(0.3f, 0.3f, 0.3f);
-                            pipeichenggongHeadKuang1v1[i].color = new Color(0.3f, 0.3f, 0.3f);
+                            // Ready tint goes by seat, as the names and avatars do.
+                            pipeichenggongHead1v1[BattleManage.Instant.battlePlayerList[i].seats - 1].color = new Color(0.3f, 0.3f, 0.3f);
+                            pipeichenggongHeadKuang1v1[BattleManage.Instant.battlePlayerList[i].seats - 1].color = new Color(0.3f, 0.3f, 0.3f);
                         }
                         else
                         {//已准备
 
-                            pipeichenggongHead1v1[i].color = Color.white;
-                            pipeichenggongHeadKuang1v1[i].color = Color.white;
+                            pipeichenggongHead1v1[BattleManage.Instant.battlePlayerList[i].seats - 1].color = Color.white;
+                            pipeichenggongHeadKuang1v1[BattleManage.Instant.battlePlayerList[i].seats - 1].color = Color.white;
                             yZR_Count++;
                         }
 
@@ -235,14 +234,14 @@ public class Pipeifangjian : MonoBehaviour {
 
                         if (!BattleManage.Instant.battlePlayerList[i].isReady)
                         {//未准备
-                            pipeichenggongHead2v2[i].color = new Color(0.3f, 0.3f, 0.3f);
-                            pipeichenggongHeadKuang2v2[i].color = new Color(0.3f, 0.3f, 0.3f);
+                            pipeichenggongHead2v2[BattleManage.Instant.battlePlayerList[i].seats - 1].color = new Color(0.3f, 0.3f, 0.3f);
+                            pipeichenggongHeadKuang2v2[BattleManage.Instant.battlePlayerList[i].seats - 1].color = new Color(0.3f, 0.3f, 0.3f);
                         }
                         else
                         {//已准备
 
-                            pipeichenggongHead2v2[i].color = Color.white;
-                            pipeichenggongHeadKuang2v2[i].color = Color.white;
+                            pipeichenggongHead2v2[BattleManage.Instant.battlePlayerList[i].seats - 1].color = Color.white;
+                            pipeichenggongHeadKuang2v2[BattleManage.Instant.battlePlayerList[i].seats - 1].color = Color.white;
                             yZR_Count++;
                         }
 
@@ -259,14 +258,14 @@ public class Pipeifangjian : MonoBehaviour {
 
                         if (!BattleManage.Instant.battlePlayerList[i].isReady)
                         {//未准备
-                            pipeichenggongHeadLuandou[i].color = new Color(0.3f, 0.3f, 0.3f);
-                            pipeichenggongHeadKuangLuandou[i].color = new Color(0.3f, 0.3f, 0.3f);
+                            pipeichenggongHeadLuandou[BattleManage.Instant.battlePlayerList[i].seats - 1].color = new Color(0.3f, 0.3f, 0.3f);
+                            pipeichenggongHeadKuangLuandou[BattleManage.Instant.battlePlayerList[i].seats - 1].color = new Color(0.3f, 0.3f, 0.3f);
                         }
                         else
                         {//已准备
 
-                            pipeichenggongHeadLuandou[i].color = Color.white;
-                            pipeichenggongHeadKuangLuandou[i].color = Color.white;
+                            pipeichenggongHeadLuandou[BattleManage.Instant.battlePlayerList[i].seats - 1].color = Color.white;
+                            pipeichenggongHeadKuangLuandou[BattleManage.Instant.battlePlayerList[i].seats - 1].color = Color.white;
 
                             yZR_Count++;
                         }
@@ -346,11 +345,11 @@ public class Pipeifangjian : MonoBehaviour {
                     // sprites; longer ones are looked up by key once downloaded.
                     if (tempList[i].portrait.Length < 3)
                     {
-                        pipeichenggongHead1v1[i].sprite = GameData.Instance.headSprite[int.Parse(tempList[i].portrait)];
+                        pipeichenggongHead1v1[tempList[i].seats - 1].sprite = GameData.Instance.headSprite[int.Parse(tempList[i].portrait)];
                     }
                     else
                     {
-                        StartCoroutine(setHead(pipeichenggongHead1v1[i], tempList[i].portrait));
+                        StartCoroutine(setHead(pipeichenggongHead1v1[tempList[i].seats - 1], tempList[i].portrait));
                     }
                 }
                     break;
@@ -359,11 +358,11 @@ public class Pipeifangjian : MonoBehaviour {
                 {
                     if (tempList[i].portrait.Length < 3)
                     {
-                        pipeichenggongHead2v2[i].sprite = GameData.Instance.headSprite[int.Parse(tempList[i].portrait)];
+                        pipeichenggongHead2v2[tempList[i].seats - 1].sprite = GameData.Instance.headSprite[int.Parse(tempList[i].portrait)];
                     }
                     else
                     {
-                        StartCoroutine(setHead(pipeichenggongHead2v2[i], tempList[i].portrait));
+                        StartCoroutine(setHead(pipeichenggongHead2v2[tempList[i].seats - 1], tempList[i].portrait));
                     }
                 }
                 break;
@@ -372,11 +371,11 @@ public class Pipeifangjian : MonoBehaviour {
                 {
                     if (tempList[i].portrait.Length < 3)
                     {
-                        pipeichenggongHeadLuandou[i].sprite = GameData.Instance.headSprite[int.Parse(tempList[i].portrait)];
+                        pipeichenggongHeadLuandou[tempList[i].seats - 1].sprite = GameData.Instance.headSprite[int.Parse(tempList[i].portrait)];
                     }
                     else
                     {
-                        StartCoroutine(setHead(pipeichenggongHeadLuandou[i], tempList[i].portrait));
+                        StartCoroutine(setHead(pipeichenggongHeadLuandou[tempList[i].seats - 1], tempList[i].portrait));
                     }
                 }
                 break;
