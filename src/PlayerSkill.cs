@@ -44,8 +44,11 @@ public class PlayerSkill : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Only ids 1 to 8 build an ActiveSkill; any other id leaves it null, and this line then
-		// throws every frame.
+		// Only ids 1 to 8 build an ActiveSkill; any other id leaves it null, so there is nothing
+		// to run.
+		if(activeSkill==null){
+			return;
+		}
 		switch(activeSkill.id){
 		case 1:
 			CreatSkill01();
