@@ -27,14 +27,18 @@ public class PropCtro : MonoBehaviour {
 	}
 	public PropCtro(){}
 	
+	void OnDestroy () {
+		transform.DOKill();
+	}
+	
 	void Start () {
+		//道具上下浮动效果
+		transform.DOMoveY(0.02f,0.1f).SetRelative().SetEase(Ease.InQuad).SetLoops(-1,LoopType.Yoyo);
 	
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		//道具上下浮动效果
-		transform.DOMoveY(0.02f,0.1f).SetEase(Ease.InQuad);
 	}
 
 }

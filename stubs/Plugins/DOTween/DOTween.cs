@@ -20,12 +20,13 @@ namespace DG.Tweening
         internal int loops = 1;
         internal LoopType loopType;
         internal Ease ease = Ease.OutQuad;
-        internal bool started, killed;
+        internal bool started, killed, relative;
         internal TweenCallback onComplete, onUpdate;
         internal Action startup;
         internal Action<float> apply;
 
         public Tween SetEase(Ease e) { ease = e; return this; }
+        public Tween SetRelative() { relative = true; return this; }
         public Tween SetDelay(float d) { delay = d; return this; }
         public Tween SetLoops(int n, LoopType t = LoopType.Restart) { loops = n; loopType = t; return this; }
         public Tween OnComplete(TweenCallback c) { onComplete = c; return this; }
@@ -94,7 +95,9 @@ namespace DG.Tweening
         static Tweener To(object target, float d, Func<float> get, Action<float> set, float end, bool snapping = false)
         {
             var o = new VectorOptions { snapping = snapping };
-            return To(target, d, get, set, end, (a, b, t) => o.Snap(a + (b - a) * t));
+            Tweener tw = null;
+            // a relative tween (SetRelative) goes by end from where it starts
+            return tw = To(target, d, get, set, end, (a, b, t) => o.Snap(a + (tw.relative ? b : b - a) * t));
         }
         static Tweener To(object target, float d, Func<Vector3> get, Action<Vector3> set, Vector3 end)
         {
