@@ -104,7 +104,7 @@ public class RankManage{
 
         // For type 1, rankInWorld_mine keeps the value from an earlier type 0 call. If there was
         // none, it is null here.
-        if (rankInWorld_mine.portrait.Length > 2)
+        if (rankInWorld_mine != null && rankInWorld_mine.portrait.Length > 2)
         {
             if(iuid.Length>0)
             {
