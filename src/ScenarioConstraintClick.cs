@@ -78,8 +78,9 @@ public class ScenarioConstraintClick:Scenario  {
         if (clickDele!=null)
         {
             // The callback is cleared before a new guide can set it, so it runs once per show.
-            clickDele();
+            ScenarioDele dele = clickDele;
             clickDele = null;
+            dele();
         }
 
     }
