@@ -73,9 +73,10 @@ public class ScenarioConstraintClick_YD:Scenario  {
         }
         if (clickDele!=null)
         {
-            // The callback fires once and is then cleared.
-            clickDele();
+            // The callback is cleared and then fires once.
+            ScenarioDele_YD dele = clickDele;
             clickDele = null;
+            dele();
         }
 
     }
