@@ -103,10 +103,11 @@ public class ScenarioDialog:Scenario
         isEnd = false;
         if (dialogDele != null)
         {
-            dialogDele();
-            // The callback is cleared after it fires, so Init has to supply a new one for each
+            ScenarioDele dele = dialogDele;
+            // The callback is cleared before it fires, so Init has to supply a new one for each
             // group.
             dialogDele = null;
+            dele();
         }
     }
     //关闭该面板
@@ -160,6 +161,13 @@ public class ScenarioDialog:Scenario
             dm[0].personName.text = name;
         }else
         {
+            if (!LR.Equals("0"))
+            {
+                for (int k = 0; k < dm.Length; k++)
+                {
+                    dm[k].R_head.gameObject.SetActive(true);
+                }
+            }
             for (int i = 0; i < dm.Length; i++)
             {
                 //找到第一个为空的执行赋值操作
