@@ -97,9 +97,10 @@ public class ScenarioDialog_YD:Scenario_YD
         isEnd = false;
         if (dialogDele != null)
         {
-            dialogDele();
+            ScenarioDele_YD dele = dialogDele;
             // The callback is cleared, so each group needs one from Init.
             dialogDele = null;
+            dele();
         }
     }
     //关闭该面板
@@ -124,6 +125,7 @@ public class ScenarioDialog_YD:Scenario_YD
         {
             dm[i].dialogBox.gameObject.SetActive(true);
             dm[i].L_head.gameObject.SetActive(true);
+            dm[i].R_head.gameObject.SetActive(true);
         }
     }
 
