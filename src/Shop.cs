@@ -355,7 +355,7 @@ public class Shop : MonoBehaviour
 			itemPrice [a].text = GameData.Instance.itemObj.dataArray [a].Price.ToString ();
 			GameData.setItemNum(itemNum[a],a);
 		}
-		shopID = id;
+		shopID = (id == 0) ? 1 : (id == 1) ? 2 : 0;
 		if (id == 0)
 		{
 			shopPlane.SetActive(true);
