@@ -151,7 +151,7 @@ public class ShouHunJia : MonoBehaviour {
 	private void CreatSHJ_Eff(){
 		GameObject eff = GameObject.Instantiate (SHJ_eff) as GameObject;
 		eff.transform.parent = this.MyTuoLuo;
-		eff.transform.position = Vector3.zero;
+		eff.transform.localPosition = Vector3.zero;
 		eff.transform.localScale = Vector3.one;
 		eff.SetActive (true);
 	}
