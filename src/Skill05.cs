@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 /// <summary>
 /// 群电流，伤害持续
@@ -6,10 +7,11 @@ public class Skill05 : SkillBase
 {
     private float factor;
     /// <summary>
-    /// One damage-tick accumulator shared by every target inside the field. It is never reset when
-    /// a target leaves.
+    /// Damage-tick accumulator of the target being handled; each target's own value is kept in
+    /// timers and dropped when that target leaves.
     /// </summary>
     private float timer;
+    private Dictionary<Collider, float> timers = new Dictionary<Collider, float>();
     /// <summary>
     /// Overwritten by every OnTriggerStay call, so it holds only the last player touched.
     /// </summary>
@@ -84,9 +86,8 @@ public class Skill05 : SkillBase
         }
     }
     /// <summary>
-    /// OnTriggerStay runs once per physics step for each collider inside. With two enemies inside,
-    /// the shared timer advances twice per step, so ticks come about twice as often and each lands
-    /// on whichever enemy pushed it past one second.
+    /// OnTriggerStay runs once per physics step for each collider inside. Each collider advances
+    /// only its own timer, so every enemy inside is ticked once per second.
     /// </summary>
     void OnTriggerStay(Collider other)
     {
@@ -105,12 +106,13 @@ public class Skill05 : SkillBase
                             // Inside a physics callback Time.deltaTime gives the fixed step. At
                             // 0.02 s, one enemy needs 51 steps (1.02 s) to pass the strict > 1.0
                             // test.
-                            timer += Time.deltaTime;
+                            timers.TryGetValue(other, out timer);
+                            timers[other] = timer += Time.deltaTime;
                             if (timer > 1.0f)
                             {
                                 // Reset to zero rather than reduced by one, so any time past one
                                 // second is dropped.
-                                timer = 0;
+                                timers[other] = timer = 0;
                                 int sum = CaculateSkillHurt(ePlayer, mPlayer, factor);
                                 Debug.LogError(ePlayer.roleInfo.suid + "受到技能5的伤害：" + sum);
                                 ePlayer.CalculateHp(-sum, mPlayer, 1);
@@ -125,10 +127,11 @@ public class Skill05 : SkillBase
                     {//对战模式
                         if (mPlayer.roleInfo.roleCamp != ePlayer.roleInfo.roleCamp)
                         {
-                            timer += Time.deltaTime;
+                            timers.TryGetValue(other, out timer);
+                            timers[other] = timer += Time.deltaTime;
                             if (timer > 1.0f)
                             {
-                                timer = 0;
+                                timers[other] = timer = 0;
                                 int sum = CaculateSkillHurt(ePlayer, mPlayer, factor);
                                 Debug.LogError(ePlayer.roleInfo.suid + "受到技能5的伤害：" + sum);
                                 ePlayer.CalculateHp(-sum, mPlayer, 1);
@@ -146,5 +149,9 @@ public class Skill05 : SkillBase
                 Debug.LogError("报空");
             }
         }
+    }
+    void OnTriggerExit(Collider other)
+    {
+        timers.Remove(other);
     }
 }
