@@ -101,9 +101,10 @@ public class Utility
 	/// <param name="r">The radius.</param>
 	public static Vector3 GetVector3(float r)
 	{
-        var x = Mathf.Cos(UnityEngine.Random.Range(0, 360) * Mathf.PI / 180) * r;
+        var angle = UnityEngine.Random.Range(0, 360) * Mathf.PI / 180;
+        var x = Mathf.Cos(angle) * r;
 		var y = 0f;
-        var z = Mathf.Cos(UnityEngine.Random.Range(0, 360) * Mathf.PI / 180) * r;
+        var z = Mathf.Sin(angle) * r;
         return new Vector3(x, y, z);
     }
 
