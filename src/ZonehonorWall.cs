@@ -56,13 +56,12 @@ public class ZonehonorWall{
 		wallMax = vsd.Length;
 		hasHonor = new int[vsd.Length];
 		honorWall = new Honor[vsd.Length];
-		// A slot holding an id that is not owned gets a null honour. Setting isZhanshi on it would
-		// then throw.
+		// A slot holding an id that is not owned gets a null honour, and its flag is skipped.
 		for(int j=vsd.Length-1;j>=0;j--)
 		{
 			hasHonor[j] =int.Parse(vsd[j]);
 			honorWall[j] = getHonorData(hasHonor[j]);
-			if(hasHonor[j] > -1)
+			if(hasHonor[j] > -1 && honorWall[j] != null)
 			{
 				honorWall[j].isZhanshi = 1;
 			}
@@ -77,6 +76,15 @@ public class ZonehonorWall{
 			}
 		}else
 		{
+			if(save_hasHonor.Length < hasHonor.Length)
+			{
+				int oldLen = save_hasHonor.Length;
+				Array.Resize(ref save_hasHonor, hasHonor.Length);
+				for(int k=oldLen;k<save_hasHonor.Length;k++)
+				{
+					save_hasHonor[k] = -1;
+				}
+			}
 			for(int i=0;i<hasHonor.Length;i++)
 			{
 				// Only slots that changed between empty and filled update the display flags of the
@@ -192,10 +200,14 @@ public class ZonehonorWall{
 		{
 			for(int i=0;i<hasHonor.Length;i++)
 			{
-				if(hasHonor[i] == -1 && save_hasHonor[i] != -1)
+				if(save_hasHonor[i] != -1 && hasHonor[i] != save_hasHonor[i])
 				{
 					getHonorData(save_hasHonor[i]).isZhanshi = 0;
-				}else if(hasHonor[i] != -1 && save_hasHonor[i] == -1)
+				}
+			}
+			for(int i=0;i<hasHonor.Length;i++)
+			{
+				if(hasHonor[i] != -1 && hasHonor[i] != save_hasHonor[i])
 				{
 					getHonorData(hasHonor[i]).isZhanshi = 1;
 				}
