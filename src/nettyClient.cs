@@ -135,11 +135,17 @@ public class nettyClient
                 {
 
                     // Each chunk is decoded on its own; a multi-byte UTF-8 character split across
-                    // reads decodes wrongly. A return of 0 loops again without closing.
+                    // reads decodes wrongly. A return of 0 closes the connection and ends the loop.
                     if(  (len =clientSocket.Receive(result)) >0 )
                     {
                         string str =  System.Text.Encoding.UTF8.GetString(result, 0, len);
                         Debug.Log("收到消息:" + str);
+                    }
+                    else
+                    {
+                        Closed();
+                        Debug.Log("Server closed the connection.");
+                        break;
                     }
 
                 }
