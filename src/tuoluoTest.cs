@@ -39,7 +39,7 @@ public class tuoluoTest : MonoBehaviour
     }
     private void OnCollisionEnter(Collision collision)
     {
-        // Only the first contact is used. Both colliders' objects must carry a Rigidbody.
+        // Only the first contact is used. This collider's object must carry a Rigidbody.
         ContactPoint contact = collision.contacts[0];
         // Contacts with objects tagged Player are ignored.
         if (contact.otherCollider.tag != "Player")
@@ -47,9 +47,10 @@ public class tuoluoTest : MonoBehaviour
             velocity.Set(velocity.x, velocity.y, -10);
 
             // This object is pushed along the contact normal with 500, the other one the opposite
-            // way with 400.
+            // way with 400 if it has a Rigidbody.
             contact.thisCollider.gameObject.GetComponent<Rigidbody>().AddForce(contact.normal * 500);
-            contact.otherCollider.gameObject.GetComponent<Rigidbody>().AddForce(-contact.normal * 400);
+            Rigidbody otherBody = contact.otherCollider.gameObject.GetComponent<Rigidbody>();
+            if (otherBody != null) otherBody.AddForce(-contact.normal * 400);
             //看谁调用的碰撞
             Debug.Log("自身碰撞器" + contact.thisCollider.name);
             Debug.Log("对方碰撞器" + contact.otherCollider.name);
