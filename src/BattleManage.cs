@@ -704,7 +704,8 @@ public class QovdData
         //将头像设置到 对保结算数据中
         if (player.portrait.Length > 2)
         {
-            this.image = LoginManage.Instant.GetDownHead(player.portrait).spriteImage;
+            if (LoginManage.Instant.GetDownHead(player.portrait) != null)
+                this.image = LoginManage.Instant.GetDownHead(player.portrait).spriteImage;
         }
         else
         {
