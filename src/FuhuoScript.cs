@@ -13,7 +13,7 @@ public class FuhuoScript : MonoBehaviour
         {
             if (_instance == null)
             {
-                _instance = new FuhuoScript();
+                _instance = FindObjectOfType<FuhuoScript>();
             }
             return _instance;
         }

@@ -35,7 +35,7 @@ public class QiangjinbiScript : MonoBehaviour
 		{ 
 			if ( _instance == null )
 			{
-				_instance = new QiangjinbiScript();
+				_instance = FindObjectOfType<QiangjinbiScript>();
 			}
 			return _instance;
 		}

@@ -16,7 +16,7 @@ public class WinScript : MonoBehaviour
         {
             if (_instance == null)
             {
-                _instance = new WinScript();
+                _instance = FindObjectOfType<WinScript>();
             }
             return _instance;
         }

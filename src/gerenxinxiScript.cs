@@ -69,7 +69,7 @@ public class gerenxinxiScript : MonoBehaviour
         {
             if (_instance == null)
             {
-                _instance = new gerenxinxiScript();
+                _instance = FindObjectOfType<gerenxinxiScript>();
             }
             return _instance;
         }

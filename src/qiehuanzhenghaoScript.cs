@@ -13,7 +13,7 @@ public class qiehuanzhenghaoScript : MonoBehaviour
     public static qiehuanzhenghaoScript Instance {
         get {
             if (_instance == null)
-                _instance = new qiehuanzhenghaoScript();
+                _instance = FindObjectOfType<qiehuanzhenghaoScript>();
             return _instance;
         }
     }

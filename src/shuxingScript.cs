@@ -13,9 +13,8 @@ public class shuxingScript : MonoBehaviour {
         {
             if (_instance == null)
             {
-                // A MonoBehaviour made with new has no GameObject, so time would be null; Awake
-                // must run first for Instance to be usable.
-                _instance = new shuxingScript();
+                // Before Awake has run, the scene copy is looked for.
+                _instance = FindObjectOfType<shuxingScript>();
             }
             return _instance;
         }

@@ -8,11 +8,10 @@ public class tuoluofenjieScript : MonoBehaviour {
     {
         get
         {
-            // If no instance has woken yet, a component is created with new, which Unity does not
-            // attach to any GameObject.
+            // If no instance has woken yet, the scene copy is looked for.
             if (_instance == null)
             {
-                _instance = new tuoluofenjieScript();
+                _instance = FindObjectOfType<tuoluofenjieScript>();
             }
             return _instance;
         }

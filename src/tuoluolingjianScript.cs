@@ -18,7 +18,7 @@ public class tuoluolingjianScript : MonoBehaviour {
 
 			if (_instance == null) {
 				
-				_instance = new tuoluolingjianScript();
+				_instance = FindObjectOfType<tuoluolingjianScript>();
 				
 			}
 			

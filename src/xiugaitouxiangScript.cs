@@ -18,7 +18,7 @@ public class xiugaitouxiangScript : MonoBehaviour {
 		
 		get{
 			if (_instance == null) {
-				_instance = new xiugaitouxiangScript();
+				_instance = FindObjectOfType<xiugaitouxiangScript>();
 			}
 			return _instance;
 		}
