@@ -1,4 +1,4 @@
-// Jobs J15-J17: a single-player level, the fight, the result; through the Player's host against the server stand-in.
+// The battle jobs: a single-player level, the fight, the result; through the Player's host against the server stand-in.
 using System.Linq;
 using Player;
 using UnityEngine;
@@ -23,7 +23,7 @@ public class BattleJobsTests
         return host;
     }
 
-    // A new guest past the tutorial (its progress is J20's), in the lobby with the level list open.
+    // A new guest past the tutorial (its progress is the tutorial test's), in the lobby with the level list open.
     static Host LevelList()
     {
         var host = InLobby();

@@ -1,4 +1,4 @@
-// The online jobs (J18 matches, J19 the friend room) through the Player's host; the other player is a plain
+// The online jobs (matches, the friend room) through the Player's host; the other player is a plain
 // client of the online and battle servers, speaking their lines as the game does.
 using System;
 using System.Collections;
@@ -126,7 +126,7 @@ public class OnlineJobsTests
         Assert.True(h.Until(() => State(Me) == 1));
     }
 
-    // J19, the owner's side: open a room, invite a friend who is online; he declines (the tip), accepts (his seat
+    // The friend room, the owner's side: open a room, invite a friend who is online; he declines (the tip), accepts (his seat
     // fills), is kicked (the seat clears), accepts again and leaves (the tip), accepts; the owner starts the match.
     [Fact]
     public void FriendRoomInviteDeclineAcceptKickLeaveAndStart()
@@ -163,7 +163,7 @@ public class OnlineJobsTests
         Assert.True(h.Until(() => BattleManage.Instant.battleData.weizhiIndex == 1 && BattleManage.Instant.battleData.aiNum == 0));
     }
 
-    // J19, the invited friend's side: an invitation not answered in 10 s closes; the next one accepted opens the
+    // The friend room, the invited friend's side: an invitation not answered in 10 s closes; the next one accepted opens the
     // room with both seats; he leaves (the owner is told), accepts again, and the owner dissolving it closes it with the tip.
     [Fact]
     public void InvitedFriendSeesTheInvitationExpireAcceptsLeavesAndTheOwnerDissolves()

@@ -1,4 +1,4 @@
-// Jobs J10-J14: achievements, daily missions, sign-in, the top workshop and the shop; through the Player's host
+// The progress jobs: achievements, daily missions, sign-in, the top workshop and the shop; through the Player's host
 // against the server stand-in.
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +8,7 @@ using Xunit;
 
 public class ProgressJobsTests
 {
-    // A new guest logged in and in the lobby with its lists loaded, past the tutorial (J20).
+    // A new guest logged in and in the lobby with its lists loaded, past the tutorial.
     static Host Lobby(string device = null)
     {
         var host = TestGame.Boot(device);

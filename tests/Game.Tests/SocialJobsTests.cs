@@ -1,4 +1,4 @@
-// The social jobs (J6 mail, J7 rankings, J8 friends, J9 personal space) through the Player's host, two accounts on one server.
+// The social jobs (mail, rankings, friends, personal space) through the Player's host, two accounts on one server.
 using System;
 using System.IO;
 using System.Linq;
@@ -8,7 +8,7 @@ using Xunit;
 
 public class SocialJobsTests
 {
-    // Boots a device (its own guest account) and enters the lobby as J2/J3 do.
+    // Boots a device (its own guest account) and enters the lobby as a guest's login does.
     static Host Lobby(string device = null)
     {
         device ??= Guid.NewGuid().ToString("N");

@@ -1,4 +1,4 @@
-// Jobs J1-J5: launch, log in, enter the lobby, profile, settings; through the Player's host against the server stand-in.
+// The start jobs: launch, log in, enter the lobby, profile, settings; through the Player's host against the server stand-in.
 using System;
 using Player;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Job J20: the guide in the lobby and the first level's tutorial, its progress saved and resumed, a level's story dialogue;
+// The tutorial job: the guide in the lobby and the first level's tutorial, its progress saved and resumed, a level's story dialogue;
 // through the Player's host against the server stand-in.
 using Player;
 using UnityEngine;
