@@ -130,13 +130,16 @@ namespace Player
             return "";
         }
 
-        // Presses the Button at that path: its onClick with the scene's calls and those the game added.
+        // Presses the Button at that path (its onClick with the scene's calls and those the game added), or turns the Toggle there on.
         string Click(string path)
         {
-            var b = At(path)?.GetComponent<Button>();
-            if (b == null) return "no button " + path + "\n";
+            var g = At(path);
+            var o = g?.GetComponents<Toggle>().FirstOrDefault();
+            var b = o == null ? g?.GetComponent<Button>() : null;
+            if (b == null && o == null) return "no button " + path + "\n";
             Input.touchCount = 1;
-            b.onClick.Invoke();
+            if (o != null) o.isOn = true;
+            else b.onClick.Invoke();
             return "";
         }
 

@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Player
 {
@@ -30,6 +31,8 @@ namespace Player
             var shop = Child(g, "Shop", "Shop");
             Hide(shop, "Shop", "dengdaiPlane", "dengdaiPlanePipei", "shopPlane", "libaoPlane", "goldPlane", "diamondPlane",
                 "shezhiPlane", "xitongPlane", "helpPlane", "aboutPlane", "duanxianPlane", "chonglianPlane");
+            Tabs(shop, "Shop", "button", "setShopBiaoqian", "libaoPlane", "goldPlane", "diamondPlane");
+            Tabs(shop, "Shop", "shezhiButton", "setShezhiBiaoqian", "xitongPlane", "helpPlane", "aboutPlane");
         }
 
         static void StartHUD()
@@ -64,6 +67,25 @@ namespace Player
 
         static System.Type Type(string name) => new[] { "Game", "Plugins", "UnityEngine" }.Select(Assembly.Load)
             .Select(a => a.GetType(name)).FirstOrDefault(t => t != null);
+
+        // A group of tab Toggles (the script's array field): one turned on turns the others off, shows its panel (the
+        // script's field; one turned off hides its own) and calls the script's method with its index.
+        static void Tabs(GameObject g, string script, string field, string method, params string[] panels)
+        {
+            var c = g.GetComponent(Type(script));
+            var tabs = panels.Select((_, i) => Child(g, field + i).AddComponent<Toggle>()).ToArray();
+            Set(g, script, field, tabs);
+            for (int i = 0; i < tabs.Length; i++)
+            {
+                int id = i;
+                tabs[i].onValueChanged.AddListener(on =>
+                {
+                    if (on) foreach (var t in tabs) if (t != tabs[id]) t.isOn = false;
+                    ((GameObject)c.GetType().GetField(panels[id]).GetValue(c)).SetActive(on);
+                    if (on) c.GetType().GetMethod(method).Invoke(c, new object[] { id });
+                });
+            }
+        }
 
         // An inspector value: a field of the named script on the object (enums by name).
         static void Set(GameObject g, string script, string field, object value)

@@ -293,8 +293,10 @@ public class ProgressJobsTests
     {
         var host = Lobby();
         host.Do("call LobbyHUDControl.openShop 0");
-        host.Do("call Shop.setShopBiaoqian 0");   // from the gold tab, opened first, to the gift tab
+        host.Do("click FrameworkInit/Shop/button0");   // from the gold tab, opened first, to the items tab
         Assert.True(Shop.Instance.buttonGuangxiao[0].activeSelf);
+        Assert.True(Shop.Instance.libaoPlane.activeSelf);
+        Assert.False(Shop.Instance.goldPlane.activeSelf);
         host.Do("call Shop.buyItem 0");   // a small exp card, 100 gold
         Assert.Equal(900, GameData.gold);
         Assert.Equal(3, BagManage.Instant.toupieBag.tl_expCard[0].num);
