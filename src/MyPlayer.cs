@@ -808,7 +808,7 @@ public class MyPlayer : MyRole
         }
         // Turning a state on twice does nothing, so power is spent only once for each activation.
         if (isSkillSpeed == state)
-        { return; }
+        { realseaExpedite = false; return; }
         if (state)
         {
             // Speed and shield cannot be active together. Each one switches the other off before
@@ -888,7 +888,7 @@ public class MyPlayer : MyRole
             else { realseaShiled = true; }
         }
         if (isShieldSpeed == state)
-        { return; }
+        { realseaShiled = false; return; }
         if (state)
         {
             if (isSkillSpeed)

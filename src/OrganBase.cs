@@ -73,10 +73,11 @@ public class OrganBase :MonoBehaviour {
         OrganDropForce.Set(OrganDropForce.x * 1, OrganDropForce.y, OrganDropForce.z);
 
         temp = GetComponent<Rigidbody>();
+        // A kinematic body ignores forces, so it is released before the throw.
+        temp.isKinematic = false;
         // ForceMode.Force applies this force over a single physics step only.
         temp.AddForce(OrganDropForce, ForceMode.Force);
         temp.useGravity = true;
-        temp.isKinematic = false;
         temp.constraints = RigidbodyConstraints.None;
         // Ten seconds later all constraints are frozen so the fallen organ stays where it landed.
         Invoke("FreezeRigibody", 10);
